@@ -1,0 +1,11 @@
+using System;
+
+namespace IXRIRIO.ProductAuthorization
+{
+	public class CIllegalCDKeyException:Exception 
+	{
+		public CIllegalCDKeyException():base()
+		{
+		}
+	}
+}

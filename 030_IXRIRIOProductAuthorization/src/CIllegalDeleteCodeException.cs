@@ -1,0 +1,12 @@
+using System;
+
+namespace IXRIRIO.ProductAuthorization
+{
+
+	public class CIllegalDeleteCodeException:Exception
+	{
+		public CIllegalDeleteCodeException():base()
+		{
+		}
+	}
+}
