@@ -358,7 +358,7 @@ namespace IXRIRIO.CommunicationTools
             m_HTTPClientRequestBuilder = new CHTTPClientRequestBuilder();
             m_HTTPClientRequestBuilder.HTTP1_1 = true;
             m_HTTPClientRequestBuilder.host = a_strServerAddress;
-            m_HTTPClientRequestBuilder.connection = CHTTPUtils.Connection.keepAlive;
+            m_HTTPClientRequestBuilder.connection = CHTTPUtils.Connection.Keep_Alive;
             m_HTTPClientRequestBuilder.acceptedMimeTypes = new string[] { "text/xml", "application/octet-stream" };
             m_HTTPClientRequestBuilder.mimeType = a_strMimeType;
             m_strServerAddress = a_strServerAddress;
@@ -479,9 +479,9 @@ namespace IXRIRIO.CommunicationTools
                 throw new CConnectionLostException(this);
             }
             if (clientResponseParser.HTTP1_1)
-                closeConnection = clientResponseParser.connection == CHTTPUtils.Connection.close;
+                closeConnection = clientResponseParser.connection == CHTTPUtils.Connection.Close;
             else
-                closeConnection = clientResponseParser.connection != CHTTPUtils.Connection.keepAlive; // by default 1.0 closes the connection               
+                closeConnection = clientResponseParser.connection != CHTTPUtils.Connection.Keep_Alive; // by default 1.0 closes the connection               
 
             // --- Read the data ---
             byte[] data = null;

@@ -93,7 +93,7 @@ namespace IXRIRIO.CommunicationTools
                 m_HTTPServerAnswerBuilder.codeReason = "NO CONTENT";
                 m_HTTPServerAnswerBuilder.contentLength = 0;
             }
-            m_HTTPServerAnswerBuilder.connection = CHTTPUtils.Connection.closeOnceDone;
+            m_HTTPServerAnswerBuilder.connection = CHTTPUtils.Connection.Close;
             m_HTTPServerAnswerBuilder.HTTP1_1 = m_bHTTP1_1;
 
             string[] header = m_HTTPServerAnswerBuilder.generate();

@@ -1,6 +1,8 @@
 namespace IXRIRIO.HTTPUtils
 {
     using System;
+    using System.Collections;
+    using System.Globalization;
 
     public class CHTTPServerAnswerBuilder : CHTTPUtils
     {
@@ -59,6 +61,35 @@ namespace IXRIRIO.HTTPUtils
         {
             get { return m_LastModified; }
             set { m_LastModified = value; }
+        }
+
+        public string[] generate()
+        /*Erzeugt den HTTP Antwort-Header (ohne abschliessende Leerzeile)*/
+        {
+            ArrayList generated_lines = new ArrayList();
+            generated_lines.Add((HTTP1_1 ? "HTTP/1.1 " : "HTTP/1.0 ") + m_nCode.ToString() + " " + m_strCodeReason);
+            generated_lines.Add("Server: " + m_strServerName);
+            generated_lines.Add("Last-Modified: " + m_LastModified.ToUniversalTime().ToString("r", CultureInfo.InvariantCulture));
+            if (m_bDontCache)
+            {
+                generated_lines.Add("Cache-Control: no-cache");
+                generated_lines.Add("Pragma: no-cache");
+            }
+            generated_lines.Add("Content-Length: " + m_nContentLength.ToString());
+            generated_lines.Add("Content-Type: " + m_strMimeType);
+            if (m_strWWWAuthenticate != null && m_strWWWAuthenticate != "")
+            {
+                generated_lines.Add("WWW-Authenticate: " + m_strWWWAuthenticate);
+            }
+            if (connection == Connection.Keep_Alive)
+            {
+                generated_lines.Add("Connection: Keep-Alive");
+            }
+            else if (connection == Connection.Close)
+            {
+                generated_lines.Add("Connection: close");
+            }
+            return (string[])generated_lines.ToArray(typeof(string));
         }
     }
 }

@@ -211,7 +211,7 @@ namespace IXRIRIO.TurboDataSet
     /// Das Array kann null enthalten und kürzer als die Anzahl an Spalten sein.
     /// </summary>
     /// <param name="a_strItems">Die Werte der Row</param>
-    public void addRow(String[] a_strItems)
+    public void addRow(params String[] a_strItems)
     {
       if (m_parentLoadDataSet != null)
       {

@@ -170,7 +170,7 @@ namespace IXRIRIO.HTTPServer
                                 command = new CHTTPCommandPost();
                                 break;
                             default:
-                                throw new CHTTPException(CHTTPException.ErrorCodes.HTTP_NOT_IMPLEMENTED);
+                                throw new CHTTPException(CHTTPException.ErrorCodes.NotImplemented501);
                         }
 
                         command.execute(m_Server, CurrentHeader, m_StreamReader, writer, m_Server.httpAuthentification, m_TCPClient.RemoteEndPoint.ToString());
@@ -183,7 +183,7 @@ namespace IXRIRIO.HTTPServer
                         if (CurrentHeader.HTTP1_1 == false)
                             break; //not a HTTP/1.1 conenction we always close
 
-                        if (CurrentHeader.connection == CHTTPUtils.Connection.close)
+                        if (CurrentHeader.connection == CHTTPUtils.Connection.Close)
                             break;
                     }
                     catch (CHTTPException e)

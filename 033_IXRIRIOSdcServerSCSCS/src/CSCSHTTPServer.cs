@@ -59,10 +59,10 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 		{
 			// starts with "/process_" and ends with ".html?"
 			if(a_strUri.Length < 9 || a_strUri.Substring(0,9).ToLower() != "/process_")
-				throw new HTTPUtils.Exceptions.CHTTPException(HTTPUtils.Exceptions.CHTTPException.ErrorCodes.NotFound);
+				throw new HTTPUtils.Exceptions.CHTTPException(HTTPUtils.Exceptions.CHTTPException.ErrorCodes.NotFound404);
 			int nDotPos = a_strUri.IndexOf(".", 9);
 			if(nDotPos < 9)
-				throw new HTTPUtils.Exceptions.CHTTPException(HTTPUtils.Exceptions.CHTTPException.ErrorCodes.NotFound);
+				throw new HTTPUtils.Exceptions.CHTTPException(HTTPUtils.Exceptions.CHTTPException.ErrorCodes.NotFound404);
 			string strLang = a_strUri.Substring(9, nDotPos - 9);
 			
 			a_strMimeType = "text/html";
