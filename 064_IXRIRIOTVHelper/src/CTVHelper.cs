@@ -44,7 +44,7 @@ namespace IXRIRIO.TVHelper
             //
             // In case our scripts intended to connect to localhost
             //
-            if (localhostDNSName == "localhost")
+            if (a_strUrlOrIP == "localhost")
                 return 1;
 
             IPAddress[] ipAddrListFromHostByName = Dns.GetHostByName(localhostDNSName).AddressList;
