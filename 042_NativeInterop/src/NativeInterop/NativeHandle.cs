@@ -13,13 +13,13 @@ namespace NativeInterop
         [SpecialName]
         public static unsafe void CopyFrom(NativeHandle* destination, NativeHandle* source)
         {
-            Module1.axx(destination, source);
+            Module1.AssignString(destination, source);
         }
 
         [SpecialName]
         public static unsafe void Release(NativeHandle* handle)
         {
-            Module1.ayk(handle);
+            Module1.DestructString(handle);
         }
     }
 }
