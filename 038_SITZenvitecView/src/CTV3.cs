@@ -25,6 +25,9 @@ namespace SIT_ZenvitecView
                         m_bExists = true;
                 }
             }
+            // under Mono GDI+ is its libgdiplus
+            if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
+                m_bExists = true;
 		}
 
         public override long getModuleSystemPathSize(long a_nSize)

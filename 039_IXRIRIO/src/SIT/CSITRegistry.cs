@@ -6,7 +6,7 @@ namespace IXRIRIO.SIT
 	/// <summary>
 	/// what the installer wrote for an installed project:
 	/// HKLM\SOFTWARE\IXRIRIO AG\SIT\&lt;project&gt; with DisplayName, UpdateURL, UpdateWebPage(_&lt;language&gt;)
-	/// and a subkey Modules\&lt;module&gt; with Version for each installed module
+	/// and a subkey Modules with the version of each installed module under its name
 	/// </summary>
 	public class CSITRegistry
 	{
@@ -46,20 +46,20 @@ namespace IXRIRIO.SIT
 			RegistryKey key = Registry.LocalMachine.OpenSubKey(SIT_KEY + a_strProjectName + @"\Modules");
 			if (key == null)
 				return new string[0];
-			string[] strModuleNames = key.GetSubKeyNames();
+			string[] strModuleNames = key.GetValueNames();
 			key.Close();
 			return strModuleNames;
 		}
 
 		public static bool isModuleInstalled(string a_strProjectName, string a_strModuleName)
 		{
-			return getValue(a_strProjectName + @"\Modules\" + a_strModuleName, "Version") != null;
+			return getValue(a_strProjectName + @"\Modules", a_strModuleName) != null;
 		}
 
 		// 0 if not installed
 		public static int getInstalledVersion(string a_strProjectName, string a_strModuleName)
 		{
-			string strVersion = getValue(a_strProjectName + @"\Modules\" + a_strModuleName, "Version");
+			string strVersion = getValue(a_strProjectName + @"\Modules", a_strModuleName);
 			return (strVersion == null) ? 0 : int.Parse(strVersion);
 		}
 	}
