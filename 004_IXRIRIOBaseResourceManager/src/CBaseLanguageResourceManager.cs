@@ -186,7 +186,6 @@ namespace IXRIRIO.BaseResourceManager
             }
             if (l_strPath == "")  //Wenn kein Pfad mitgegeben wird, holen wir uns einfach das aktuelle Modulverzeichnis
             {
-                int l_iStart = 8;  //Path Pfad mit file:// entfernen
                 StackTrace l_st = new StackTrace(1, false); //Überspringt den eigenen Frame, beginnt beim Aufrufer
                 for (int i = 0; i < Math.Min(3, l_st.FrameCount); i++)
                 {
@@ -199,10 +198,7 @@ namespace IXRIRIO.BaseResourceManager
                     {
                         continue;
                     }
-                    string l_strDir = l_as.CodeBase;
-                    l_strDir = l_strDir.Replace('/', '\\');
-                    if (l_strDir.Length > l_iStart)
-                        l_strPath = l_strDir.Substring(l_iStart, l_strDir.LastIndexOf('\\') - l_iStart);
+                    l_strPath = Path.GetDirectoryName(new Uri(l_as.CodeBase).LocalPath);
                     addPath(l_strPathes, l_strPath, l_strFilename);
                 }
                 //Am Ende nehmen wir einfach das Programmverzeichnis
