@@ -1,8 +1,8 @@
 /*
  * Shows a request code read-only, takes an activation code typed by the user in upper case, and
  * accepts it only when it parses and matches the request's serial number, product version and
- * first five hardware key entries. The activation button carries DialogResult.OK, so the form
- * closes unless the click handler resets the result to None after a failed check. On success the
+ * first five hardware key entries. The activation button's click handler closes the form with
+ * OK only after every check passed; after a failed one the form stays open. On success the
  * parsed code stays available through activationCode for the caller to read after ShowDialog
  * returns. A link label opens, through the shell, whatever text a separate label holds.
  */
@@ -98,7 +98,6 @@ namespace IXRIRIO.ProductAuthorization
 			// 
 			// m_ctrlActivationButton
 			// 
-			this.m_ctrlActivationButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.m_ctrlActivationButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.m_ctrlActivationButton.Location = new System.Drawing.Point(80, 216);
 			this.m_ctrlActivationButton.Name = "m_ctrlActivationButton";
@@ -242,6 +241,7 @@ namespace IXRIRIO.ProductAuthorization
 						throw (new CIllegalActivationCodeException());
 					}
 				}
+				this.DialogResult=DialogResult.OK;
 			}
 			catch (CIllegalActivationCodeException)
 			{
@@ -249,8 +249,7 @@ namespace IXRIRIO.ProductAuthorization
 				MessageBox.Show(CProductAuthorizationManager.rm.getString("strWrongActivationCode"), 
 								CProductAuthorizationManager.rm.getString("strError"),
 								MessageBoxButtons.OK, MessageBoxIcon.Error);
-				// Setting None cancels the close that the button's DialogResult.OK would otherwise
-				// cause, so the user can retype the code.
+				// None keeps the form open, so the user can retype the code.
 				this.DialogResult=DialogResult.None;
 			}
 		}

@@ -1,8 +1,8 @@
 /*
  * Shows a removal code read-only and accepts the typed response code only when it parses and
- * carries the same creation year and day of year as the displayed code. The delete button closes
- * the form with OK by default. Its click handler resets the result to None on a
- * CIllegalDeleteCodeException, so the form stays open for another try. Both text boxes are limited
+ * carries the same creation year and day of year as the displayed code. The delete button's click
+ * handler closes the form with OK only then; on a CIllegalDeleteCodeException the form stays
+ * open for another try. Both text boxes are limited
  * to ten characters. The public m_deleteCode field holds the code given to the constructor, and
  * the handler compares against it.
  */
@@ -100,7 +100,6 @@ namespace IXRIRIO.ProductAuthorization
 			// 
 			// m_ctrlDeleteButton
 			// 
-			this.m_ctrlDeleteButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.m_ctrlDeleteButton.Location = new System.Drawing.Point(12, 160);
 			this.m_ctrlDeleteButton.Name = "m_ctrlDeleteButton";
 			this.m_ctrlDeleteButton.Size = new System.Drawing.Size(89, 26);
@@ -186,6 +185,7 @@ namespace IXRIRIO.ProductAuthorization
 					// day of year not correct
 					throw(new CIllegalDeleteCodeException());
 				}
+				this.DialogResult=DialogResult.OK;
 			}
 			catch (CIllegalDeleteCodeException)
 			{

@@ -166,7 +166,6 @@ namespace IXRIRIO.ProductAuthorization
 			// 
 			// m_ctrlChangeButton
 			// 
-			this.m_ctrlChangeButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.m_ctrlChangeButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.m_ctrlChangeButton.Location = new System.Drawing.Point(42, 184);
 			this.m_ctrlChangeButton.Name = "m_ctrlChangeButton";
@@ -276,7 +275,7 @@ namespace IXRIRIO.ProductAuthorization
 
 			// save it
 			CProductAuthorizationManager.saveCDKey(newCDKey, m_strApplicationName, 0);
-			
+			DialogResult = DialogResult.OK;
 		}
 
 		/// <summary>
@@ -514,7 +513,6 @@ namespace IXRIRIO.ProductAuthorization
 			// 
 			// m_ctrlOKButton
 			// 
-			this.m_ctrlOKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.m_ctrlOKButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.m_ctrlOKButton.Location = new System.Drawing.Point(21, 96);
 			this.m_ctrlOKButton.Name = "m_ctrlOKButton";
@@ -576,6 +574,7 @@ namespace IXRIRIO.ProductAuthorization
 				{
 					throw new CIllegalCDKeyException();
 				}
+				DialogResult = DialogResult.OK;
 			}
 			catch(CIllegalCDKeyException)
 			{
