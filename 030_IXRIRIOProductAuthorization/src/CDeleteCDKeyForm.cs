@@ -2,9 +2,8 @@
  * Shows a removal code read-only and accepts the typed response code only when it parses and
  * carries the same creation year and day of year as the displayed code. The delete button's click
  * handler closes the form with OK only then; on a CIllegalDeleteCodeException the form stays
- * open for another try. Both text boxes are limited
- * to ten characters. The public m_deleteCode field holds the code given to the constructor, and
- * the handler compares against it.
+ * open for another try. Both text boxes are limited to ten characters. The public m_deleteCode
+ * field holds the code given to the constructor, and the handler compares against it.
  */
 using System;
 using System.Drawing;

@@ -44,8 +44,9 @@ namespace IXRIRIO.Tests.ProductAuthorization
 			l_record.serialNr = a_nSerialNr;
 			l_record.creationDate = a_creationDate;
 			l_record.lastValidDate = a_lastValidDate;
-			typeof(CProductAuthorizationManager).GetMethod("saveCDKey", BindingFlags.NonPublic | BindingFlags.Static)
-				.Invoke(null, new object[] { l_record, m_strApp, 0 });
+			// no dialog expected; a failed save shows one (strCantSaveCDKey), which the script cancels
+			CDialogScript.run(() => typeof(CProductAuthorizationManager).GetMethod("saveCDKey", BindingFlags.NonPublic | BindingFlags.Static)
+				.Invoke(null, new object[] { l_record, m_strApp, 0 }));
 			Assert.True(File.Exists(Path.Combine(appDir, c_nProductNr + ".key")));
 		}
 
