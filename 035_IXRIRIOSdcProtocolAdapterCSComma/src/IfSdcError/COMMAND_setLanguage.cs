@@ -1,5 +1,4 @@
 using System;
-using IXRIRIO.Sdc_Both;
 
 namespace IXRIRIO.SdcProtocolAdapter_CS.Commands.IfSdcError
 {
