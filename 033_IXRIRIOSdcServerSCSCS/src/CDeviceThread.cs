@@ -428,7 +428,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
         {
             get
             {
-                return m_IfSdcS.getConnection();
+                return m_IfSdcS.getConnection() ?? m_strConnection;
             }
             set
             {
@@ -470,7 +470,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
         {
             get
             {
-                m_strCommunicationParams = m_IfSdcS.getCommunicationParams();
+                m_strCommunicationParams = m_IfSdcS.getCommunicationParams() ?? m_strCommunicationParams;
                 return m_strCommunicationParams;
             }
             set
@@ -511,7 +511,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
         {
             get
             {
-                m_strDeviceParams = m_IfSdcS.getDeviceParams();
+                m_strDeviceParams = m_IfSdcS.getDeviceParams() ?? m_strDeviceParams;
                 return m_strDeviceParams;
             }
             set
@@ -1366,14 +1366,6 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
                         // VALUE_STATE_ERROR
                         nResult |= 1;
                     }
-                    if (nResult == 0)
-                    {
-                        item.readData = strValue;
-                    }
-                    else
-                    {
-                        item.readData = "";
-                    }
 
                     // Condition-Variables auswerten.
                     // newValue wenn a) Wert ungleich, b) ein Fehler vorliegt (falling edge als auch rising edge!)
@@ -1382,6 +1374,15 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
                     item.statusRead.Value = nResult;
                     item.statusRead.newRead = true;
                     item.statusRead.newValue = ((strValue != item.readData) || item.statusRead.error || bOldError);
+
+                    if (nResult == 0)
+                    {
+                        item.readData = strValue;
+                    }
+                    else
+                    {
+                        item.readData = "";
+                    }
 
                     // Daten hinterlegen.
                     item.time = nTime;
@@ -1473,6 +1474,8 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
                                         n_successCount++;
                                     }
 
+                                    bool bChanged = items[i].readData != strValues[i];
+
                                     // Wert beziehen.
                                     items[i].readData = strValues[i];
 
@@ -1482,7 +1485,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
                                     // Status beziehen.
                                     items[i].statusRead.Value = nResults[i];
                                     items[i].statusRead.newRead = true;
-                                    if ((items[i].readData != strValues[i]) && (items[i].statusRead.error == false))
+                                    if (bChanged && (items[i].statusRead.error == false))
                                     {
                                         items[i].statusRead.newValue = true;
                                     }

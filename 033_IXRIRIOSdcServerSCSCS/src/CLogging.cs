@@ -63,6 +63,9 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 
 	public class CLogging
 	{
+		public const int LOGLEVEL_NORMAL = 0;
+		public const int LOGLEVEL_PROGRAM = 1;
+
 		private ArrayList				m_Log = new ArrayList();
 		private bool					m_bLogging;
 

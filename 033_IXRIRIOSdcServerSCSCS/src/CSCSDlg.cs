@@ -11,7 +11,6 @@ using System.IO;
 using System.Resources;
 using Microsoft.Win32;
 using IXRIRIO.BaseInterfaces;
-using IXRIRIO.IfLogging;
 using IXRIRIO.CommunicationUtils;
 using IXRIRIO.IfAS;
 using IXRIRIO.BaseTools;
@@ -1210,6 +1209,10 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 			{
 				m_ctrlReadOnlyPasswordRadio.Checked = true;
 			}
+			m_bCheckedRWPasswordRadio = m_ctrlRWPasswordRadio.Checked;
+			m_bCheckedReadOnlyPasswordRadio = m_ctrlReadOnlyPasswordRadio.Checked;
+			m_strRWPassword = m_ctrlRWPassword.Text;
+			m_strReadOnlyPassword = m_ctrlReadOnlyPassword.Text;
 		}
 
 		private void SCSDlg_Resize(object sender, System.EventArgs e)

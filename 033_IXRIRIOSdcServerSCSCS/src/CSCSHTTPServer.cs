@@ -35,7 +35,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 		/// <param name="a_strDefaultFile">The default file.</param>
 		/// <param name="a_nPort">Where to serve?</param>
 		public CSCSHTTPServer(CSCSDlg a_MainDlg, string a_strWWWRootDir, string a_strDefaultFile, int a_nPort)
-			:base(a_strWWWRootDir, a_strDefaultFile, a_nPort, HTTPUtils.CHTTPAuthentification.HTTPAuthentification.NTLM)
+			:base(a_strWWWRootDir, a_strDefaultFile, a_nPort, HTTPUtils.CHTTPAuthentification.HTTPAuthentification.Digest)
 		{
 			m_MainDlg = a_MainDlg;
 		}
@@ -82,7 +82,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 		{
 			MemoryStream ms = new MemoryStream();
 			StreamWriter sw = new StreamWriter(ms);
-			StreamReader sr = new StreamReader(wwwRootDir + "\\process_" + a_strLanguage + "_form.html");
+			StreamReader sr = new StreamReader(Path.Combine(wwwRootDir, "process_" + a_strLanguage + "_form.html"));
 			string strLine = sr.ReadLine();
 			while (strLine != null)
 			{
@@ -220,7 +220,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 
 		private void sendError(string a_strLanguage, MemoryStream a_ms, StreamWriter a_sw, out byte[] a_nContent, Exception a_Exception)
 		{
-			StreamReader sr = new StreamReader(wwwRootDir + "\\error_" + a_strLanguage + ".html");
+			StreamReader sr = new StreamReader(Path.Combine(wwwRootDir, "error_" + a_strLanguage + ".html"));
 			string strLine = sr.ReadLine();
 			while (strLine != null)
 			{

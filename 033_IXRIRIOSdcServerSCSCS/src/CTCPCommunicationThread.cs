@@ -11,7 +11,6 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 	using IXRIRIO.CommunicationUtils;
 	using IXRIRIO.CommunicationUtils.Exceptions;
 	using IXRIRIO.BaseInterfaces;
-	using IXRIRIO.HTTPServer.Plugin;
 	using IXRIRIO.HTTPServer;
 	using IXRIRIO.HTTPUtils;
 	using IXRIRIO.Evaluator;
@@ -1209,8 +1208,8 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
             // save items in named groups
             String[][] GroupNames = new String[m_Groups.Count][];
             Boolean[] GroupCyclic = new Boolean[m_Groups.Count];
-            String[][][] GroupMemberNames = new String[m_Groups.Count][][];
-            CDeviceThreadItem[] items;
+            String[][] GroupMemberNames = new String[m_Groups.Count][];
+            CItem[] items;
 
             IDictionaryEnumerator enumerator = m_Groups.GetEnumerator();
             enumerator.Reset();
@@ -1226,20 +1225,20 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 
                 // get pointer to group items
                 items = group.getMembers();
-                GroupMemberNames[i] = new String[items.Length][];
+                GroupMemberNames[i] = new String[items.Length];
 
                 for( int j = 0; j < items.Length; j++)
                 {
-                    GroupMemberNames[i][j] = items[j].getNames();
+                    GroupMemberNames[i][j] = items[j].ToString();
                 }
             }
 
             // save items in unnamed cyclic group
             items = m_UnnamedCyclicGroup.getMembers();
-            String[][] UnnamedCyclicGroupItems = new String[items.Length][];
+            String[] UnnamedCyclicGroupItems = new String[items.Length];
             for( int j = 0; j < items.Length; j++)
             {
-                UnnamedCyclicGroupItems[j] = items[j].getNames();
+                UnnamedCyclicGroupItems[j] = items[j].ToString();
             }
 
             cleanupAndRemoveFromDeviceThread( oldDeviceThread );
@@ -1256,7 +1255,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
                 // add cyclic items
                 if ( group.cyclic == true )
                 {
-                    foreach( CDeviceThreadItem it in items )
+                    foreach( CItem it in items )
                     {
                         group.getItemStatus( it ).newValue = true;
                     }
@@ -1269,7 +1268,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
             items = m_DeviceThread.getItems( UnnamedCyclicGroupItems );
             m_UnnamedCyclicGroup.addMembers( items );
             m_UnnamedCyclicGroup.cyclic = true;
-            foreach( CDeviceThreadItem it in items )
+            foreach( CItem it in items )
             {
                 m_UnnamedCyclicGroup.getItemStatus( it ).newValue = true;
             }

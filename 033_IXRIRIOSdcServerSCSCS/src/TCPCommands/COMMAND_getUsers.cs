@@ -9,7 +9,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS.TCPCommands
             m_TCPThread.logging.addLogLine("getUsers()", "TCPThread", 0, m_TCPThread);
             string[] users = ((CSCSDlg)m_TCPThread.parentForm).getUsers();
             m_TCPThread.logging.addLogLine("getUsers() ok.Count:" + users.Length, "TCPThread", 1, m_TCPThread);
-            m_sbc.writeStringArrayToSendBuffer(users, "Userst");
+            m_sbc.writeStringArrayToSendBuffer(users, "Users");
         }
     }
 }
