@@ -15,12 +15,15 @@ namespace IXRIRIO.Tests.Server
       return double.Parse(a_strData.Replace(',', '.'), CultureInfo.InvariantCulture);
     }
 
-    [Fact]
-    public void ClientSessionAgainstDemoScmThroughServer()
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    public void ClientSessionAgainstDemoScmThroughServer(byte a_nProtocol)
     {
       using (ServerProcess server = new ServerProcess("/onlylocal"))
       {
-        CSdcProtocolAdapter pa = server.Connect();
+        CSdcProtocolAdapter pa = server.Connect(a_nProtocol);
+        Assert.Equal(a_nProtocol, pa.getProtocol());
         pa.connectToDevice();
         Assert.True(pa.isDeviceConnected());
 
@@ -91,7 +94,7 @@ namespace IXRIRIO.Tests.Server
         pa.getModuleName(out name);
         Assert.Equal("Demo", name);
         Assert.Equal(1, pa.getUserCount());
-        Assert.Single(pa.getUsers());
+        Assert.Equal(new[] { Environment.UserName }, pa.getUsers());
         Assert.Equal("", pa.getLastItemError("103"));
         Assert.Throws<CGetLastErrorException>(() => pa.getGroupCount("unknown group"));
         Assert.False(string.IsNullOrEmpty(pa.getLastError()));
@@ -101,6 +104,27 @@ namespace IXRIRIO.Tests.Server
         pa.disconnectFromDevice();
         pa.disconnectFromServer();
         Assert.False(pa.isServerConnected());
+      }
+    }
+
+    [Fact]
+    public void ServerPropertiesAndPingFromTheAdapter()
+    {
+      using (ServerProcess server = new ServerProcess("/onlylocal"))
+      {
+        CSdcProtocolAdapter pa = server.Connect();
+        IXRIRIO.BaseInterfaces.TServerProperties p = pa.getServerProperties();
+        Assert.Equal("IXRIRIO COMMUNICATION SERVER for .NET", p.strServer);
+        Assert.Equal(Environment.MachineName, p.strComputerName);
+        Assert.Equal(Environment.UserName, p.strUserName);
+        Assert.True(p.bMultiThreaded && p.bMultiSCM && p.bWebServer && p.bAdditionalServices);
+        Assert.False(p.bReadOnly);
+        Assert.Equal(500, p.nServerCommandDelay);
+        Assert.Equal(int.MaxValue, p.nMaxItems);
+        Assert.True(p.nSendSpeed > 0 && p.nReceiveSpeed > 0);
+        pa.ping(16 * 1024, 16 * 1024);
+        Assert.True(pa.isServerConnected());
+        pa.disconnectFromServer();
       }
     }
   }

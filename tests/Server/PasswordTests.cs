@@ -11,7 +11,7 @@ namespace IXRIRIO.Tests.Server
   public class PasswordTests
   {
     /// <summary>Types the passwords into the adapter's password dialogs as they come, one per dialog.</summary>
-    static Thread answerPasswordDialogs(params string[] a_strPasswords)
+    internal static Thread answerPasswordDialogs(params string[] a_strPasswords)
     {
       Thread t = new Thread(() =>
       {
@@ -39,8 +39,9 @@ namespace IXRIRIO.Tests.Server
       using (ServerProcess server = new ServerProcess("/onlylocal", "/password:secretRW", "/readonlypassword:secretRO"))
       {
         byte result;
-        answerPasswordDialogs("secretRW");
+        Thread dialogs = answerPasswordDialogs("secretRW");
         CSdcProtocolAdapter rw = server.Connect();
+        Assert.True(dialogs.Join(5000), "password asked");
         Assert.False(rw.getServerProperties().bReadOnly);
         rw.connectToDevice();
         rw.writeSync("101", "3", out result);

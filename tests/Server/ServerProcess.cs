@@ -38,11 +38,11 @@ namespace IXRIRIO.Tests.Server
       Process.Dispose();
     }
 
-    /// <summary>A protocol adapter for this server, target DemoSCM, connected.</summary>
-    public CSdcProtocolAdapter Connect(string a_strConnection = "DEMO")
+    /// <summary>A protocol adapter for this server, target DemoSCM, connected (protocol 0 binary, 1 XML over HTTP).</summary>
+    public CSdcProtocolAdapter Connect(byte a_nProtocol = 0)
     {
-      CSdcProtocolAdapter adapter = Adapter(Port, a_strConnection);
-      adapter.connectToServer(10000, 0, 0);
+      CSdcProtocolAdapter adapter = Adapter(Port, "DEMO");
+      adapter.connectToServer(10000, 0, a_nProtocol);
       return adapter;
     }
 
@@ -65,8 +65,8 @@ namespace IXRIRIO.Tests.Server
       return port;
     }
 
-    /// <summary>A socket in state LISTEN on the port (read from /proc, so no connection is made).</summary>
-    public static bool IsListening(int a_nPort)
+    /// <summary>A socket in state LISTEN on the port, at the address given in /proc's hex (read from /proc, so no connection is made).</summary>
+    public static bool IsListening(int a_nPort, string a_strAddressHex = "")
     {
       foreach (string file in new[] { "/proc/net/tcp", "/proc/net/tcp6" })
       {
@@ -74,7 +74,8 @@ namespace IXRIRIO.Tests.Server
         foreach (string line in File.ReadAllLines(file))
         {
           string[] f = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-          if (f.Length > 3 && f[3] == "0A" && f[1].EndsWith(":" + a_nPort.ToString("X4", CultureInfo.InvariantCulture)))
+          if (f.Length > 3 && f[3] == "0A" && f[1].EndsWith(":" + a_nPort.ToString("X4", CultureInfo.InvariantCulture))
+            && f[1].StartsWith(a_strAddressHex))
             return true;
         }
       }
