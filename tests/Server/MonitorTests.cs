@@ -23,7 +23,14 @@ namespace IXRIRIO.Tests.Server
           // a monitor function needs a notification method first
           Assert.Throws<CGetLastErrorException>(() => pa.registerMonitorFunction("Level", "[0] < 5", "Level $[0]$ too high", new[] { "103" }, 0, out handle));
 
-          string[] notify = { "EMAIL", "scs@example.com", "admin@example.com;second@example.com", "127.0.0.1:" + smtp.Configuration.Port, "none" };
+          // POP before SMTP: parameters incomplete are refused; without a POP3 login no mail goes out
+          string smtpServer = "127.0.0.1:" + smtp.Configuration.Port;
+          Assert.Throws<CGetLastErrorException>(() => pa.setNotificationMethod(new[] { "EMAIL", "scs@example.com", "admin@example.com", smtpServer, "pop3", "user" }));
+          pa.setNotificationMethod(new[] { "EMAIL", "scs@example.com", "admin@example.com", smtpServer, "pop3", "user", "pw", "127.0.0.1:" + ServerProcess.FreePort() });
+          pa.testNotification();
+          Assert.Equal(0, smtp.ReceivedEmailCount);
+
+          string[] notify = { "EMAIL", "scs@example.com", "admin@example.com;second@example.com", smtpServer, "none" };
           pa.setNotificationMethod(notify);
           Assert.Equal(notify, pa.getNotificationMethod());
           pa.testNotification();
