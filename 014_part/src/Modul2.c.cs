@@ -7,7 +7,6 @@
  * a Write and Restore pair must keep the same bit count and order. Most derived flags combine two
  * bit groups, a type code stored as a short at offset 62 or 60, and predicates on that code.
  */
-using TurboDataSet;
 
 unsafe partial class Module1
 {
@@ -690,7 +689,7 @@ unsafe partial class Module1
                         if ((ushort)PopNumericValueAsInt(dataMngr) == 65535)
                         {
                             SkipListNodes(dataMngr, -1);
-                            PopAndUpdateParameter(dataMngr, (h*)500, 0, 4);
+                            PopAndUpdateParameter(dataMngr, (NativeValue*)500, 0, 4);
                         }
                         // Steps back over the field consumed by the last pop, so the cursor sits
                         // on the current bit's field again.

@@ -12,7 +12,6 @@
  */
 using System.Windows.Forms;
 
-using PureBaseTools;
 
 
 partial class Module1

@@ -1,0 +1,147 @@
+// Stand-in for the native half of the mixed-mode DLL Zenvitec5573.dll (its own C++ code and the MFC,
+// Win32, CRT and GDI+ code it links), which is not here: the members Module1 calls and no file holds,
+// as externs with the signatures the call sites fix, and the native globals it reads. The externs
+// name the DLL itself; calling one throws here.
+using System;
+using System.Runtime.InteropServices;
+using ATL;
+using Gdiplus;
+
+internal unsafe partial class Module1
+{
+	internal const string NativeDll = "Zenvitec5573.dll";
+
+	// the plant-scheme table and the globals it fills, of this DLL's native half
+	internal static int g_intLeistungGrenzWertHk_200;
+	[DllImport(NativeDll)] internal static extern void GetAnlageGroup(CObject5573_180* i, short anlage);
+	[DllImport(NativeDll)] internal static extern void SelectAnlage(CObject5573_190* i, short anlage);
+	[DllImport(NativeDll)] internal static extern void ApplyFunctionMode(CObject5573_190* i, short anlage);
+	[DllImport(NativeDll)] internal static extern void PrepareAnlageParameters(CObject5573_200* i, short anlage);
+	[DllImport(NativeDll)] internal static extern void PrepareEdgeFlags(CObject5573_200* i, short anlage);
+
+	// CString (NativeValue) and the data-manager entries
+	[DllImport(NativeDll)] internal static extern void GetHandleParent(NativeValue* i, NativeValue* p);
+	[DllImport(NativeDll)] internal static extern void ReleaseHandle(NativeValue* i);
+	[DllImport(NativeDll)] internal static extern void AttachHandle(NativeValue* i, NativeValue* p);
+	[DllImport(NativeDll)] internal static extern int ReadHandleText(NativeValue* i, char* psz);
+	[DllImport(NativeDll)] internal static extern char* GetBufferText(StringRef* s);
+	[DllImport(NativeDll)] internal static extern void ClearObjectList(CObList* list);
+
+	// MFC
+	[DllImport(NativeDll)] internal static extern void AfxThrowInvalidArgException();
+	[DllImport(NativeDll)] internal static extern void AfxThrowMemoryException();
+	[DllImport(NativeDll)] internal static extern void AfxThrowOleException(int sc);
+	[DllImport(NativeDll)] internal static extern void AfxClassInit(CRuntimeClass* pNewClass);
+	[DllImport(NativeDll)] internal static extern void AfxFreeLibrary(uint hInstLib);
+	[DllImport(NativeDll)] internal static extern int AfxIsModuleDll();
+	[DllImport(NativeDll)] internal static extern HINSTANCE__* AfxGetInstanceHandleHelper();
+	[DllImport(NativeDll)] internal static extern void InternalDllMain(HINSTANCE__* hInstance, uint dwReason, int lpReserved);
+	[DllImport(NativeDll)] internal static extern void RawDllMain(HINSTANCE__* hInstance, uint dwReason, int lpReserved);
+	[DllImport(NativeDll)] internal static extern CRuntimeClass* GetRuntimeClassHandle();
+	[DllImport(NativeDll)] internal static extern CRuntimeClass* GetClassFromRegistry();
+	[DllImport(NativeDll)] internal static extern CRuntimeClass* GetExceptionClass();
+	[DllImport(NativeDll)] internal static extern CRuntimeClass* GetCommunicationItemClassInfo();
+	[DllImport(NativeDll)] internal static extern CRuntimeClass* GetEventClassInfo();
+	[DllImport(NativeDll)] internal static extern CRuntimeClass* GetGroupClassInfo();
+	[DllImport(NativeDll)] internal static extern CRuntimeClass* GetMonitoringFunctionClassInfo();
+	[DllImport(NativeDll)] internal static extern AFX_MSGMAP* bem();
+	[DllImport(NativeDll)] internal static extern AFX_MSGMAP* GetBitsWndThisMessageMap();
+	[DllImport(NativeDll)] internal static extern AFX_MSGMAP* GetChangeTextThisMessageMap();
+	[DllImport(NativeDll)] internal static extern AFX_MSGMAP* GetEditBitsThisMessageMap();
+	[DllImport(NativeDll)] internal static extern void MessageMapCleanup();
+	[DllImport(NativeDll)] internal static extern CCommunicationItem* ConstructCommunicationItem(CCommunicationItem* p);
+	[DllImport(NativeDll)] internal static extern CSdcEvent* ConstructSdcEvent(CSdcEvent* p);
+	[DllImport(NativeDll)] internal static extern CCommunicationGroup* ConstructCommunicationGroup(CCommunicationGroup* p);
+	[DllImport(NativeDll)] internal static extern CSdcMonitoringFunction* ConstructMonitoringFunction(CSdcMonitoringFunction* p);
+	[DllImport(NativeDll)] internal static extern int CreateDialogFromName(CDialog* i, char* lpszTemplateName, CWnd* pParentWnd);
+	[DllImport(NativeDll)] internal static extern void OnDialogOk(CDialog* i);
+	[DllImport(NativeDll)] internal static extern void OnDialogClose(CDialog* i);
+	[DllImport(NativeDll)] internal static extern CWnd* GetDlgItemWnd(CWnd* i, int nID);
+	[DllImport(NativeDll)] internal static extern void GetWindowDpi(CWnd* i);
+	[DllImport(NativeDll)] internal static extern void SetWindowTimer(CWnd* i, int nIDEvent);
+	[DllImport(NativeDll)] internal static extern int GetAppMainWindow(CWinApp* i);
+	[DllImport(NativeDll)] internal static extern void GetAppInstanceCount(CWinApp* i);
+	[DllImport(NativeDll)] internal static extern void ShutdownApp(CWinApp* i);
+	[DllImport(NativeDll)] internal static extern void GetImageDC(CImage* i);
+	[DllImport(NativeDll)] internal static extern void ReleaseImageDC(CImage* i);
+	[DllImport(NativeDll)] internal static extern void DDX_Text(CDataExchange* pDX, int nIDC, int* value);
+	[DllImport(NativeDll)] internal static extern void DDX_Text(CDataExchange* pDX, int nIDC, uint* value);
+	[DllImport(NativeDll)] internal static extern void DDX_Text(CDataExchange* pDX, int nIDC, NativeValue* value);
+	[DllImport(NativeDll)] internal static extern void DDX_Check(CDataExchange* pDX, int nIDC, int* value);
+	[DllImport(NativeDll)] internal static extern void DDX_CBIndex(CDataExchange* pDX, int nIDC, int* index);
+	[DllImport(NativeDll)] internal static extern void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl);
+	[DllImport(NativeDll)] internal static extern void DDV_myMinMaxInt(CDataExchange* pDX, int value, int minVal, int maxVal);
+	[DllImport(NativeDll)] internal static extern void DDV_myMinMaxUInt(CDataExchange* pDX, uint value, uint minVal, uint maxVal);
+	[DllImport(NativeDll)] internal static extern void DDV_ValidChars(CDataExchange* pDX, NativeValue* value, int nChars);
+
+	// Win32
+	[DllImport(NativeDll)] internal static extern void EnableWindow(int hWnd, int bEnable);
+	[DllImport(NativeDll)] internal static extern int SendMessageW(HWND__* hWnd, int msg, int wParam, int lParam);
+	[DllImport(NativeDll)] internal static extern int SendMessageW(int hWnd, uint msg, uint wParam, int lParam);
+	[DllImport(NativeDll)] internal static extern int SendMessageW(int hWnd, uint msg, uint wParam, char* lParam);
+	[DllImport(NativeDll)] internal static extern void InitializeCriticalSection(_RTL_CRITICAL_SECTION* cs);
+	[DllImport(NativeDll)] internal static extern void EnterCriticalSection(_RTL_CRITICAL_SECTION* cs);
+	[DllImport(NativeDll)] internal static extern void LeaveCriticalSection(_RTL_CRITICAL_SECTION* cs);
+	[DllImport(NativeDll)] internal static extern int InterlockedExchange(int* target, int value);
+	[DllImport(NativeDll)] internal static extern int lstrlenW(char* psz);
+	[DllImport(NativeDll)] internal static extern HDC__* CreateCompatibleDC(HDC__* hdc);
+	[DllImport(NativeDll)] internal static extern void DeleteObject(uint ho);
+	[DllImport(NativeDll)] internal static extern int StretchBlt(HDC__* hdcDest, int xDest, int yDest, int wDest, int hDest, int hdcSrc, int xSrc, int ySrc, int wSrc, int hSrc, uint rop);
+
+	// GDI+
+	[DllImport(NativeDll)] internal static extern void GdipFree(void* ptr);
+	[DllImport(NativeDll)] internal static extern void GdipDeleteGraphics(int graphics);
+	[DllImport(NativeDll)] internal static extern Status GdipDrawImageI(int graphics, GpImage* image, int x, int y);
+	[DllImport(NativeDll)] internal static extern Status GdipGetImagePalette(int image, ColorPalette* palette, int size);
+	[DllImport(NativeDll)] internal static extern Status GdipBitmapLockBits(int bitmap, Rect* rect, uint flags, int format, BitmapData* lockedBitmapData);
+
+	// CRT
+	[DllImport(NativeDll)] internal static extern void* @new(uint size);
+	[DllImport(NativeDll)] internal static extern void delete(void* p);
+	[DllImport(NativeDll)] internal static extern void* malloc(uint size);
+	[DllImport(NativeDll)] internal static extern void* calloc(uint count, uint size);
+	[DllImport(NativeDll)] internal static extern void* _recalloc(uint memblock, uint count, uint size);
+	[DllImport(NativeDll)] internal static extern void free(void* memblock);
+	[DllImport(NativeDll)] internal static extern void free(uint memblock);
+	[DllImport(NativeDll)] internal static extern int memcpy_s(void* dest, uint destSize, void* src, uint count);
+	[DllImport(NativeDll)] internal static extern int wcscpy_s(char* dest, uint destSize, char* src);
+	[DllImport(NativeDll)] internal static extern double _wtof(char* str);
+	[DllImport(NativeDll)] internal static extern void ___CxxCallUnwindDelDtor(delegate*<void*, void> pFunc, void* pObj);
+	[DllImport(NativeDll)] internal static extern void _atexit_m(delegate*<void> func);
+	[DllImport(NativeDll)] internal static extern void* _encode_pointer(void* ptr);
+	[DllImport(NativeDll)] internal static extern void _cexit();
+	[DllImport(NativeDll)] internal static extern void _exit_callback();
+	[DllImport(NativeDll)] internal static extern void _app_exit_callback();
+	[DllImport(NativeDll)] internal static extern bool IsProcessInitRequired();
+	[DllImport(NativeDll)] internal static extern bool IsVtableInitRequired();
+	[DllImport(NativeDll)] internal static extern void InitializeDefaultAppDomain();
+	[DllImport(NativeDll)] internal static extern void RegisterShutdownHandler(EventHandler handler);
+	[DllImport(NativeDll)] internal static extern void RunModuleInitialization(LanguageSupport* instance);
+	[DllImport(NativeDll)] internal static extern void FinalizeProcessExit();
+	[DllImport(NativeDll)] internal static extern void ChainExceptions(Exception innerException, Exception newException);
+	[DllImport(NativeDll)] internal static extern void LogExceptionMessage(string message, Exception innerException);
+	[DllImport(NativeDll)] internal static extern object GetStoredObject();
+	[DllImport(NativeDll)] internal static extern void SetStoredObject(object value);
+	[DllImport(NativeDll)] internal static extern void ReleaseStoredObject();
+
+	// the CRT's start-up and exit state
+	internal static int RetryCount;
+	internal static int PendingCount;
+	internal static int InitializedDomainCount;
+	internal static bool IsBusy;
+	internal static Progress.State ErrorState;
+	internal static Progress.State PausedState;
+	internal static Progress.State IdleState;
+	internal static Progress.State ActiveState;
+	internal static bool NativeCrtInitialized;
+	internal static bool ProcessInitialized;
+	internal static bool VtablesInitialized;
+	internal static int SharedBuffer;
+	internal static int StatusCode;
+	internal static delegate*<void>* OnExitBegin;
+	internal static delegate*<void>* OnExitEnd;
+	internal static uint ExitListSize;
+	internal static delegate*<void>* __onexitbegin_app_domain;
+	internal static delegate*<void>* __onexitend_app_domain;
+	internal static uint __exit_list_size_app_domain;
+}
