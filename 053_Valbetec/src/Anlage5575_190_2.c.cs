@@ -570,7 +570,7 @@ internal unsafe partial class Module1
 		int anlage = 1;
 		do
 		{
-			bpo(i, anlage, bvu(dataMngr));
+			SetVisibility(i, anlage, bvu(dataMngr));
 			anlage++;
 		}
 		while (anlage <= 33);
@@ -583,7 +583,7 @@ internal unsafe partial class Module1
 		int anlage = 1;
 		do
 		{
-			bwa(dataMngr, bpp(i, anlage));
+			bwa(dataMngr, GetVisibility(i, anlage));
 			bvs(dataMngr, 1);
 			anlage++;
 		}
@@ -597,7 +597,7 @@ internal unsafe partial class Module1
 		int anlage = 1;
 		do
 		{
-			bpq(i, anlage, bvu(dataMngr));
+			SetVarSymInFilter(i, anlage, bvu(dataMngr));
 			anlage++;
 		}
 		while (anlage <= 31);
@@ -610,7 +610,7 @@ internal unsafe partial class Module1
 		int anlage = 1;
 		do
 		{
-			bwa(dataMngr, bpr(i, anlage));
+			bwa(dataMngr, GetVarSymInFilter(i, anlage));
 			bvs(dataMngr, 1);
 			anlage++;
 		}
@@ -624,7 +624,7 @@ internal unsafe partial class Module1
 		int anlage = 1;
 		do
 		{
-			bps(i, anlage, bvu(dataMngr));
+			SetModInFilter(i, anlage, bvu(dataMngr));
 			anlage++;
 		}
 		while (anlage <= 12);
@@ -637,7 +637,7 @@ internal unsafe partial class Module1
 		int anlage = 1;
 		do
 		{
-			bwa(dataMngr, bpt(i, anlage));
+			bwa(dataMngr, GetModInFilter(i, anlage));
 			bvs(dataMngr, 1);
 			anlage++;
 		}
@@ -651,7 +651,7 @@ internal unsafe partial class Module1
 		int anlage = 1;
 		do
 		{
-			bpu(i, anlage, bvu(dataMngr));
+			SetPEDInFilter(i, anlage, bvu(dataMngr));
 			anlage++;
 		}
 		while (anlage <= 2);
@@ -664,7 +664,7 @@ internal unsafe partial class Module1
 		int anlage = 1;
 		do
 		{
-			bwa(dataMngr, bpv(i, anlage));
+			bwa(dataMngr, GetPEDInFilter(i, anlage));
 			bvs(dataMngr, 1);
 			anlage++;
 		}
@@ -678,7 +678,7 @@ internal unsafe partial class Module1
 		int anlage = 1;
 		do
 		{
-			bpw(i, anlage, bvu(dataMngr));
+			SetPEDByDefault(i, anlage, bvu(dataMngr));
 			anlage++;
 		}
 		while (anlage <= 12);
@@ -691,7 +691,7 @@ internal unsafe partial class Module1
 		int anlage = 1;
 		do
 		{
-			bwa(dataMngr, bpx(i, anlage));
+			bwa(dataMngr, GetPEDByDefault(i, anlage));
 			bvs(dataMngr, 1);
 			anlage++;
 		}

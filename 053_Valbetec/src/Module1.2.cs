@@ -90,22 +90,22 @@ internal static unsafe bool IsVariant9(CObject5575*obj,int anlage)
 internal static unsafe byte IsFunctionAvailable(CObject5575*obj,byte nIndex)
 {bool available;
 if (nIndex == 0)
-  available = aqz(obj,*(short*)((byte*)obj + 52)) && aov(obj,2,(byte*)obj + 46) != 0;
+  available = aqz(obj,*(short*)((byte*)obj + 52)) && IsBitSet(obj,2,(byte*)obj + 46) != 0;
 else if (nIndex == 1)
-  available = ara(obj,*(short*)((byte*)obj + 52)) && aov(obj,2,(byte*)obj + 43) != 0;
+  available = ara(obj,*(short*)((byte*)obj + 52)) && IsBitSet(obj,2,(byte*)obj + 43) != 0;
 else if (nIndex == 5)
-  available = ara(obj,*(short*)((byte*)obj + 52)) && aov(obj,1,(byte*)obj + 43) != 0;
+  available = ara(obj,*(short*)((byte*)obj + 52)) && IsBitSet(obj,1,(byte*)obj + 43) != 0;
 else if (nIndex == 2)
-  available = arb(obj,*(short*)((byte*)obj + 52)) && aov(obj,1,(byte*)obj + 40) != 0;
+  available = arb(obj,*(short*)((byte*)obj + 52)) && IsBitSet(obj,1,(byte*)obj + 40) != 0;
 else if (nIndex == 3)
-  available = arb(obj,*(short*)((byte*)obj + 52)) && aov(obj,2,(byte*)obj + 40) != 0;
+  available = arb(obj,*(short*)((byte*)obj + 52)) && IsBitSet(obj,2,(byte*)obj + 40) != 0;
 else if (nIndex == 14)
-  available = arg(obj,*(short*)((byte*)obj + 52)) || aov(obj,11,(byte*)obj + 37) != 0;
+  available = arg(obj,*(short*)((byte*)obj + 52)) || IsBitSet(obj,11,(byte*)obj + 37) != 0;
 else if (nIndex == 10)
-  available = aqz(obj,*(short*)((byte*)obj + 52)) && aov(obj,3,(byte*)obj + 46) != 0;
+  available = aqz(obj,*(short*)((byte*)obj + 52)) && IsBitSet(obj,3,(byte*)obj + 46) != 0;
 else if (nIndex == 11)
 {short plantType = *(short*)((byte*)obj + 52);
-  available = ara(obj,plantType) && aov(obj,3,(byte*)obj + 43) != 0 || ard(obj,plantType) && aov(obj,3,(byte*)obj + 40) != 0;
+  available = ara(obj,plantType) && IsBitSet(obj,3,(byte*)obj + 43) != 0 || ard(obj,plantType) && IsBitSet(obj,3,(byte*)obj + 40) != 0;
 }
 else if (nIndex == 6)
   available = aqz(obj,*(short*)((byte*)obj + 52));
@@ -116,9 +116,9 @@ else if (nIndex == 7)
 else if (nIndex == 8)
   available = arg(obj,*(short*)((byte*)obj + 52));
 else if (nIndex == 4)
-  available = aqz(obj,*(short*)((byte*)obj + 52)) && aov(obj,1,(byte*)obj + 46) != 0;
+  available = aqz(obj,*(short*)((byte*)obj + 52)) && IsBitSet(obj,1,(byte*)obj + 46) != 0;
 else if (nIndex == 9)
-  available = arb(obj,*(short*)((byte*)obj + 52)) && aov(obj,5,(byte*)obj + 40) != 0;
+  available = arb(obj,*(short*)((byte*)obj + 52)) && IsBitSet(obj,5,(byte*)obj + 40) != 0;
 else
   available = false;
 return (byte)(available ? 1 : 0);

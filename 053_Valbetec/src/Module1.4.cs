@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe byte IsFunctionEnabled(CObject5575_140* i, byte nIndex)
+    internal static unsafe byte azq(CObject5575_140* i, byte nIndex)
     {
         short anlage = *(short*)((byte*)i + 54);
         bool enabled;

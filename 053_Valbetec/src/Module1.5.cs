@@ -1,145 +1,144 @@
 using System;
-using CMemory;
 
-partial class Module1
+unsafe partial class Module1
 {
     #region 5575-150
 
-    internal static void bde(ref CObject5575_150 i, ref CDataManager dataMngr)
+    internal static void bde(CObject5575_150* i, CDataManager* dataMngr)
     {
         // Anzahlklappen->Anzklapzu-
-        bwa(ref dataMngr, bdz(ref i, 0));	// Anzklapzu
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 0));	// Anzklapzu
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->KlappenAP1
-        bwa(ref dataMngr, bdz(ref i, 1)); //	Key.6 '1' Anzahl Klappen + Flaggen-, Kisten-, Palettenkl. AP 1
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 1)); //	Key.6 '1' Anzahl Klappen + Flaggen-, Kisten-, Palettenkl. AP 1
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->AnzRKoffer
-        bwa(ref dataMngr, 0);				// Anzahl Roll-/Rohrregalkoffer
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, 0);				// Anzahl Roll-/Rohrregalkoffer
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->Anzaebe
-        bwa(ref dataMngr, bdz(ref i, 6));	// Key.6 '1' Anzahl abzubehmende Klappen/Kisten
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 6));	// Key.6 '1' Anzahl abzubehmende Klappen/Kisten
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->AnzKlapKist
-        bwa(ref dataMngr, bdz(ref i, 7));     //	Key.6 '1' Allgemeiner Wert für Klappen / Kisten vom Tib
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 7));     //	Key.6 '1' Allgemeiner Wert für Klappen / Kisten vom Tib
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->Anzkistaebe
-        bwa(ref dataMngr, bdz(ref i, 8));    //	Key.6 '1' Anzahl abzubehmende Kisten
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 8));    //	Key.6 '1' Anzahl abzubehmende Kisten
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->ladungen
-        bwa(ref dataMngr, bdz(ref i, 9));    //	Key.6 '1' Anzahl Ladungen
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 9));    //	Key.6 '1' Anzahl Ladungen
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->nofachwand
-        bwa(ref dataMngr, bdz(ref i, 10));	// Key.2 '1' Nicht-Fach-Trennwand vorhanden
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 10));	// Key.2 '1' Nicht-Fach-Trennwand vorhanden
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->nofach3wand
-        bwa(ref dataMngr, bdz(ref i, 11));	// Key.2 '1' Mittelwand 1,35m
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 11));	// Key.2 '1' Mittelwand 1,35m
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->Flaggenklapp
-        bwa(ref dataMngr, bdz(ref i, 16));	// Key.5 '1'  Anzahl Flaggenklappen
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 16));	// Key.5 '1'  Anzahl Flaggenklappen
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->iklappen
-        bwa(ref dataMngr, bdz(ref i, 4));	// Flagge - Kippentiefklappen Anzahl
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 4));	// Flagge - Kippentiefklappen Anzahl
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->ioklappen
-        bwa(ref dataMngr, bdz(ref i, 5));	// Flagge - Flagkippklappen Anzahl
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 5));	// Flagge - Flagkippklappen Anzahl
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->Kartklapp
-        bwa(ref dataMngr, bdz(ref i, 15));	// Flagge - Wechselkl
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 15));	// Flagge - Wechselkl
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->paletten2
-        bwa(ref dataMngr, bdz(ref i, 12));	// DEx. '1' Anzahl Pals auf 1. "Pal quer" Rampenseite
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 12));	// DEx. '1' Anzahl Pals auf 1. "Pal quer" Rampenseite
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->paletten2
-        bwa(ref dataMngr, bdz(ref i, 13));	// DEx. '1' Anzahl Pals auf 2. "Pal quer" Rampenseitee
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 13));	// DEx. '1' Anzahl Pals auf 2. "Pal quer" Rampenseitee
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->paletteneben
-        bwa(ref dataMngr, 0);				// unbenutzt 
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, 0);				// unbenutzt 
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->inoffen
-        bwa(ref dataMngr, bdz(ref i, 2));	// Anzahl Flaggen-, Kisten-,Palettenkl. AP 2
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 2));	// Anzahl Flaggen-, Kisten-,Palettenkl. AP 2
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->ireserve
-        byte nNiederhalter = bdz(ref i, 3);	// Flagge Anzahl Niederhalter 
-        bool bSpanngurte = (bdz(ref i, 14) != 0) && bdp(ref i, i.anlage);  // Key.4 '1' Flagge Anzahl Spanngurtpaare -> und Flaggenanhänger
+        byte nNiederhalter = bdz(i, 3);	// Flagge Anzahl Niederhalter 
+        bool bSpanngurte = (bdz(i, 14) != 0) && bdp(i, i->anlage);  // Key.4 '1' Flagge Anzahl Spanngurtpaare -> und Flaggenanhänger
         if ((nNiederhalter != 0) || bSpanngurte)
         {
-            bwa(ref dataMngr, 1);
+            bwa(dataMngr, 1);
         }
         else
         {
-            bwa(ref dataMngr, 0);
+            bwa(dataMngr, 0);
         }
-        bvs(ref dataMngr, 1);
+        bvs(dataMngr, 1);
 
         // Anzahlklappen->x40ft
-        bwa(ref dataMngr, 0);
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, 0);
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->paletten20ft
-        bwa(ref dataMngr, bdz(ref i, 6));	// Key.6 '1' Anzahl abzubehmende Klappen/Kisten
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 6));	// Key.6 '1' Anzahl abzubehmende Klappen/Kisten
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->paletten40ft
-        bwa(ref dataMngr, bdz(ref i, 7));	// Key.6 '1' Allgemeiner Wert für Klappen / Kisten vom Tib
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 7));	// Key.6 '1' Allgemeiner Wert für Klappen / Kisten vom Tib
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->fwagen
-        bwa(ref dataMngr, 0);
-        bvs(ref dataMngr, 1);
+        bwa(dataMngr, 0);
+        bvs(dataMngr, 1);
 
         // Anzahlklappen->fset
-        bwa(ref dataMngr, bdz(ref i, 10));	// Key.2 '1' Nicht-Fach-Trennwand vorhanden
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 10));	// Key.2 '1' Nicht-Fach-Trennwand vorhanden
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->fset3
-        bwa(ref dataMngr, bdz(ref i, 11));	// Key.2 '1' Mittelwand 1,35m
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 11));	// Key.2 '1' Mittelwand 1,35m
+        bvs(dataMngr, 1);				// nxconvert
 
         // Anzahlklappen->fklappen
-        bwa(ref dataMngr, bdz(ref i, 16));	// Key.5 '1'  Anzahl Flaggenklappen
-        bvs(ref dataMngr, 1);				// nxconvert
+        bwa(dataMngr, bdz(i, 16));	// Key.5 '1'  Anzahl Flaggenklappen
+        bvs(dataMngr, 1);				// nxconvert
     }
 
-    internal static void bdf(ref CObject5575_150 i, ref CDataManager dataMngr)
+    internal static void bdf(CObject5575_150* i, CDataManager* dataMngr)
     {
-        bdh(ref i, i.anlage);
+        bdh(i, i->anlage);
 
         int x;
-        x = bbg(ref i, 6, 5);
+        x = IsConfigBitSet(i, 6, 5);
         int nChoice;
 
         uint nD = 2;
         do
         {
-            if (i.Pruefungen31 != 0)
+            if (i->Pruefungen31 != 0)
             {
                 nChoice = (x == 0 ? 1 : 0);
-                bwa(ref dataMngr, nChoice);
+                bwa(dataMngr, nChoice);
             }
-            bvs(ref dataMngr, 1);
+            bvs(dataMngr, 1);
 
-            if (i.Pruefungen31 != 0)
+            if (i->Pruefungen31 != 0)
             {
-                bwa(ref dataMngr, x);
+                bwa(dataMngr, x);
             }
-            bvs(ref dataMngr, 1);
+            bvs(dataMngr, 1);
 
         nD--;
         } while (nD > 0);
@@ -147,39 +146,39 @@ partial class Module1
         nD= 2;
         do
         {
-            if (i.Pruefungen32 != 0)
+            if (i->Pruefungen32 != 0)
             {
                 nChoice = (x == 0 ? 1 : 0);
-                bwa(ref dataMngr, nChoice);
+                bwa(dataMngr, nChoice);
             }
-            bvs(ref dataMngr, 1);
+            bvs(dataMngr, 1);
 
-            if (i.Pruefungen32 != 0)
+            if (i->Pruefungen32 != 0)
             {
-                bwa(ref dataMngr, x);
+                bwa(dataMngr, x);
             }
-            bvs(ref dataMngr, 1);
+            bvs(dataMngr, 1);
 
         nD--;
         } while (nD > 0);
 
-        x = bbg(ref i, 5, 5);
+        x = IsConfigBitSet(i, 5, 5);
 
         nD = 2;
         do
         {
-            if (i.Pruefungen33 != 0)
+            if (i->Pruefungen33 != 0)
             {
                 nChoice = (x == 0 ? 1 : 0);
-                bwa(ref dataMngr, nChoice);
+                bwa(dataMngr, nChoice);
             }
-            bvs(ref dataMngr, 1);
+            bvs(dataMngr, 1);
 
-            if (i.Pruefungen33 != 0)
+            if (i->Pruefungen33 != 0)
             {
-                bwa(ref dataMngr, x);
+                bwa(dataMngr, x);
             }
-            bvs(ref dataMngr, 1);
+            bvs(dataMngr, 1);
 
         nD--;
         } while (nD > 0);
@@ -187,52 +186,52 @@ partial class Module1
         nD = 2;
         do
         {
-            if (i.Pruefungen34 != 0)
+            if (i->Pruefungen34 != 0)
             {
                 nChoice = (x == 0 ? 1 : 0);
-                bwa(ref dataMngr, nChoice);
+                bwa(dataMngr, nChoice);
             }
-            bvs(ref dataMngr, 1);
+            bvs(dataMngr, 1);
 
-            if (i.Pruefungen34 != 0)
+            if (i->Pruefungen34 != 0)
             {
-                bwa(ref dataMngr, x);
+                bwa(dataMngr, x);
             }
-            bvs(ref dataMngr, 1);
+            bvs(dataMngr, 1);
 
         nD--;
         } while (nD > 0);
     }
 
-    internal static void bdg(ref CObject5575_150 i, ref CDataManager dataMngr)
+    internal static void bdg(CObject5575_150* i, CDataManager* dataMngr)
     {
-        bdh(ref i, i.anlage);
+        bdh(i, i->anlage);
 
-        bwa(ref dataMngr, i.Pruefungen31);
-        bvs(ref dataMngr, 1);
-        bwa(ref dataMngr, i.Pruefungen33);
-        bvs(ref dataMngr, 1);					// Leerschritt
-        bwa(ref dataMngr, i.Pruefungen35);
-        bvs(ref dataMngr, 1);					// Leerschritt
-        bvs(ref dataMngr, 3);					// Leerschritt
-        bwa(ref dataMngr, i.Pruefungen31);
-        bvs(ref dataMngr, 1);
-        bwa(ref dataMngr, i.Pruefungen33);
-        bvs(ref dataMngr, 1);					// Leerschritt
-        bwa(ref dataMngr, i.Pruefungen35);
-        bvs(ref dataMngr, 1);					// Leerschritt
-        bvs(ref dataMngr, 5);					// Leerschritt
-        bwa(ref dataMngr, i.Pruefungen39);
-        bvs(ref dataMngr, 1);
-        bwa(ref dataMngr, i.Pruefungen33);
-        bvs(ref dataMngr, 1);					// Leerschritt
-        bwa(ref dataMngr, i.Pruefungen35);
-        bvs(ref dataMngr, 1);					// Leerschritt
-        bwa(ref dataMngr, i.Pruefungen36);
-        bvs(ref dataMngr, 1);					// Leerschritt
+        bwa(dataMngr, i->Pruefungen31);
+        bvs(dataMngr, 1);
+        bwa(dataMngr, i->Pruefungen33);
+        bvs(dataMngr, 1);					// Leerschritt
+        bwa(dataMngr, i->Pruefungen35);
+        bvs(dataMngr, 1);					// Leerschritt
+        bvs(dataMngr, 3);					// Leerschritt
+        bwa(dataMngr, i->Pruefungen31);
+        bvs(dataMngr, 1);
+        bwa(dataMngr, i->Pruefungen33);
+        bvs(dataMngr, 1);					// Leerschritt
+        bwa(dataMngr, i->Pruefungen35);
+        bvs(dataMngr, 1);					// Leerschritt
+        bvs(dataMngr, 5);					// Leerschritt
+        bwa(dataMngr, i->Pruefungen39);
+        bvs(dataMngr, 1);
+        bwa(dataMngr, i->Pruefungen33);
+        bvs(dataMngr, 1);					// Leerschritt
+        bwa(dataMngr, i->Pruefungen35);
+        bvs(dataMngr, 1);					// Leerschritt
+        bwa(dataMngr, i->Pruefungen36);
+        bvs(dataMngr, 1);					// Leerschritt
     }
 
-    internal static bool bdi(ref CObject5575_150 i, int anlage)
+    internal static bool bdi(CObject5575_150* i, int anlage)
     {
         int nTemp;
         nTemp = anlage / 10;
@@ -241,7 +240,7 @@ partial class Module1
             && ((nTemp != 1) || ((anlage - nTemp * 10) != 9)));
     }
 
-    internal static bool bdj(ref CObject5575_150 i, int anlage)
+    internal static bool bdj(CObject5575_150* i, int anlage)
     {
         int nTemp;
         nTemp = anlage / 10;
@@ -251,7 +250,7 @@ partial class Module1
             || (nTemp == 10));
     }
 
-    internal static bool bdk(ref CObject5575_150 i, int anlage)
+    internal static bool bdk(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -261,7 +260,7 @@ partial class Module1
             && ((nTemp != 3) || (nTEX != 5)));
     }
 
-    internal static bool bdl(ref CObject5575_150 i, int anlage)
+    internal static bool bdl(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -272,7 +271,7 @@ partial class Module1
             || ((nTemp == 11) && (nTEX == 9)));
     }
 
-    internal static bool bdm(ref CObject5575_150 i, int anlage)
+    internal static bool bdm(CObject5575_150* i, int anlage)
     {
         int nTemp;
         nTemp = anlage / 10;
@@ -281,17 +280,17 @@ partial class Module1
             || ((nTemp == 1) && (anlage-nTemp*10==9)));
     }
 
-    internal static bool bdn(ref CObject5575_150 i, int anlage)
+    internal static bool bdn(CObject5575_150* i, int anlage)
     {
         return (anlage == 20);
     }
 
-    internal static bool bdo(ref CObject5575_150 i, int anlage)
+    internal static bool bdo(CObject5575_150* i, int anlage)
     {
-        return mitZP(anlage, i.paletten20ft);
+        return mitZP(anlage, i->paletten20ft);
     }
 
-    internal static bool bdp(ref CObject5575_150 i, int anlage)
+    internal static bool bdp(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -301,7 +300,7 @@ partial class Module1
             || ((nTemp == 1) && ( (nTEX == 7) || (nTEX == 8))));
     }
 
-    internal static bool bdq(ref CObject5575_150 i, int anlage)
+    internal static bool bdq(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -311,7 +310,7 @@ partial class Module1
             || ((nTemp == 1) && (nTEX >= 5)));
     }
 
-    internal static bool bdr(ref CObject5575_150 i, int anlage)
+    internal static bool bdr(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -320,7 +319,7 @@ partial class Module1
         return ((nTemp == 3) && (nTEX != 5) || (nTemp == 4));
     }
 
-    internal static bool bds(ref CObject5575_150 i, int anlage)
+    internal static bool bds(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -334,7 +333,7 @@ partial class Module1
             || (nTemp == 8));
     }
 
-    internal static bool bdt(ref CObject5575_150 i, int anlage)
+    internal static bool bdt(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -344,7 +343,7 @@ partial class Module1
             || (nTemp == 8));
     }
 
-    internal static bool bdu(ref CObject5575_150 i, int anlage)
+    internal static bool bdu(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -353,7 +352,7 @@ partial class Module1
         return ((nTemp == 11) && ((nTEX == 0) || (nTEX == 3)));
     }
 
-    internal static bool bdv(ref CObject5575_150 i, int anlage)
+    internal static bool bdv(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -365,17 +364,17 @@ partial class Module1
             || ((nTemp == 11) && ((nTEX == 1) || (nTEX == 2) || (nTEX == 4))));
     }
 
-    internal static bool bdw(ref CObject5575_150 i, int anlage)
+    internal static bool bdw(CObject5575_150* i, int anlage)
     {
         return ( (anlage == 45) || ((anlage / 10 == 11)  && ((anlage - 110) == 9)));
     }
 
-    internal static bool bdx(ref CObject5575_150 i, int anlage)
+    internal static bool bdx(CObject5575_150* i, int anlage)
     {
-        return ( bds(ref i, anlage) && (!bdq(ref i, anlage) || bdj(ref i, anlage)));
+        return ( bds(i, anlage) && (!bdq(i, anlage) || bdj(i, anlage)));
     }
 
-    internal static bool bdy(ref CObject5575_150 i, int anlage)
+    internal static bool bdy(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -385,93 +384,93 @@ partial class Module1
             && (nTEX == 9)));
     }
 
-    internal static byte bdz(ref CObject5575_150 i, byte nIndex)
+    internal static byte bdz(CObject5575_150* i, byte nIndex)
     {
         // auf Boolean-Wert prüfen.
 
         switch (nIndex)
         {
             case 0:
-                if ((bdi(ref i, i.anlage) && (bbb(ref i, 2, out i.nKlapzu) != 0)))
+                if ((bdi(i, i->anlage) && (IsBitSet(i, 2, i->nKlapzu) != 0)))
                 {
                     return 1;
                 }
                 break;
             case 1:
-                if ((bdj(ref i, i.anlage) && (bbb(ref i, 2, out i.klappen) != 0)))
+                if ((bdj(i, i->anlage) && (IsBitSet(i, 2, i->klappen) != 0)))
                 {
                     return 1;
                 }
                 break;
             case 5:
-                if ((bdj(ref i, i.anlage) && (bbb(ref i, 1, out i.klappen) != 0)))
+                if ((bdj(i, i->anlage) && (IsBitSet(i, 1, i->klappen) != 0)))
                 {
                     return 1;
                 }
                 break;
             case 2:
-                if ((bdk(ref i, i.anlage) && (bbb(ref i, 1, out i.oklappen) != 0)))
+                if ((bdk(i, i->anlage) && (IsBitSet(i, 1, i->oklappen) != 0)))
                 {
                     return 1;
                 }
                 break;
             case 3:
-                if ((bdk(ref i, i.anlage) && (bbb(ref i, 2, out i.oklappen) != 0)))
+                if ((bdk(i, i->anlage) && (IsBitSet(i, 2, i->oklappen) != 0)))
                 {
                     return 1;
                 }
                 break;
             case 14:
-                if (bdp(ref i, i.anlage) || (bbb(ref i, 11, out i.axaufs) != 0))
+                if (bdp(i, i->anlage) || (IsBitSet(i, 11, i->axaufs) != 0))
                 {
                     return 1;
                 }
                 break;
             case 10:
-                if ((bdi(ref i, i.anlage) && (bbb(ref i, 3, out i.nKlapzu) != 0)))
+                if ((bdi(i, i->anlage) && (IsBitSet(i, 3, i->nKlapzu) != 0)))
                 {
                     return 1;
                 }
                 break;
             case 11:
-                if (bdj(ref i, i.anlage) 
-                    && (bbb(ref i, 3, out i.klappen) != 0))
+                if (bdj(i, i->anlage) 
+                    && (IsBitSet(i, 3, i->klappen) != 0))
                 {
                     return 1;
                 }
-                if (bdm(ref i, i.anlage) 
-                    && (bbb(ref i, 3, out i.oklappen) != 0))
+                if (bdm(i, i->anlage) 
+                    && (IsBitSet(i, 3, i->oklappen) != 0))
                 {
                     return 1;
                 }
                 break;
             case 6:
-                if ((bdi(ref i, i.anlage)))
+                if ((bdi(i, i->anlage)))
                 {
                     return 1;
                 }
                 break;
             case 7:
-                if (((bdj(ref i, i.anlage))
-                    || ( bdm(ref i, i.anlage) && (!bdu(ref i, i.anlage)))))
+                if (((bdj(i, i->anlage))
+                    || ( bdm(i, i->anlage) && (!bdu(i, i->anlage)))))
                 {
                     return 1;
                 }
                 break;
             case 8:
-                if ((bdp(ref i, i.anlage)))
+                if ((bdp(i, i->anlage)))
                 {
                     return 1;
                 }
                 break;
             case 4:
-                if ((bdi(ref i, i.anlage) && (bbb(ref i, 1, out i.nKlapzu) != 0)))
+                if ((bdi(i, i->anlage) && (IsBitSet(i, 1, i->nKlapzu) != 0)))
                 {
                     return 1;
                 }
                 break;
             case 9:
-                if ((bdk(ref i, i.anlage) && (bbb(ref i, 5, out i.oklappen) != 0)))
+                if ((bdk(i, i->anlage) && (IsBitSet(i, 5, i->oklappen) != 0)))
                 {
                     return 1;
                 }
@@ -481,7 +480,7 @@ partial class Module1
         return 0;
     }
 
-    internal static bool bea(ref CObject5575_150 i, int anlage)
+    internal static bool bea(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -492,7 +491,7 @@ partial class Module1
 
     }
 
-    internal static bool beb(ref CObject5575_150 i, int anlage)
+    internal static bool beb(CObject5575_150* i, int anlage)
     {
         int nTemp, nTEX;
         nTemp = anlage / 10;
@@ -501,43 +500,43 @@ partial class Module1
         return ((nTemp == 11) || (nTemp == 1 && nTEX == 9));
     }
 
-    internal static bool bec(ref CObject5575_150 i, int anlage)
+    internal static bool bec(CObject5575_150* i, int anlage)
     {
-        return ((((bbg(ref i, 4, 3) != 0) || (bbg(ref i, 4, 20) != 0)
-            || ((bbg(ref i, 6, 3) != 0) && bds(ref i, anlage)))
-            && (bbg(ref i, 3, 0) == 0)));
+        return ((((IsConfigBitSet(i, 4, 3) != 0) || (IsConfigBitSet(i, 4, 20) != 0)
+            || ((IsConfigBitSet(i, 6, 3) != 0) && bds(i, anlage)))
+            && (IsConfigBitSet(i, 3, 0) == 0)));
     }
 
-    internal static bool bed(ref CObject5575_150 i, int anlage)
+    internal static bool bed(CObject5575_150* i, int anlage)
     {
-        return (((bbg(ref i, 6, 3) != 0) && (bbg(ref i, 6, 2) != 0)) 
-            && (bbg(ref i, 6, 11) == 0) && (bbg(ref i, 3, 0) == 0));
+        return (((IsConfigBitSet(i, 6, 3) != 0) && (IsConfigBitSet(i, 6, 2) != 0)) 
+            && (IsConfigBitSet(i, 6, 11) == 0) && (IsConfigBitSet(i, 3, 0) == 0));
     }
 
-    internal static bool bee(ref CObject5575_150 i, int anlage)
+    internal static bool bee(CObject5575_150* i, int anlage)
     {
-        return (((bbg(ref i, 5, 3) != 0) && ((bbg(ref i, 6, 2) != 0) 
-                || (bbg(ref i, 5, 2) != 0))) 
-                && (bbg(ref i, 5, 11) == 0) && (bbg(ref i, 3, 0) == 0));
+        return (((IsConfigBitSet(i, 5, 3) != 0) && ((IsConfigBitSet(i, 6, 2) != 0) 
+                || (IsConfigBitSet(i, 5, 2) != 0))) 
+                && (IsConfigBitSet(i, 5, 11) == 0) && (IsConfigBitSet(i, 3, 0) == 0));
     }
 
-    internal static bool bef(ref CObject5575_150 i, int anlage)
+    internal static bool bef(CObject5575_150* i, int anlage)
     {
-        return ((bbg(ref i, 6, 3) != 0) && (bbg(ref i, 6, 11) == 0) 
-            && (bbg(ref i, 3, 0) == 0));
+        return ((IsConfigBitSet(i, 6, 3) != 0) && (IsConfigBitSet(i, 6, 11) == 0) 
+            && (IsConfigBitSet(i, 3, 0) == 0));
     }
 
-    internal static bool beg(ref CObject5575_150 i, int anlage)
+    internal static bool beg(CObject5575_150* i, int anlage)
     {
-        return ((bbg(ref i, 5, 3) != 0) && (bbg(ref i, 5, 11) == 0) 
-            && (bbg(ref i, 3, 0) == 0));
+        return ((IsConfigBitSet(i, 5, 3) != 0) && (IsConfigBitSet(i, 5, 11) == 0) 
+            && (IsConfigBitSet(i, 3, 0) == 0));
     }
 
     #endregion
 
     #region 5575-170
 
-    internal static int bfl(ref CObject5575_170 i, byte nr, byte[] xconf)
+    internal static int bfl(CObject5575_170* i, byte nr, byte* xconf)
     {
         int ci, cj, val, erg;
 
@@ -561,7 +560,7 @@ partial class Module1
         return erg;
     }
 
-    internal static void bfm(ref CObject5575_170 i, byte nr, byte[] xconf)
+    internal static void bfm(CObject5575_170* i, byte nr, byte* xconf)
     {
         int ci, cj, val;
 
@@ -579,7 +578,7 @@ partial class Module1
         xconf[cj] &= (byte)~(val);
     }
 
-    internal static void bfn(ref CObject5575_170 i, byte nr, byte[] xconf)
+    internal static void bfn(CObject5575_170* i, byte nr, byte* xconf)
     {
         int ci, cj, val;
 
@@ -597,99 +596,99 @@ partial class Module1
         xconf[cj] |= (byte)(val);
     }
 
-    internal static int bfo(ref CObject5575_170 i, int nConf, int nBit)
+    internal static int bfo(CObject5575_170* i, int nConf, int nBit)
     {
-        return bfl(ref i, (byte)nBit, i.aVorgaben[nConf].Q);
+        return bfl(i, (byte)nBit, i->aVorgaben[nConf].Q);
     }
 
-    internal static void bfp(ref CObject5575_170 i, int nConf, int nBit, int bSet)
+    internal static void bfp(CObject5575_170* i, int nConf, int nBit, int bSet)
     {
         if (bSet != 0)
         {
-            bfn(ref i, (byte)nBit, i.aVorgaben[nConf].sQ);
+            bfn(i, (byte)nBit, i->aVorgaben[nConf].sQ);
             return;
         }
-        bfm(ref i, (byte)nBit, i.aVorgaben[nConf].sQ);
+        bfm(i, (byte)nBit, i->aVorgaben[nConf].sQ);
     }
 
-    internal static int bfq(ref CObject5575_170 i, int nConf, int nBit)
+    internal static int bfq(CObject5575_170* i, int nConf, int nBit)
     {
-        return bfl(ref i, (byte)nBit, i.aVorgaben[nConf].sQ);
+        return bfl(i, (byte)nBit, i->aVorgaben[nConf].sQ);
     }
 
-    internal static void bgr(ref CObject5575_170 i, int nBit, int bSet)
+    internal static void bgr(CObject5575_170* i, int nBit, int bSet)
     {
         if (bSet != 0)
         {
-            bfn(ref i, (byte)nBit, i.mQ1);
+            bfn(i, (byte)nBit, i->mQ1);
             return;
         }
-        bfm(ref i, (byte)nBit, i.mQ1);
+        bfm(i, (byte)nBit, i->mQ1);
     }
 
-    internal static int bgs(ref CObject5575_170 i, int nBit)
+    internal static int bgs(CObject5575_170* i, int nBit)
     {
-        return bfl(ref i, (byte)nBit, i.mQ1);
+        return bfl(i, (byte)nBit, i->mQ1);
     }
 
-    internal static void bgt(ref CObject5575_170 i, int nBit, int bSet)
+    internal static void bgt(CObject5575_170* i, int nBit, int bSet)
     {
         if (bSet != 0)
         {
-            bfn(ref i, (byte)nBit, i.mQ2);
+            bfn(i, (byte)nBit, i->mQ2);
             return;
         }
-        bfm(ref i, (byte)nBit, i.mQ2);
+        bfm(i, (byte)nBit, i->mQ2);
     }
 
-    internal static int bgu(ref CObject5575_170 i, int nBit)
+    internal static int bgu(CObject5575_170* i, int nBit)
     {
-        return bfl(ref i, (byte)nBit, i.mQ2);
+        return bfl(i, (byte)nBit, i->mQ2);
     }
 
-    internal static void bgv(ref CObject5575_170 i, int nBit, int bSet)
+    internal static void bgv(CObject5575_170* i, int nBit, int bSet)
     {
         if (bSet != 0)
         {
-            bfn(ref i, (byte)nBit, i.mSICH);
+            bfn(i, (byte)nBit, i->mSICH);
             return;
         }
-        bfm(ref i, (byte)nBit, i.mSICH);
+        bfm(i, (byte)nBit, i->mSICH);
     }
 
-    internal static int bgw(ref CObject5575_170 i, int nBit)
+    internal static int bgw(CObject5575_170* i, int nBit)
     {
-        return bfl(ref i, (byte)nBit, i.mSICH);
+        return bfl(i, (byte)nBit, i->mSICH);
     }
 
-    internal static void bgx(ref CObject5575_170 i, int nBit, int bSet)
+    internal static void bgx(CObject5575_170* i, int nBit, int bSet)
     {
         if (bSet != 0)
         {
-            bfn(ref i, (byte)nBit, i.mZMQ);
+            bfn(i, (byte)nBit, i->mZMQ);
             return;
         }
-        bfm(ref i, (byte)nBit, i.mZMQ);
+        bfm(i, (byte)nBit, i->mZMQ);
     }
 
-    internal static int bgy(ref CObject5575_170 i, int nBit)
+    internal static int bgy(CObject5575_170* i, int nBit)
     {
-        return bfl(ref i, (byte)nBit, i.mZMQ);
+        return bfl(i, (byte)nBit, i->mZMQ);
     }
 
-    internal static void bgz(ref CObject5575_170 i, int nBit, int bSet)
+    internal static void bgz(CObject5575_170* i, int nBit, int bSet)
     {
         if (bSet != 0)
         {
-            bfn(ref i, (byte)nBit, i.mvd);
+            bfn(i, (byte)nBit, i->mvd);
             return;
         }
-        bfm(ref i, (byte)nBit, i.mvd);
+        bfm(i, (byte)nBit, i->mvd);
     }
 
-    internal static int bha(ref CObject5575_170 i, int nBit)
+    internal static int bha(CObject5575_170* i, int nBit)
     {
-        return bfl(ref i, (byte)nBit, i.mvd);
+        return bfl(i, (byte)nBit, i->mvd);
     }
 
     #endregion

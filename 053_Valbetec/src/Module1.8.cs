@@ -5,7 +5,7 @@ internal partial class Module1
 	internal unsafe static void StandardParaDaten(CObject5575_180* i, CDataManager* dataMngr)
 	{
 		int num;
-		if (Module1.GetKlemmenStatus(i, 6, 3) == 0 && Module1.GetKlemmenStatus(i, 6, 2) == 0)
+		if (Module1.bkb(i, 6, 3) == 0 && Module1.bkb(i, 6, 2) == 0)
 		{
 			num = 0;
 		}
@@ -16,7 +16,7 @@ internal partial class Module1
 		Module1.AppendModbusData(dataMngr, num);
 		Module1.AppendModbusCount(dataMngr, 1);
 		int num2;
-		if (Module1.GetKlemmenStatus(i, 6, 2) != 0 && (i->nPIDAlgo == 2 || i->nPIDAlgo == 3))
+		if (Module1.bkb(i, 6, 2) != 0 && (i->nPIDAlgo == 2 || i->nPIDAlgo == 3))
 		{
 			num2 = 1;
 		}
@@ -27,7 +27,7 @@ internal partial class Module1
 		Module1.AppendModbusData(dataMngr, num2);
 		Module1.AppendModbusCount(dataMngr, 1);
 		int num3;
-		if (Module1.GetKlemmenStatus(i, 6, 2) != 0 && i->nPIDAlgo == 3)
+		if (Module1.bkb(i, 6, 2) != 0 && i->nPIDAlgo == 3)
 		{
 			num3 = 1;
 		}
@@ -104,7 +104,7 @@ internal partial class Module1
 	internal unsafe static void AddDLeanPara4Modbus(CObject5575_180* i, CDataManager* dataMngr)
 	{
 		Module1.CheckAnlage(i, i->nModbusAnlageType);
-		int klemmenStatus = Module1.GetKlemmenStatus(i, 6, 5);
+		int klemmenStatus = Module1.bkb(i, 6, 5);
 		for (uint num = 2u; num > 0u; num -= 1u)
 		{
 			if (i->nBufRows != 0)
@@ -149,7 +149,7 @@ internal partial class Module1
 			}
 			Module1.AppendModbusCount(dataMngr, 1);
 		}
-		int num4 = Module1.GetKlemmenStatus(i, 5, 5);
+		int num4 = Module1.bkb(i, 5, 5);
 		for (uint num5 = 2u; num5 > 0u; num5 -= 1u)
 		{
 			if (i->nWindupLower != 0)
@@ -355,36 +355,36 @@ internal partial class Module1
 		bool result;
 		if (nIndex == 0)
 		{
-			result = Module1.blockAnlageForPT(i, nAnlageType) && Module1.GetFuncBit(i, 2, i->mConfRes + 9) != 0;
+			result = Module1.blockAnlageForPT(i, nAnlageType) && Module1.bjw(i, 2, i->mConfRes + 9) != 0;
 		}
 		else if (nIndex == 1)
 		{
-			result = Module1.blockAnlageForWindup(i, nAnlageType) && Module1.GetFuncBit(i, 2, i->mConfRes + 6) != 0;
+			result = Module1.blockAnlageForWindup(i, nAnlageType) && Module1.bjw(i, 2, i->mConfRes + 6) != 0;
 		}
 		else if (nIndex == 5)
 		{
-			result = Module1.blockAnlageForWindup(i, nAnlageType) && Module1.GetFuncBit(i, 1, i->mConfRes + 6) != 0;
+			result = Module1.blockAnlageForWindup(i, nAnlageType) && Module1.bjw(i, 1, i->mConfRes + 6) != 0;
 		}
 		else if (nIndex == 2)
 		{
-			result = Module1.blockAnlageForSelfAdapt(i, nAnlageType) && Module1.GetFuncBit(i, 1, i->mConfRes + 3) != 0;
+			result = Module1.blockAnlageForSelfAdapt(i, nAnlageType) && Module1.bjw(i, 1, i->mConfRes + 3) != 0;
 		}
 		else if (nIndex == 3)
 		{
-			result = Module1.blockAnlageForSelfAdapt(i, nAnlageType) && Module1.GetFuncBit(i, 2, i->mConfRes + 3) != 0;
+			result = Module1.blockAnlageForSelfAdapt(i, nAnlageType) && Module1.bjw(i, 2, i->mConfRes + 3) != 0;
 		}
 		else if (nIndex == 14)
 		{
-			result = Module1.blockAnlageSomething6(i, nAnlageType) || Module1.GetFuncBit(i, 11, i->mConfRes) != 0;
+			result = Module1.blockAnlageSomething6(i, nAnlageType) || Module1.bjw(i, 11, i->mConfRes) != 0;
 		}
 		else if (nIndex == 10)
 		{
-			result = Module1.blockAnlageForPT(i, nAnlageType) && Module1.GetFuncBit(i, 3, i->mConfRes + 9) != 0;
+			result = Module1.blockAnlageForPT(i, nAnlageType) && Module1.bjw(i, 3, i->mConfRes + 9) != 0;
 		}
 		else if (nIndex == 11)
 		{
-			result = (Module1.blockAnlageForWindup(i, nAnlageType) && Module1.GetFuncBit(i, 3, i->mConfRes + 6) != 0)
-				|| (Module1.blockAnlageForSomething4(i, nAnlageType) && Module1.GetFuncBit(i, 3, i->mConfRes + 3) != 0);
+			result = (Module1.blockAnlageForWindup(i, nAnlageType) && Module1.bjw(i, 3, i->mConfRes + 6) != 0)
+				|| (Module1.blockAnlageForSomething4(i, nAnlageType) && Module1.bjw(i, 3, i->mConfRes + 3) != 0);
 		}
 		else if (nIndex == 6)
 		{
@@ -397,7 +397,7 @@ internal partial class Module1
 		}
 		else if (nIndex == 4)
 		{
-			result = Module1.blockAnlageForPT(i, nAnlageType) && Module1.GetFuncBit(i, 1, i->mConfRes + 9) != 0;
+			result = Module1.blockAnlageForPT(i, nAnlageType) && Module1.bjw(i, 1, i->mConfRes + 9) != 0;
 		}
 		else if (nIndex == 8)
 		{
@@ -405,11 +405,11 @@ internal partial class Module1
 		}
 		else if (nIndex == 9)
 		{
-			result = Module1.blockAnlageForSelfAdapt(i, nAnlageType) && Module1.GetFuncBit(i, 5, i->mConfRes + 3) != 0;
+			result = Module1.blockAnlageForSelfAdapt(i, nAnlageType) && Module1.bjw(i, 5, i->mConfRes + 3) != 0;
 		}
 		else if (nIndex == 13)
 		{
-			result = Module1.GetFuncBit(i, 13, i->mConfRes) != 0;
+			result = Module1.bjw(i, 13, i->mConfRes) != 0;
 		}
 		else
 		{
@@ -435,31 +435,31 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool blockAnlageForExtSwitch(CObject5575_180* i, int anlage)
 	{
-		return (Module1.GetKlemmenStatus(i, 4, 3) != 0 || Module1.GetKlemmenStatus(i, 4, 20) != 0 || (Module1.GetKlemmenStatus(i, 6, 3) != 0 && Module1.blockAnlageSomething9(i, anlage))) && Module1.GetKlemmenStatus(i, 3, 0) == 0;
+		return (Module1.bkb(i, 4, 3) != 0 || Module1.bkb(i, 4, 20) != 0 || (Module1.bkb(i, 6, 3) != 0 && Module1.blockAnlageSomething9(i, anlage))) && Module1.bkb(i, 3, 0) == 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool blockAnlageChainOut(CObject5575_180* i, int anlage)
 	{
-		return Module1.GetKlemmenStatus(i, 6, 3) != 0 && Module1.GetKlemmenStatus(i, 6, 2) != 0 && Module1.GetKlemmenStatus(i, 6, 11) == 0 && Module1.GetKlemmenStatus(i, 3, 0) == 0;
+		return Module1.bkb(i, 6, 3) != 0 && Module1.bkb(i, 6, 2) != 0 && Module1.bkb(i, 6, 11) == 0 && Module1.bkb(i, 3, 0) == 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool blockAnlageChainOut2(CObject5575_180* i, int anlage)
 	{
-		return Module1.GetKlemmenStatus(i, 5, 3) != 0 && (Module1.GetKlemmenStatus(i, 6, 2) != 0 || Module1.GetKlemmenStatus(i, 5, 2) != 0) && Module1.GetKlemmenStatus(i, 5, 11) == 0 && Module1.GetKlemmenStatus(i, 3, 0) == 0;
+		return Module1.bkb(i, 5, 3) != 0 && (Module1.bkb(i, 6, 2) != 0 || Module1.bkb(i, 5, 2) != 0) && Module1.bkb(i, 5, 11) == 0 && Module1.bkb(i, 3, 0) == 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool blockAnlageGspo(CObject5575_180* i, int anlage)
 	{
-		return Module1.GetKlemmenStatus(i, 6, 3) != 0 && Module1.GetKlemmenStatus(i, 6, 11) == 0 && Module1.GetKlemmenStatus(i, 3, 0) == 0;
+		return Module1.bkb(i, 6, 3) != 0 && Module1.bkb(i, 6, 11) == 0 && Module1.bkb(i, 3, 0) == 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool blockAnlageGspo2(CObject5575_180* i, int anlage)
 	{
-		return Module1.GetKlemmenStatus(i, 5, 3) != 0 && Module1.GetKlemmenStatus(i, 5, 11) == 0 && Module1.GetKlemmenStatus(i, 3, 0) == 0;
+		return Module1.bkb(i, 5, 3) != 0 && Module1.bkb(i, 5, 11) == 0 && Module1.bkb(i, 3, 0) == 0;
 	}
 
 	internal unsafe static int GetConfBit(CObject5575_190* i, byte nr, byte* xconf)
@@ -515,7 +515,7 @@ internal partial class Module1
 		*(xconf + d) |= b;
 	}
 
-	internal unsafe static int GetBFStatus(CObject5575_190* i, int nConf, int nBit)
+	internal unsafe static int bol(CObject5575_190* i, int nConf, int nBit)
 	{
 		return Module1.GetConfBit(i, (byte)nBit, i->mConfB + nConf * 3);
 	}
@@ -532,7 +532,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static int GetSFStatus(CObject5575_190* i, int nConf, int nBit)
+	internal unsafe static int bon(CObject5575_190* i, int nConf, int nBit)
 	{
 		return Module1.GetConfBit(i, (byte)nBit, i->mConfS + nConf * 3);
 	}

@@ -1,5 +1,3 @@
-namespace Valbetec
-{
     unsafe internal partial class Module1
     {
         internal static void ayj(CObject5575_140* i, CDataManager* dataMngr)
@@ -1110,4 +1108,3 @@ namespace Valbetec
             return result != 0;
         }
     }
-}
