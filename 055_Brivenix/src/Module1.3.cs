@@ -4,47 +4,47 @@ internal static partial class Module1
 internal static unsafe void bes(CObject5579_130* i, int nBit, int bSet)
 {
 	if ( (bSet) != 0)
-		bcd(i, (byte)nBit, (byte*)i + 73);
+		SetBit(i, (byte)nBit, (byte*)i + 73);
 	else
-		bcc(i, (byte)nBit, (byte*)i + 73);
+		ClearBit(i, (byte)nBit, (byte*)i + 73);
 }
 
 internal static unsafe int bet(CObject5579_130* i, int nBit)
 {
-	return bcb(i, (byte)nBit, (byte*)i + 73);
+	return TestBit(i, (byte)nBit, (byte*)i + 73);
 }
 
 internal static unsafe void beu(CObject5579_130* i, int nBit, int bSet)
 {
 	if ( (bSet) != 0)
-		bcd(i, (byte)nBit, (byte*)i + 75);
+		SetBit(i, (byte)nBit, (byte*)i + 75);
 	else
-		bcc(i, (byte)nBit, (byte*)i + 75);
+		ClearBit(i, (byte)nBit, (byte*)i + 75);
 }
 
 internal static unsafe int bev(CObject5579_130* i, int nBit)
 {
-	return bcb(i, (byte)nBit, (byte*)i + 75);
+	return TestBit(i, (byte)nBit, (byte*)i + 75);
 }
 
 internal static unsafe void bew(CObject5579_130* i, int nBit, int bSet)
 {
 	if ( (bSet) != 0)
-		bcd(i, (byte)nBit, (byte*)i + 76);
+		SetBit(i, (byte)nBit, (byte*)i + 76);
 	else
-		bcc(i, (byte)nBit, (byte*)i + 76);
+		ClearBit(i, (byte)nBit, (byte*)i + 76);
 }
 
 internal static unsafe int bex(CObject5579_130* i, int nBit)
 {
-	return bcb(i, (byte)nBit, (byte*)i + 76);
+	return TestBit(i, (byte)nBit, (byte*)i + 76);
 }
 
 internal static unsafe void bfb(CObject5579_130* i, CDataManager* dataMngr)
 {
 	int bit;
 	for (bit = 1; bit <= 33; ++bit)
-		bem(i, bit, dfu(dataMngr));
+		SetFlagGroup1Bit(i, bit, dfu(dataMngr));
 }
 
 internal static unsafe void bfc(CObject5579_130* i, CDataManager* dataMngr)
@@ -52,7 +52,7 @@ internal static unsafe void bfc(CObject5579_130* i, CDataManager* dataMngr)
 	int bit;
 	
 	for (bit = 1; bit <= 33; ++bit) {
-		dgb(dataMngr, ben(i, bit));
+		dgb(dataMngr, GetFlagGroup1Bit(i, bit));
 		dfs(dataMngr, 1);
 	}
 	
@@ -62,7 +62,7 @@ internal static unsafe void bfd(CObject5579_130* i, CDataManager* dataMngr)
 {
 	int bit;
 	for (bit = 1; bit <= 31; ++bit)
-		beo(i, bit, dfu(dataMngr));
+		SetFlagGroup2Bit(i, bit, dfu(dataMngr));
 }
 
 internal static unsafe void bfe(CObject5579_130* i, CDataManager* dataMngr)
@@ -70,7 +70,7 @@ internal static unsafe void bfe(CObject5579_130* i, CDataManager* dataMngr)
 	int bit;
 	
 	for (bit = 1; bit <= 31; ++bit) {
-		dgb(dataMngr, bep(i, bit));
+		dgb(dataMngr, GetFlagGroup2Bit(i, bit));
 		dfs(dataMngr, 1);
 	}
 	
@@ -80,7 +80,7 @@ internal static unsafe void bff(CObject5579_130* i, CDataManager* dataMngr)
 {
 	int bit;
 	for (bit = 1; bit <= 31; ++bit)
-		beq(i, bit, dfu(dataMngr));
+		SetFlagGroup3Bit(i, bit, dfu(dataMngr));
 }
 
 internal static unsafe void bfg(CObject5579_130* i, CDataManager* dataMngr)
@@ -88,7 +88,7 @@ internal static unsafe void bfg(CObject5579_130* i, CDataManager* dataMngr)
 	int bit;
 	
 	for (bit = 1; bit <= 31; ++bit) {
-		dgb(dataMngr, ber(i, bit));
+		dgb(dataMngr, GetFlagGroup3Bit(i, bit));
 		dfs(dataMngr, 1);
 	}
 	
@@ -155,21 +155,21 @@ internal static unsafe void bfn(CObject5579_130* i, CDataManager* dataMngr)
     int active;
     
     if (
-        (bcg(i, 6, 3) == 0 && bcg(i, 6, 2) == 0))
+        (GetConfigBit(i, 6, 3) == 0 && GetConfigBit(i, 6, 2) == 0))
         active = 0;
     else
         active = 1;
     dgb(dataMngr, active);
     dfs(dataMngr, 1);
     
-    if ( (bcg(i, 6, 2) != 0) && ((mode = *(short*)((byte*)i + 54)) == 2 || mode == 3))
+    if ( (GetConfigBit(i, 6, 2) != 0) && ((mode = *(short*)((byte*)i + 54)) == 2 || mode == 3))
         modeTwoOrThree = 1;
     else
         modeTwoOrThree = 0;
     dgb(dataMngr, modeTwoOrThree);
     dfs(dataMngr, 1);
     
-    if ( (bcg(i, 6, 2) != 0) && (*(short*)((byte*)i + 54) == 3))
+    if ( (GetConfigBit(i, 6, 2) != 0) && (*(short*)((byte*)i + 54) == 3))
         modeThree = 1;
     else
         modeThree = 0;
@@ -241,7 +241,7 @@ internal static unsafe void bfp(CObject5579_130* i, CDataManager* dataMngr)
 {
     bfr(i, *(short*)((byte*)i + 52));
     int state;
-    state = bcg(i, 6, 5);
+    state = GetConfigBit(i, 6, 5);
     uint openPass;
     uint closePassY;
     uint openPassY;
@@ -283,7 +283,7 @@ internal static unsafe void bfp(CObject5579_130* i, CDataManager* dataMngr)
     }
     while (closePass > 0);
     
-    state = bcg(i, 5, 5);
+    state = GetConfigBit(i, 5, 5);
     openPassY = 2;
     do
     {
@@ -682,22 +682,22 @@ internal static unsafe byte bgk(CObject5579_130* i, byte nIndex)
     bool result;
     
     if (nIndex == 0)
-        result = bfs(i, anlage) && bcb(i, 2, (byte*)i + 46) != 0;
+        result = bfs(i, anlage) && TestBit(i, 2, (byte*)i + 46) != 0;
     else if (nIndex == 1)
-        result = bft(i, anlage) && bcb(i, 2, (byte*)i + 43) != 0;
+        result = bft(i, anlage) && TestBit(i, 2, (byte*)i + 43) != 0;
     else if (nIndex == 5)
-        result = bft(i, anlage) && bcb(i, 1, (byte*)i + 43) != 0;
+        result = bft(i, anlage) && TestBit(i, 1, (byte*)i + 43) != 0;
     else if (nIndex == 2)
-        result = bfv(i, anlage) && bcb(i, 1, (byte*)i + 40) != 0;
+        result = bfv(i, anlage) && TestBit(i, 1, (byte*)i + 40) != 0;
     else if (nIndex == 3)
-        result = bfv(i, anlage) && bcb(i, 2, (byte*)i + 40) != 0;
+        result = bfv(i, anlage) && TestBit(i, 2, (byte*)i + 40) != 0;
     else if (nIndex == 14)
-        result = bga(i, anlage) || bcb(i, 11, (byte*)i + 37) != 0;
+        result = bga(i, anlage) || TestBit(i, 11, (byte*)i + 37) != 0;
     else if (nIndex == 10)
-        result = bfs(i, anlage) && bcb(i, 3, (byte*)i + 46) != 0;
+        result = bfs(i, anlage) && TestBit(i, 3, (byte*)i + 46) != 0;
     else if (nIndex == 11)
-        result = (bft(i, anlage) && bcb(i, 3, (byte*)i + 43) != 0)
-              || (bfx(i, anlage) && bcb(i, 3, (byte*)i + 40) != 0);
+        result = (bft(i, anlage) && TestBit(i, 3, (byte*)i + 43) != 0)
+              || (bfx(i, anlage) && TestBit(i, 3, (byte*)i + 40) != 0);
     else if (nIndex == 6)
         result = bfs(i, anlage);
     else if (nIndex == 7)
@@ -705,13 +705,13 @@ internal static unsafe byte bgk(CObject5579_130* i, byte nIndex)
     else if (nIndex == 8)
         result = bga(i, anlage) || bfu(i, anlage);
     else if (nIndex == 4)
-        result = bfs(i, anlage) && bcb(i, 1, (byte*)i + 46) != 0;
+        result = bfs(i, anlage) && TestBit(i, 1, (byte*)i + 46) != 0;
     else if (nIndex == 15)
-        result = bfu(i, anlage) && bcb(i, 1, (byte*)i + 49) != 0;
+        result = bfu(i, anlage) && TestBit(i, 1, (byte*)i + 49) != 0;
     else if (nIndex == 16)
-        result = bfu(i, anlage) && bcb(i, 3, (byte*)i + 49) != 0;
+        result = bfu(i, anlage) && TestBit(i, 3, (byte*)i + 49) != 0;
     else if (nIndex == 9)
-        result = bfv(i, anlage) && bcb(i, 5, (byte*)i + 40) != 0;
+        result = bfv(i, anlage) && TestBit(i, 5, (byte*)i + 40) != 0;
     else
         result = false;
     
@@ -722,7 +722,7 @@ internal static unsafe bool bgl(CObject5579_130* i, int anlage)
 {
 	int result;
 	
-	if ((bcg(i, 6, 3) != 0 && bcg(i, 6, 2) != 0 && bcg(i, 6, 11) == 0 && bcg(i, 3, 0) == 0))
+	if ((GetConfigBit(i, 6, 3) != 0 && GetConfigBit(i, 6, 2) != 0 && GetConfigBit(i, 6, 11) == 0 && GetConfigBit(i, 3, 0) == 0))
 		result = 1;
 	else
 		result = 0;
@@ -734,8 +734,8 @@ internal static unsafe bool bgm(CObject5579_130* i, int anlage)
 {
 	int result;
 	
-	if ((bcg(i, 5, 3) != 0 && (bcg(i, 6, 2) != 0 || bcg(i, 5, 2) != 0)
-	     && (bcg(i, 5, 11) == 0 && bcg(i, 3, 0) == 0)))
+	if ((GetConfigBit(i, 5, 3) != 0 && (GetConfigBit(i, 6, 2) != 0 || GetConfigBit(i, 5, 2) != 0)
+	     && (GetConfigBit(i, 5, 11) == 0 && GetConfigBit(i, 3, 0) == 0)))
 		result = 1;
 	else
 		result = 0;
@@ -747,8 +747,8 @@ internal static unsafe bool bgn(CObject5579_130* i, int anlage)
 {
 	int result;
 	
-	if ((bcg(i, 7, 3) != 0 && (bcg(i, 6, 2) != 0 || bcg(i, 5, 2) != 0)
-	     && (bcg(i, 5, 11) == 0 && bcg(i, 3, 0) == 0)))
+	if ((GetConfigBit(i, 7, 3) != 0 && (GetConfigBit(i, 6, 2) != 0 || GetConfigBit(i, 5, 2) != 0)
+	     && (GetConfigBit(i, 5, 11) == 0 && GetConfigBit(i, 3, 0) == 0)))
 		result = 1;
 	else
 		result = 0;
@@ -760,7 +760,7 @@ internal static unsafe bool bgo(CObject5579_130* i, int anlage)
 {
 	int result;
 	
-	if ((bcg(i, 6, 3) != 0 && bcg(i, 6, 11) == 0 && bcg(i, 3, 0) == 0))
+	if ((GetConfigBit(i, 6, 3) != 0 && GetConfigBit(i, 6, 11) == 0 && GetConfigBit(i, 3, 0) == 0))
 		result = 1;
 	else
 		result = 0;
@@ -772,7 +772,7 @@ internal static unsafe bool bgp(CObject5579_130* i, int anlage)
 {
 	int result;
 	
-	if ((bcg(i, 5, 3) != 0 && bcg(i, 5, 11) == 0 && bcg(i, 3, 0) == 0))
+	if ((GetConfigBit(i, 5, 3) != 0 && GetConfigBit(i, 5, 11) == 0 && GetConfigBit(i, 3, 0) == 0))
 		result = 1;
 	else
 		result = 0;
@@ -784,7 +784,7 @@ internal static unsafe bool bgq(CObject5579_130* i, int anlage)
 {
 	int result;
 	
-	if ((bcg(i, 7, 3) != 0 && bcg(i, 7, 11) == 0 && bcg(i, 3, 0) == 0))
+	if ((GetConfigBit(i, 7, 3) != 0 && GetConfigBit(i, 7, 11) == 0 && GetConfigBit(i, 3, 0) == 0))
 		result = 1;
 	else
 		result = 0;

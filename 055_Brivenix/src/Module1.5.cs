@@ -166,7 +166,7 @@ internal unsafe partial class Module1
             LoescheBit(i, (byte)nBit, Conf(i, nConf));
         }
     }
-    internal static int FastAlt(CObject5579_160* i, int nConf, int nBit)
+    internal static int bxv(CObject5579_160* i, int nConf, int nBit)
     {
         return TestBit(i, (byte)nBit, Conf(i, nConf));
     }
@@ -387,7 +387,7 @@ internal unsafe partial class Module1
         int autoStart;
         int stBit;
         int übertragung;
-        if ((FastAlt(i, 6, 3) == 0) && (FastAlt(i, 6, 2) == 0))
+        if ((bxv(i, 6, 3) == 0) && (bxv(i, 6, 2) == 0))
         {
             übertragung = 0;
         }
@@ -398,7 +398,7 @@ internal unsafe partial class Module1
         dgb(dataMngr, übertragung);
         dfs(dataMngr, 1);
         stBit = 0;
-        if (FastAlt(i, 6, 2) != 0)
+        if (bxv(i, 6, 2) != 0)
         {
             if ((Fast4(i) == (2)) || (Fast4(i) == (3)))
             {
@@ -408,7 +408,7 @@ internal unsafe partial class Module1
         dgb(dataMngr, stBit);
         dfs(dataMngr, 1);
         autoStart = 0;
-        if ((FastAlt(i, 6, 2) != 0) && (Fast4(i) == (3)))
+        if ((bxv(i, 6, 2) != 0) && (Fast4(i) == (3)))
         {
             autoStart = (1);
         }
@@ -480,7 +480,7 @@ internal unsafe partial class Module1
         int cj;
         int sg;
         cbm(i, Anlage(i));
-        sg = FastAlt(i, 6, 5);
+        sg = bxv(i, 6, 5);
         for (cj = (1); cj <= (2); cj = cj + 1)
         {
             if (IntFeld(i, 80) != 0)
@@ -507,7 +507,7 @@ internal unsafe partial class Module1
             }
             dfs(dataMngr, 1);
         }
-        sg = FastAlt(i, 5, 5);
+        sg = bxv(i, 5, 5);
         for (cj = (1); cj <= (2); cj = cj + 1)
         {
             if (IntFeld(i, 88) != 0)

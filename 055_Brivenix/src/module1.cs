@@ -905,35 +905,35 @@ internal partial class Module1
     internal static unsafe void ate(CObject5579* i)
     {
         if (azr(i, 0) != 0)
-            avm(i, 0, 1, 0);
+            SetConfigBit(i, 0, 1, 0);
         if (azr(i, 1) != 0)
-            avm(i, 0, 2, 0);
+            SetConfigBit(i, 0, 2, 0);
         if (azr(i, 2) != 0)
-            avm(i, 0, 3, 0);
+            SetConfigBit(i, 0, 3, 0);
         if (azr(i, 3) != 0)
-            avm(i, 0, 4, 0);
+            SetConfigBit(i, 0, 4, 0);
         if (azr(i, 4) != 0)
-            avm(i, 0, 5, 0);
+            SetConfigBit(i, 0, 5, 0);
         if (azr(i, 5) != 0)
-            avm(i, 0, 6, 0);
+            SetConfigBit(i, 0, 6, 0);
         if (azr(i, 6) != 0)
-            avm(i, 0, 8, 0);
+            SetConfigBit(i, 0, 8, 0);
         if (azr(i, 7) != 0)
-            avm(i, 0, 9, 0);
+            SetConfigBit(i, 0, 9, 0);
         if (azr(i, 8) != 0)
-            avm(i, 0, 10, 0);
+            SetConfigBit(i, 0, 10, 0);
         if (azr(i, 9) != 0)
-            avm(i, 0, 11, 0);
+            SetConfigBit(i, 0, 11, 0);
         if (azr(i, 10) != 0)
-            avm(i, 0, 12, 0);
+            SetConfigBit(i, 0, 12, 0);
         if (azr(i, 11) != 0)
-            avm(i, 0, 13, 0);
+            SetConfigBit(i, 0, 13, 0);
         if (azr(i, 12) != 0 || avi(i, 14, (byte*)i + 46) != 0)
-            avm(i, 0, 15, 0);
+            SetConfigBit(i, 0, 15, 0);
         if (azr(i, 13) != 0 || avi(i, 14, (byte*)i + 43) != 0)
-            avm(i, 0, 16, 0);
+            SetConfigBit(i, 0, 16, 0);
         if (azr(i, 14) != 0 || avi(i, 16, (byte*)i + 46) != 0 || avi(i, 17, (byte*)i + 46) != 0)
-            avm(i, 0, 17, 0);
+            SetConfigBit(i, 0, 17, 0);
     }
     
     /// <summary>

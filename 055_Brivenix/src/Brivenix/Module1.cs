@@ -1,11 +1,8 @@
-using COMTypeLib150;
 
 //------------------------------
 // Konvertiert Anlagentypen in die Darstellung die dieses Zaehlerformat verwendet
 //----------------------------
 
-namespace Brivenix
-{
 	internal unsafe partial class Module1
 	{
 		internal static void bqh(CObject5579_150* i, byte nr, byte* xconf)
@@ -1143,4 +1140,3 @@ namespace Brivenix
 			return false;
 		}
 	}
-}

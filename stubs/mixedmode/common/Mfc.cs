@@ -15,6 +15,7 @@ internal struct CButton { }
 internal struct CPoint { }
 internal struct CSyncObject { }
 internal struct CCriticalSection { }
+internal struct CString { }
 
 internal unsafe struct CWnd
 {

@@ -5,3 +5,5 @@ internal struct HDC__ { }
 internal struct HINSTANCE__ { }
 internal struct HBITMAP__ { }
 internal struct _RTL_CRITICAL_SECTION { }
+internal struct tagRECT { }
+internal struct tagPOINT { }
