@@ -202,48 +202,48 @@ internal unsafe partial class Module1
     {
         if (nIndex == 0)
         {
-            return btb(i, *(short*)((nint)i + 52)) && bqd(i, 2, (byte*)((nint)i + 46)) != 0 ? (byte)1 : (byte)0;
+            return btb(i, *(short*)((nint)i + 52)) && TestBit(i, 2, (byte*)((nint)i + 46)) != 0 ? (byte)1 : (byte)0;
         }
 
         if (nIndex == 1)
         {
-            return btc(i, *(short*)((nint)i + 52)) && bqd(i, 2, (byte*)((nint)i + 43)) != 0 ? (byte)1 : (byte)0;
+            return btc(i, *(short*)((nint)i + 52)) && TestBit(i, 2, (byte*)((nint)i + 43)) != 0 ? (byte)1 : (byte)0;
         }
 
         if (nIndex == 5)
         {
-            return btc(i, *(short*)((nint)i + 52)) && bqd(i, 1, (byte*)((nint)i + 43)) != 0 ? (byte)1 : (byte)0;
+            return btc(i, *(short*)((nint)i + 52)) && TestBit(i, 1, (byte*)((nint)i + 43)) != 0 ? (byte)1 : (byte)0;
         }
 
         if (nIndex == 2)
         {
-            return btd(i, *(short*)((nint)i + 52)) && bqd(i, 1, (byte*)((nint)i + 40)) != 0 ? (byte)1 : (byte)0;
+            return btd(i, *(short*)((nint)i + 52)) && TestBit(i, 1, (byte*)((nint)i + 40)) != 0 ? (byte)1 : (byte)0;
         }
 
         if (nIndex == 3)
         {
-            return btd(i, *(short*)((nint)i + 52)) && bqd(i, 2, (byte*)((nint)i + 40)) != 0 ? (byte)1 : (byte)0;
+            return btd(i, *(short*)((nint)i + 52)) && TestBit(i, 2, (byte*)((nint)i + 40)) != 0 ? (byte)1 : (byte)0;
         }
 
         if (nIndex == 14)
         {
-            return bti(i, *(short*)((nint)i + 52)) || bqd(i, 11, (byte*)((nint)i + 37)) != 0 ? (byte)1 : (byte)0;
+            return bti(i, *(short*)((nint)i + 52)) || TestBit(i, 11, (byte*)((nint)i + 37)) != 0 ? (byte)1 : (byte)0;
         }
 
         if (nIndex == 10)
         {
-            return btb(i, *(short*)((nint)i + 52)) && bqd(i, 3, (byte*)((nint)i + 46)) != 0 ? (byte)1 : (byte)0;
+            return btb(i, *(short*)((nint)i + 52)) && TestBit(i, 3, (byte*)((nint)i + 46)) != 0 ? (byte)1 : (byte)0;
         }
 
         if (nIndex == 11)
         {
             short plant = *(short*)((nint)i + 52);
-            if (btc(i, plant) && bqd(i, 3, (byte*)((nint)i + 43)) != 0)
+            if (btc(i, plant) && TestBit(i, 3, (byte*)((nint)i + 43)) != 0)
             {
                 return 1;
             }
 
-            return btf(i, plant) && bqd(i, 3, (byte*)((nint)i + 40)) != 0 ? (byte)1 : (byte)0;
+            return btf(i, plant) && TestBit(i, 3, (byte*)((nint)i + 40)) != 0 ? (byte)1 : (byte)0;
         }
 
         if (nIndex == 6)
@@ -264,10 +264,10 @@ internal unsafe partial class Module1
 
         if (nIndex == 4)
         {
-            return btb(i, *(short*)((nint)i + 52)) && bqd(i, 1, (byte*)((nint)i + 46)) != 0 ? (byte)1 : (byte)0;
+            return btb(i, *(short*)((nint)i + 52)) && TestBit(i, 1, (byte*)((nint)i + 46)) != 0 ? (byte)1 : (byte)0;
         }
 
-        return nIndex == 9 && btd(i, *(short*)((nint)i + 52)) && bqd(i, 5, (byte*)((nint)i + 40)) != 0 ? (byte)1 : (byte)0;
+        return nIndex == 9 && btd(i, *(short*)((nint)i + 52)) && TestBit(i, 5, (byte*)((nint)i + 40)) != 0 ? (byte)1 : (byte)0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

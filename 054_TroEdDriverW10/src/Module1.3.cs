@@ -478,7 +478,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe int GetCodingBit(CObject5576_180* i, int nConf, int nBit)
+	internal static unsafe int cbu(CObject5576_180* i, int nConf, int nBit)
 	{
 		return IsBitSet(i, (byte)nBit, (byte*)i + nConf * 3 + 32);
 	}
@@ -671,7 +671,7 @@ internal partial class Module1
 	internal static unsafe void WriteConfig6States(CObject5576_180* i, CDataManager* dataMngr)
 	{
 		int n;
-		if (GetCodingBit(i, 6, 3) != 0 || GetCodingBit(i, 6, 2) != 0)
+		if (cbu(i, 6, 3) != 0 || cbu(i, 6, 2) != 0)
 		{
 			n = 1;
 		}
@@ -682,7 +682,7 @@ internal partial class Module1
 		crz(dataMngr, n);
 		crr(dataMngr, 1);
 		int n2 = 0;
-		if (GetCodingBit(i, 6, 2) != 0)
+		if (cbu(i, 6, 2) != 0)
 		{
 			short mode = *(short*)((byte*)i + 62);
 			if (mode == 2 || mode == 3)
@@ -693,7 +693,7 @@ internal partial class Module1
 		crz(dataMngr, n2);
 		crr(dataMngr, 1);
 		int n3;
-		if (GetCodingBit(i, 6, 2) != 0 && *(short*)((byte*)i + 62) == 3)
+		if (cbu(i, 6, 2) != 0 && *(short*)((byte*)i + 62) == 3)
 		{
 			n3 = 1;
 		}
@@ -771,7 +771,7 @@ internal partial class Module1
 	internal static unsafe void WriteCircuitStates(CObject5576_180* i, CDataManager* dataMngr)
 	{
 		cem(i, *(short*)((byte*)i + 60));
-		int config6Bit = GetCodingBit(i, 6, 5);
+		int config6Bit = cbu(i, 6, 5);
 		uint count = 2u;
 		do
 		{
@@ -806,7 +806,7 @@ internal partial class Module1
 			count2--;
 		}
 		while (count2 > 0);
-		int config5Bit = GetCodingBit(i, 5, 5);
+		int config5Bit = cbu(i, 5, 5);
 		uint count3 = 2u;
 		do
 		{

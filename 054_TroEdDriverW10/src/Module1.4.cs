@@ -1,4 +1,3 @@
-using Turbodaten;
 
 internal partial class Module1
 {
@@ -315,29 +314,29 @@ internal static unsafe byte cff (CObject5576_180* i, byte nIndex)
 
     if (nIndex == 0)
     {
-        if (cen(i, anlage) && cbp(i, 2, i->HK_konf_180) != 0) functionReturnValue = 1;
+        if (cen(i, anlage) && IsBitSet(i, 2, i->HK_konf_180) != 0) functionReturnValue = 1;
     } else if (nIndex == 1)
     {
-        if (ceo(i, anlage) && cbp(i, 2, i->ANL_konf_180) != 0) functionReturnValue = 1;
+        if (ceo(i, anlage) && IsBitSet(i, 2, i->ANL_konf_180) != 0) functionReturnValue = 1;
     } else if (nIndex == 5)
     {
-        if (ceo(i, anlage) && cbp(i, 1, i->ANL_konf_180) != 0) functionReturnValue = 1;
+        if (ceo(i, anlage) && IsBitSet(i, 1, i->ANL_konf_180) != 0) functionReturnValue = 1;
     } else if (nIndex == 2)
     {
-        if (cep(i, anlage) && cbp(i, 1, i->HK2_konf_180) != 0) functionReturnValue = 1;
+        if (cep(i, anlage) && IsBitSet(i, 1, i->HK2_konf_180) != 0) functionReturnValue = 1;
     } else if (nIndex == 3)
     {
-        if (cep(i, anlage) && cbp(i, 2, i->HK2_konf_180) != 0) functionReturnValue = 1;
+        if (cep(i, anlage) && IsBitSet(i, 2, i->HK2_konf_180) != 0) functionReturnValue = 1;
     } else if (nIndex == 14)
     {
-        if (ceu(i, anlage) || cbp(i, 11, i->WW_konf_180) != 0) functionReturnValue = 1;
+        if (ceu(i, anlage) || IsBitSet(i, 11, i->WW_konf_180) != 0) functionReturnValue = 1;
     } else if (nIndex == 10)
     {
-        if (cen(i, anlage) && cbp(i, 3, i->HK_konf_180) != 0) functionReturnValue = 1;
+        if (cen(i, anlage) && IsBitSet(i, 3, i->HK_konf_180) != 0) functionReturnValue = 1;
     } else if (nIndex == 11)
     {
-        if (ceo(i, anlage) && cbp(i, 3, i->ANL_konf_180) != 0) functionReturnValue = 1;
-        else if (cer(i, anlage) && cbp(i, 3, i->HK2_konf_180) != 0) functionReturnValue = 1;
+        if (ceo(i, anlage) && IsBitSet(i, 3, i->ANL_konf_180) != 0) functionReturnValue = 1;
+        else if (cer(i, anlage) && IsBitSet(i, 3, i->HK2_konf_180) != 0) functionReturnValue = 1;
     } else if (nIndex == 6)
     {
         if (cen(i, anlage)) functionReturnValue = 1;
@@ -347,16 +346,16 @@ internal static unsafe byte cff (CObject5576_180* i, byte nIndex)
         else if (cer(i, anlage) && !cfa(i, anlage)) functionReturnValue = 1;
     } else if (nIndex == 4)
     {
-        if (cen(i, anlage) && cbp(i, 1, i->HK_konf_180) != 0) functionReturnValue = 1;
+        if (cen(i, anlage) && IsBitSet(i, 1, i->HK_konf_180) != 0) functionReturnValue = 1;
     } else if (nIndex == 8)
     {
         if (ceu(i, anlage)) functionReturnValue = 1;
     } else if (nIndex == 9)
     {
-        if (cep(i, anlage) && cbp(i, 5, i->HK2_konf_180) != 0) functionReturnValue = 1;
+        if (cep(i, anlage) && IsBitSet(i, 5, i->HK2_konf_180) != 0) functionReturnValue = 1;
     } else if (nIndex == 13)
     {
-        if (cbp(i, 13, i->WW_konf_180) != 0) functionReturnValue = 1;
+        if (IsBitSet(i, 13, i->WW_konf_180) != 0) functionReturnValue = 1;
     }
     
     return functionReturnValue;

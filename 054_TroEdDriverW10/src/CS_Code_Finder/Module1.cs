@@ -1,8 +1,5 @@
 using System.Runtime.InteropServices;
-using TurboDataSet;
 
-namespace CS_Code_Finder
-{
     internal partial class Module1
     {
         internal static unsafe void WriteTariffSettings150(CObject5576_150* i, CDataManager* dataMngr)
@@ -318,7 +315,7 @@ namespace CS_Code_Finder
             return true;
         }
 
-        internal static unsafe byte IsFunctionAvailable(CObject5576_150* i, byte nIndex)
+        internal static unsafe byte CheckEx60870(CObject5576_150* i, byte nIndex)
         {
             switch (nIndex)
             {
@@ -635,7 +632,7 @@ namespace CS_Code_Finder
             }
         }
 
-        internal static unsafe int GetParamBit(CObject5576_160* i, int nConf, int nBit)
+        internal static unsafe int bqi(CObject5576_160* i, int nConf, int nBit)
         {
             return TestBit(i, (byte)nBit, (byte*)i + nConf * 3 + 28);
         }
@@ -843,7 +840,7 @@ namespace CS_Code_Finder
         internal static unsafe void WriteCircuitStates(CObject5576_160* i, CDataManager* dataMngr)
         {
             int num;
-            if (GetParamBit(i, 6, 3) != 0 || GetParamBit(i, 6, 2) != 0)
+            if (bqi(i, 6, 3) != 0 || bqi(i, 6, 2) != 0)
             {
                 num = 1;
             }
@@ -854,7 +851,7 @@ namespace CS_Code_Finder
             crz(dataMngr, num);
             crr(dataMngr, 1);
             int num2 = 0;
-            if (GetParamBit(i, 6, 2) != 0)
+            if (bqi(i, 6, 2) != 0)
             {
                 short num3 = *(short*)((byte*)i + 54);
                 if (num3 == 2 || num3 == 3)
@@ -865,7 +862,7 @@ namespace CS_Code_Finder
             crz(dataMngr, num2);
             crr(dataMngr, 1);
             int num4;
-            if (GetParamBit(i, 6, 2) != 0 && *(short*)((byte*)i + 54) == 3)
+            if (bqi(i, 6, 2) != 0 && *(short*)((byte*)i + 54) == 3)
             {
                 num4 = 1;
             }
@@ -943,7 +940,7 @@ namespace CS_Code_Finder
         internal static unsafe void WriteOutputFlags(CObject5576_160* i, CDataManager* dataMngr)
         {
             bta(i, *(short*)((byte*)i + 52));
-            int num = GetParamBit(i, 6, 5);
+            int num = bqi(i, 6, 5);
             uint num2 = 2u;
             uint num3;
             uint num4;
@@ -997,7 +994,7 @@ namespace CS_Code_Finder
                 num5 -= 1u;
             }
             while (num5 > 0u);
-            int num8 = GetParamBit(i, 5, 5);
+            int num8 = bqi(i, 5, 5);
             num4 = 2u;
             do
             {
@@ -1092,4 +1089,3 @@ namespace CS_Code_Finder
             crr(dataMngr, 1);
         }
     }
-}

@@ -1,65 +1,63 @@
-namespace DallaTec
-{
-	internal partial class Module1
+	internal unsafe partial class Module1
 	{
-		internal static void bcc(CObject5576_130 i, CDataManager dataMngr)
+		internal static void bcc(CObject5576_130* i, CDataManager* dataMngr)
 		{
-			Module1.crz(ref dataMngr, Module1.bcw(i, 0));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 0));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 1));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 1));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, 0);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, 0);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 6));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 6));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 7));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 7));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 8));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 8));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 9));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 9));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 10));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 10));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 11));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 11));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 16));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 16));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 4));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 4));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 5));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 5));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 15));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 15));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 12));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 12));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 13));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 13));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, 0);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, 0);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 2));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 2));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 3));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 3));
+			Module1.crr(dataMngr, 1);
 
 			int wert;
-			if (Module1.bcw(i, 14) != 0 && Module1.bcn(i, i.m_Application))
+			if (Module1.bcw(i, 14) != 0 && Module1.bcn(i, i->m_Application))
 			{
 				wert = 1;
 			}
@@ -67,36 +65,36 @@ namespace DallaTec
 			{
 				wert = 0;
 			}
-			Module1.crz(ref dataMngr, wert);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, wert);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 6));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 6));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 7));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 7));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, 0);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, 0);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 10));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 10));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 11));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 11));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bcw(i, 16));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bcw(i, 16));
+			Module1.crr(dataMngr, 1);
 		}
 
-		internal static void bcd(CObject5576_130 i, CDataManager dataMngr)
+		internal static void bcd(CObject5576_130* i, CDataManager* dataMngr)
 		{
-			Module1.bcf(i, i.m_Application);
+			Module1.bcf(i, i->m_Application);
 			int num2 = Module1.azq(i, 6, 5);
 			uint num3 = 2u;
 			do
 			{
-				if (i.m_isBI != 0)
+				if (i->m_isBI != 0)
 				{
 					int wert2;
 					if (num2 == 0)
@@ -107,21 +105,21 @@ namespace DallaTec
 					{
 						wert2 = 0;
 					}
-					Module1.crz(ref dataMngr, wert2);
+					Module1.crz(dataMngr, wert2);
 				}
-				Module1.crr(ref dataMngr, 1);
-				if (i.m_isBI != 0)
+				Module1.crr(dataMngr, 1);
+				if (i->m_isBI != 0)
 				{
-					Module1.crz(ref dataMngr, num2);
+					Module1.crz(dataMngr, num2);
 				}
-				Module1.crr(ref dataMngr, 1);
+				Module1.crr(dataMngr, 1);
 				num3 -= 1u;
 			}
 			while (num3 > 0u);
 			uint num4 = 2u;
 			do
 			{
-				if (i.m_isSLP != 0)
+				if (i->m_isSLP != 0)
 				{
 					int wert3;
 					if (num2 == 0)
@@ -132,14 +130,14 @@ namespace DallaTec
 					{
 						wert3 = 0;
 					}
-					Module1.crz(ref dataMngr, wert3);
+					Module1.crz(dataMngr, wert3);
 				}
-				Module1.crr(ref dataMngr, 1);
-				if (i.m_isSLP != 0)
+				Module1.crr(dataMngr, 1);
+				if (i->m_isSLP != 0)
 				{
-					Module1.crz(ref dataMngr, num2);
+					Module1.crz(dataMngr, num2);
 				}
-				Module1.crr(ref dataMngr, 1);
+				Module1.crr(dataMngr, 1);
 				num4 -= 1u;
 			}
 			while (num4 > 0u);
@@ -147,7 +145,7 @@ namespace DallaTec
 			uint num6 = 2u;
 			do
 			{
-				if (i.m_isIE != 0)
+				if (i->m_isIE != 0)
 				{
 					int wert4;
 					if (num5 == 0)
@@ -158,21 +156,21 @@ namespace DallaTec
 					{
 						wert4 = 0;
 					}
-					Module1.crz(ref dataMngr, wert4);
+					Module1.crz(dataMngr, wert4);
 				}
-				Module1.crr(ref dataMngr, 1);
-				if (i.m_isIE != 0)
+				Module1.crr(dataMngr, 1);
+				if (i->m_isIE != 0)
 				{
-					Module1.crz(ref dataMngr, num5);
+					Module1.crz(dataMngr, num5);
 				}
-				Module1.crr(ref dataMngr, 1);
+				Module1.crr(dataMngr, 1);
 				num6 -= 1u;
 			}
 			while (num6 > 0u);
 			uint num7 = 2u;
 			do
 			{
-				if (i.m_isIA != 0)
+				if (i->m_isIA != 0)
 				{
 					int wert5;
 					if (num5 == 0)
@@ -183,61 +181,61 @@ namespace DallaTec
 					{
 						wert5 = 0;
 					}
-					Module1.crz(ref dataMngr, wert5);
+					Module1.crz(dataMngr, wert5);
 				}
-				Module1.crr(ref dataMngr, 1);
-				if (i.m_isIA != 0)
+				Module1.crr(dataMngr, 1);
+				if (i->m_isIA != 0)
 				{
-					Module1.crz(ref dataMngr, num5);
+					Module1.crz(dataMngr, num5);
 				}
-				Module1.crr(ref dataMngr, 1);
+				Module1.crr(dataMngr, 1);
 				num7 -= 1u;
 			}
 			while (num7 > 0u);
 		}
 
-		internal static void bce(CObject5576_130 i, CDataManager dataMngr)
+		internal static void bce(CObject5576_130* i, CDataManager* dataMngr)
 		{
-			Module1.bcf(i, i.m_Application);
-			Module1.crz(ref dataMngr, i.m_isBI);
-			Module1.crr(ref dataMngr, 1);
+			Module1.bcf(i, i->m_Application);
+			Module1.crz(dataMngr, i->m_isBI);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, i.m_isIE);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, i->m_isIE);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crr(ref dataMngr, 1);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, i.m_isSP);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, i->m_isSP);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crr(ref dataMngr, 5);
+			Module1.crr(dataMngr, 5);
 
-			Module1.crz(ref dataMngr, i.m_isBI);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, i->m_isBI);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, i.m_isIE);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, i->m_isIE);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crr(ref dataMngr, 1);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, i.m_isSP);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, i->m_isSP);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crr(ref dataMngr, 5);
+			Module1.crr(dataMngr, 5);
 
-			Module1.crz(ref dataMngr, i.m_isNA);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, i->m_isNA);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, i.m_isIE);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, i->m_isIE);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crr(ref dataMngr, 1);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, i.m_isSP);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, i->m_isSP);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, i.m_isBN);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, i->m_isBN);
+			Module1.crr(dataMngr, 1);
 
 			int wert;
 			if (Module1.g_intTarifUmSchaltung == 0)
@@ -248,11 +246,11 @@ namespace DallaTec
 			{
 				wert = 1;
 			}
-			Module1.crz(ref dataMngr, wert);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, wert);
+			Module1.crr(dataMngr, 1);
 		}
 
-		internal static bool bcg(CObject5576_130 i, int anlage)
+		internal static bool bcg(CObject5576_130* i, int anlage)
 		{
 			int result;
 			bool flag = anlage / 10 < 1 || anlage / 10 > 11;
@@ -267,7 +265,7 @@ namespace DallaTec
 			return result != 0;
 		}
 
-		internal static bool bch(CObject5576_130 i, int anlage)
+		internal static bool bch(CObject5576_130* i, int anlage)
 		{
 			int num3 = anlage / 10;
 			bool result;
@@ -283,7 +281,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bci(CObject5576_130 i, int anlage)
+		internal static bool bci(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			int num4 = anlage - num * 10;
@@ -299,7 +297,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bcj(CObject5576_130 i, int anlage)
+		internal static bool bcj(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			int num2 = anlage - num * 10;
@@ -324,7 +322,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bck(CObject5576_130 i, int anlage)
+		internal static bool bck(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			bool result;
@@ -341,17 +339,17 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bcl(CObject5576_130 i, int anlage)
+		internal static bool bcl(CObject5576_130* i, int anlage)
 		{
 			return anlage == 20;
 		}
 
-		internal static bool bcm(CObject5576_130 i, int anlage)
+		internal static bool bcm(CObject5576_130* i, int anlage)
 		{
 			return Module1.mitZP(anlage);
 		}
 
-		internal static bool bcn(CObject5576_130 i, int anlage)
+		internal static bool bcn(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			int num2 = anlage - num * 10;
@@ -365,7 +363,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bco(CObject5576_130 i, int anlage)
+		internal static bool bco(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			bool result;
@@ -387,7 +385,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bcp(CObject5576_130 i, int anlage)
+		internal static bool bcp(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			bool result;
@@ -402,7 +400,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bcq(CObject5576_130 i, int anlage)
+		internal static bool bcq(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			int num2 = anlage - num * 10;
@@ -451,7 +449,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bcr(CObject5576_130 i, int anlage)
+		internal static bool bcr(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			int num2 = anlage - num * 10;
@@ -480,7 +478,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bcs(CObject5576_130 i, int anlage)
+		internal static bool bcs(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			int num2 = anlage - num * 10;
@@ -502,7 +500,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bct(CObject5576_130 i, int anlage)
+		internal static bool bct(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			int num2 = anlage - num * 10;
@@ -537,12 +535,12 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bcu(CObject5576_130 i, int anlage)
+		internal static bool bcu(CObject5576_130* i, int anlage)
 		{
 			return anlage == 45;
 		}
 
-		internal static bool bcv(CObject5576_130 i, int anlage)
+		internal static bool bcv(CObject5576_130* i, int anlage)
 		{
 			bool result;
 			if (Module1.bcq(i, anlage) && (!Module1.bco(i, anlage) || Module1.bch(i, anlage)))
@@ -556,12 +554,12 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static byte bcw(CObject5576_130 i, byte nIndex)
+		internal static byte bcw(CObject5576_130* i, byte nIndex)
 		{
 			byte result;
 			if (nIndex == 0)
 			{
-				if (Module1.bcg(i, i.m_Application) && Module1.azl(i, 2, i.g_CalculatedMeasures[6]) != 0)
+				if (Module1.bcg(i, i->m_Application) && Module1.azl(i, 2, i->g_CalculatedMeasures[6]) != 0)
 				{
 					result = 1;
 					return result;
@@ -569,9 +567,9 @@ namespace DallaTec
 			}
 			else if (nIndex == 1)
 			{
-				if (Module1.bch(i, i.m_Application))
+				if (Module1.bch(i, i->m_Application))
 				{
-					if (Module1.azl(i, 2, i.g_CalculatedMeasures[5]) != 0)
+					if (Module1.azl(i, 2, i->g_CalculatedMeasures[5]) != 0)
 					{
 						result = 1;
 						return result;
@@ -580,9 +578,9 @@ namespace DallaTec
 			}
 			else if (nIndex == 5)
 			{
-				if (Module1.bch(i, i.m_Application))
+				if (Module1.bch(i, i->m_Application))
 				{
-					if (Module1.azl(i, 1, i.g_CalculatedMeasures[5]) != 0)
+					if (Module1.azl(i, 1, i->g_CalculatedMeasures[5]) != 0)
 					{
 						result = 1;
 						return result;
@@ -591,9 +589,9 @@ namespace DallaTec
 			}
 			else if (nIndex == 2)
 			{
-				if (Module1.bci(i, i.m_Application))
+				if (Module1.bci(i, i->m_Application))
 				{
-					if (Module1.azl(i, 1, i.g_CalculatedMeasures[4]) != 0)
+					if (Module1.azl(i, 1, i->g_CalculatedMeasures[4]) != 0)
 					{
 						result = 1;
 						return result;
@@ -602,9 +600,9 @@ namespace DallaTec
 			}
 			else if (nIndex == 3)
 			{
-				if (Module1.bci(i, i.m_Application))
+				if (Module1.bci(i, i->m_Application))
 				{
-					if (Module1.azl(i, 2, i.g_CalculatedMeasures[4]) != 0)
+					if (Module1.azl(i, 2, i->g_CalculatedMeasures[4]) != 0)
 					{
 						result = 1;
 						return result;
@@ -613,7 +611,7 @@ namespace DallaTec
 			}
 			else if (nIndex == 14)
 			{
-				if (Module1.bcn(i, i.m_Application) || Module1.azl(i, 11, i.g_CalculatedMeasures[3]) != 0)
+				if (Module1.bcn(i, i->m_Application) || Module1.azl(i, 11, i->g_CalculatedMeasures[3]) != 0)
 				{
 					result = 1;
 					return result;
@@ -621,9 +619,9 @@ namespace DallaTec
 			}
 			else if (nIndex == 10)
 			{
-				if (Module1.bcg(i, i.m_Application))
+				if (Module1.bcg(i, i->m_Application))
 				{
-					if (Module1.azl(i, 3, i.g_CalculatedMeasures[6]) != 0)
+					if (Module1.azl(i, 3, i->g_CalculatedMeasures[6]) != 0)
 					{
 						result = 1;
 						return result;
@@ -632,8 +630,8 @@ namespace DallaTec
 			}
 			else if (nIndex == 11)
 			{
-				short anlage = i.m_Application;
-				if ((Module1.bch(i, anlage) && Module1.azl(i, 3, i.g_CalculatedMeasures[5]) != 0) || (Module1.bck(i, anlage) && Module1.azl(i, 3, i.g_CalculatedMeasures[4]) != 0))
+				short anlage = i->m_Application;
+				if ((Module1.bch(i, anlage) && Module1.azl(i, 3, i->g_CalculatedMeasures[5]) != 0) || (Module1.bck(i, anlage) && Module1.azl(i, 3, i->g_CalculatedMeasures[4]) != 0))
 				{
 					result = 1;
 					return result;
@@ -641,7 +639,7 @@ namespace DallaTec
 			}
 			else if (nIndex == 6)
 			{
-				if (Module1.bcg(i, i.m_Application))
+				if (Module1.bcg(i, i->m_Application))
 				{
 					result = 1;
 					return result;
@@ -649,7 +647,7 @@ namespace DallaTec
 			}
 			else if (nIndex == 7)
 			{
-				short anlage = i.m_Application;
+				short anlage = i->m_Application;
 				if (Module1.bch(i, anlage) || (Module1.bck(i, anlage) && !Module1.bcs(i, anlage)))
 				{
 					result = 1;
@@ -658,7 +656,7 @@ namespace DallaTec
 			}
 			else if (nIndex == 8)
 			{
-				if (Module1.bcn(i, i.m_Application))
+				if (Module1.bcn(i, i->m_Application))
 				{
 					result = 1;
 					return result;
@@ -666,9 +664,9 @@ namespace DallaTec
 			}
 			else if (nIndex == 4)
 			{
-				if (Module1.bcg(i, i.m_Application))
+				if (Module1.bcg(i, i->m_Application))
 				{
-					if (Module1.azl(i, 1, i.g_CalculatedMeasures[6]) != 0)
+					if (Module1.azl(i, 1, i->g_CalculatedMeasures[6]) != 0)
 					{
 						result = 1;
 						return result;
@@ -677,9 +675,9 @@ namespace DallaTec
 			}
 			else if (nIndex == 9)
 			{
-				if (Module1.bci(i, i.m_Application))
+				if (Module1.bci(i, i->m_Application))
 				{
-					if (Module1.azl(i, 5, i.g_CalculatedMeasures[4]) != 0)
+					if (Module1.azl(i, 5, i->g_CalculatedMeasures[4]) != 0)
 					{
 						result = 1;
 						return result;
@@ -690,7 +688,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bcx(CObject5576_130 i, int anlage)
+		internal static bool bcx(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			bool result;
@@ -706,7 +704,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bcy(CObject5576_130 i, int anlage)
+		internal static bool bcy(CObject5576_130* i, int anlage)
 		{
 			int num = anlage / 10;
 			bool result;
@@ -726,7 +724,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bcz(CObject5576_130 i, int anlage)
+		internal static bool bcz(CObject5576_130* i, int anlage)
 		{
 			bool result;
 			if (Module1.azq(i, 4, 3) != 0 || (Module1.azq(i, 6, 3) != 0 && Module1.bcq(i, anlage)))
@@ -741,7 +739,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bda(CObject5576_130 i, int anlage)
+		internal static bool bda(CObject5576_130* i, int anlage)
 		{
 			bool result;
 			if (Module1.azq(i, 6, 3) != 0 && Module1.azq(i, 6, 2) != 0 && Module1.azq(i, 6, 11) == 0 && Module1.azq(i, 3, 0) == 0)
@@ -755,7 +753,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bdb(CObject5576_130 i, int anlage)
+		internal static bool bdb(CObject5576_130* i, int anlage)
 		{
 			bool result;
 			if (Module1.azq(i, 5, 3) != 0 && (Module1.azq(i, 6, 2) != 0 || Module1.azq(i, 5, 2) != 0) && Module1.azq(i, 5, 11) == 0 && Module1.azq(i, 3, 0) == 0)
@@ -769,7 +767,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bdc(CObject5576_130 i, int anlage)
+		internal static bool bdc(CObject5576_130* i, int anlage)
 		{
 			bool result;
 			if (Module1.azq(i, 6, 3) != 0 && Module1.azq(i, 6, 11) == 0 && Module1.azq(i, 3, 0) == 0)
@@ -783,7 +781,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static bool bdd(CObject5576_130 i, int anlage)
+		internal static bool bdd(CObject5576_130* i, int anlage)
 		{
 			bool result;
 			if (Module1.azq(i, 5, 3) != 0 && Module1.azq(i, 5, 11) == 0 && Module1.azq(i, 3, 0) == 0)
@@ -797,7 +795,7 @@ namespace DallaTec
 			return result;
 		}
 
-		internal static void bdl(CObject5576_140 i)
+		internal static void bdl(CObject5576_140* i)
 		{
 			if (Module1.bii(i, 0) != 0)
 			{
@@ -859,21 +857,21 @@ namespace DallaTec
 				Module1.bfb(i, 0, 13, 0);
 			}
 
-			if (Module1.bii(i, 12) != 0 || Module1.bex(i, 14, i.g_CalculatedMeasures[6]) != 0)
+			if (Module1.bii(i, 12) != 0 || Module1.bex(i, 14, i->g_CalculatedMeasures[6]) != 0)
 			{
 				Module1.bfb(i, 0, 15, 0);
 			}
-			if (Module1.bii(i, 13) != 0 || Module1.bex(i, 14, i.g_CalculatedMeasures[5]) != 0)
+			if (Module1.bii(i, 13) != 0 || Module1.bex(i, 14, i->g_CalculatedMeasures[5]) != 0)
 			{
 				Module1.bfb(i, 0, 16, 0);
 			}
-			if (Module1.bii(i, 14) != 0 || Module1.bex(i, 16, i.g_CalculatedMeasures[6]) != 0 || Module1.bex(i, 17, i.g_CalculatedMeasures[6]) != 0 || (Module1.bex(i, 14, i.g_CalculatedMeasures[4]) != 0 && Module1.g_intStartZeit_140 == Module1.g_intStopZeit_140) || Module1.g_intExtKurzAdap_140 != 0)
+			if (Module1.bii(i, 14) != 0 || Module1.bex(i, 16, i->g_CalculatedMeasures[6]) != 0 || Module1.bex(i, 17, i->g_CalculatedMeasures[6]) != 0 || (Module1.bex(i, 14, i->g_CalculatedMeasures[4]) != 0 && Module1.g_intStartZeit_140 == Module1.g_intStopZeit_140) || Module1.g_intExtKurzAdap_140 != 0)
 			{
 				Module1.bfb(i, 0, 17, 0);
 			}
 		}
 
-		internal static int bex(CObject5576_140 i, byte nr, byte[] xconf)
+		internal static int bex(CObject5576_140* i, byte nr, byte* xconf)
 		{
 			byte num2;
 			byte num3;
@@ -895,7 +893,7 @@ namespace DallaTec
 			return ((checked((int)xconf[(int)num3]) & (int)num) != (int)num) ? 0 : 1;
 		}
 
-		internal static void bey(CObject5576_140 i, byte nr, byte[] xconf)
+		internal static void bey(CObject5576_140* i, byte nr, byte* xconf)
 		{
 			byte num;
 			byte nr2;
@@ -917,7 +915,7 @@ namespace DallaTec
 			xconf[(int)nr2] = (byte)(xconf[(int)nr2] & ~num2);
 		}
 
-		internal static void bez(CObject5576_140 i, byte nr, byte[] xconf)
+		internal static void bez(CObject5576_140* i, byte nr, byte* xconf)
 		{
 			byte num;
 			byte nr2;
@@ -939,227 +937,227 @@ namespace DallaTec
 			xconf[(int)nr2] = (byte)(xconf[(int)nr2] | num2);
 		}
 
-		internal static int bfa(CObject5576_140 i, int nConf, int nBit)
+		internal static int bfa(CObject5576_140* i, int nConf, int nBit)
 		{
-			return Module1.bex(i, (byte)nBit, i.g_MeasureConf[nConf]);
+			return Module1.bex(i, (byte)nBit, i->g_MeasureConf[nConf]);
 		}
 
-		internal static void bfb(CObject5576_140 i, int nConf, int nBit, int bSet)
+		internal static void bfb(CObject5576_140* i, int nConf, int nBit, int bSet)
 		{
 			if (bSet != 0)
 			{
-				Module1.bez(i, (byte)nBit, i.g_CalculatedMeasures[nConf]);
+				Module1.bez(i, (byte)nBit, i->g_CalculatedMeasures[nConf]);
 			}
 			else
 			{
-				Module1.bey(i, (byte)nBit, i.g_CalculatedMeasures[nConf]);
+				Module1.bey(i, (byte)nBit, i->g_CalculatedMeasures[nConf]);
 			}
 		}
 
-		internal static int bfc(CObject5576_140 i, int nConf, int nBit)
+		internal static int exeFunc2_140(CObject5576_140* i, int nConf, int nBit)
 		{
-			return Module1.bex(i, (byte)nBit, i.g_CalculatedMeasures[nConf]);
+			return Module1.bex(i, (byte)nBit, i->g_CalculatedMeasures[nConf]);
 		}
 
-		internal static void bgq(CObject5576_140 i, int nBit, int bSet)
+		internal static void bgq(CObject5576_140* i, int nBit, int bSet)
 		{
 			if (bSet != 0)
 			{
-				Module1.bez(i, (byte)nBit, i.g_Lockup_Measure);
+				Module1.bez(i, (byte)nBit, i->g_Lockup_Measure);
 			}
 			else
 			{
-				Module1.bey(i, (byte)nBit, i.g_Lockup_Measure);
+				Module1.bey(i, (byte)nBit, i->g_Lockup_Measure);
 			}
 		}
-		internal static int bgr(CObject5576_140 i, int nBit)
+		internal static int bgr(CObject5576_140* i, int nBit)
 		{
-			return Module1.bex(i, (byte)nBit, i.g_Lockup_Measure);
+			return Module1.bex(i, (byte)nBit, i->g_Lockup_Measure);
 		}
-		internal static void bgs(CObject5576_140 i, int nBit, int bSet)
+		internal static void bgs(CObject5576_140* i, int nBit, int bSet)
 		{
 			if (bSet != 0)
 			{
-				Module1.bez(i, (byte)nBit, i.g_Blocking_Comparison);
+				Module1.bez(i, (byte)nBit, i->g_Blocking_Comparison);
 			}
 			else
 			{
-				Module1.bey(i, (byte)nBit, i.g_Blocking_Comparison);
+				Module1.bey(i, (byte)nBit, i->g_Blocking_Comparison);
 			}
 		}
-		internal static int bgt(CObject5576_140 i, int nBit)
+		internal static int bgt(CObject5576_140* i, int nBit)
 		{
-			return Module1.bex(i, (byte)nBit, i.g_Blocking_Comparison);
+			return Module1.bex(i, (byte)nBit, i->g_Blocking_Comparison);
 		}
 
-		internal static void bgu(CObject5576_140 i, int nBit, int bSet)
+		internal static void bgu(CObject5576_140* i, int nBit, int bSet)
 		{
 			if (bSet != 0)
 			{
-				Module1.bez(i, (byte)nBit, i.g_Frost_Message);
+				Module1.bez(i, (byte)nBit, i->g_Frost_Message);
 			}
 			else
 			{
-				Module1.bey(i, (byte)nBit, i.g_Frost_Message);
+				Module1.bey(i, (byte)nBit, i->g_Frost_Message);
 			}
 		}
-		internal static int bgv(CObject5576_140 i, int nBit)
+		internal static int bgv(CObject5576_140* i, int nBit)
 		{
-			return Module1.bex(i, (byte)nBit, i.g_Frost_Message);
+			return Module1.bex(i, (byte)nBit, i->g_Frost_Message);
 		}
 
-		internal static void bgw(CObject5576_140 i, int nBit, int bSet)
+		internal static void bgw(CObject5576_140* i, int nBit, int bSet)
 		{
 			if (bSet != 0)
 			{
-				Module1.bez(i, (byte)nBit, i.g_Frost_Indicator);
+				Module1.bez(i, (byte)nBit, i->g_Frost_Indicator);
 			}
 			else
 			{
-				Module1.bey(i, (byte)nBit, i.g_Frost_Indicator);
+				Module1.bey(i, (byte)nBit, i->g_Frost_Indicator);
 			}
 		}
-		internal static int bgx(CObject5576_140 i, int nBit)
+		internal static int bgx(CObject5576_140* i, int nBit)
 		{
-			return Module1.bex(i, (byte)nBit, i.g_Frost_Indicator);
+			return Module1.bex(i, (byte)nBit, i->g_Frost_Indicator);
 		}
-		internal static void bgy(CObject5576_140 i, int nBit, int bSet)
+		internal static void bgy(CObject5576_140* i, int nBit, int bSet)
 		{
 			if (bSet != 0)
 			{
-				Module1.bez(i, (byte)nBit, i.g_Max_Measure);
+				Module1.bez(i, (byte)nBit, i->g_Max_Measure);
 			}
 			else
 			{
-				Module1.bey(i, (byte)nBit, i.g_Max_Measure);
+				Module1.bey(i, (byte)nBit, i->g_Max_Measure);
 			}
 		}
-		internal static int bgz(CObject5576_140 i, int nBit)
+		internal static int bgz(CObject5576_140* i, int nBit)
 		{
-			return Module1.bex(i, (byte)nBit, i.g_Max_Measure);
+			return Module1.bex(i, (byte)nBit, i->g_Max_Measure);
 		}
 
-		internal static void bhd(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bhd(CObject5576_140* i, CDataManager* dataMngr)
 		{
 			int num = 1;
 			do
 			{
-				Module1.bgq(i, num, Module1.crt(ref dataMngr));
+				Module1.bgq(i, num, Module1.crt(dataMngr));
 				num++;
 			}
 			while (num <= 33);
 		}
 
-		internal static void bhe(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bhe(CObject5576_140* i, CDataManager* dataMngr)
 		{
 			int num = 1;
 			do
 			{
-				Module1.crz(ref dataMngr, Module1.bgr(i, num));
-				Module1.crr(ref dataMngr, 1);
+				Module1.crz(dataMngr, Module1.bgr(i, num));
+				Module1.crr(dataMngr, 1);
 				num++;
 			}
 			while (num <= 33);
 		}
 
-		internal static void bhf(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bhf(CObject5576_140* i, CDataManager* dataMngr)
 		{
 			int num = 1;
 			do
 			{
-				Module1.bgs(i, num, Module1.crt(ref dataMngr));
+				Module1.bgs(i, num, Module1.crt(dataMngr));
 				num++;
 			}
 			while (num <= 31);
 		}
 
-		internal static void bhg(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bhg(CObject5576_140* i, CDataManager* dataMngr)
 		{
 			int num = 1;
 			do
 			{
-				Module1.crz(ref dataMngr, Module1.bgt(i, num));
-				Module1.crr(ref dataMngr, 1);
+				Module1.crz(dataMngr, Module1.bgt(i, num));
+				Module1.crr(dataMngr, 1);
 				num++;
 			}
 			while (num <= 31);
 		}
 
-		internal static void bhh(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bhh(CObject5576_140* i, CDataManager* dataMngr)
 		{
 			int num = 1;
 			do
 			{
-				Module1.bgu(i, num, Module1.crt(ref dataMngr));
+				Module1.bgu(i, num, Module1.crt(dataMngr));
 				num++;
 			}
 			while (num <= 12);
 		}
 
-		internal static void bhi(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bhi(CObject5576_140* i, CDataManager* dataMngr)
 		{
 			int num = 1;
 			do
 			{
-				Module1.crz(ref dataMngr, Module1.bgv(i, num));
-				Module1.crr(ref dataMngr, 1);
+				Module1.crz(dataMngr, Module1.bgv(i, num));
+				Module1.crr(dataMngr, 1);
 				num++;
 			}
 			while (num <= 12);
 		}
 
-		internal static void bhj(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bhj(CObject5576_140* i, CDataManager* dataMngr)
 		{
 			int num = 1;
 			do
 			{
-				Module1.bgw(i, num, Module1.crt(ref dataMngr));
+				Module1.bgw(i, num, Module1.crt(dataMngr));
 				num++;
 			}
 			while (num <= 2);
 		}
 
-		internal static void bhk(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bhk(CObject5576_140* i, CDataManager* dataMngr)
 		{
 			int num = 1;
 			do
 			{
-				Module1.crz(ref dataMngr, Module1.bgx(i, num));
-				Module1.crr(ref dataMngr, 1);
+				Module1.crz(dataMngr, Module1.bgx(i, num));
+				Module1.crr(dataMngr, 1);
 				num++;
 			}
 			while (num <= 2);
 		}
 
-		internal static void bhl(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bhl(CObject5576_140* i, CDataManager* dataMngr)
 		{
 			int num = 1;
 			do
 			{
-				Module1.bgy(i, num, Module1.crt(ref dataMngr));
+				Module1.bgy(i, num, Module1.crt(dataMngr));
 				num++;
 			}
 			while (num <= 12);
 		}
 
-		internal static void bhm(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bhm(CObject5576_140* i, CDataManager* dataMngr)
 		{
 			int num = 1;
 			do
 			{
-				Module1.crz(ref dataMngr, Module1.bgz(i, num));
-				Module1.crr(ref dataMngr, 1);
+				Module1.crz(dataMngr, Module1.bgz(i, num));
+				Module1.crr(dataMngr, 1);
 				num++;
 			}
 			while (num <= 12);
 		}
 
-		internal static void bhn(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bhn(CObject5576_140* i, CDataManager* dataMngr)
 		{
 			int wert;
 			short cpa;
 			int wert3;
-			if (Module1.bfc(i, 6, 3) == 0 && Module1.bfc(i, 6, 2) == 0)
+			if (Module1.exeFunc2_140(i, 6, 3) == 0 && Module1.exeFunc2_140(i, 6, 2) == 0)
 			{
 				wert = 0;
 			}
@@ -1167,10 +1165,10 @@ namespace DallaTec
 			{
 				wert = 1;
 			}
-			Module1.crz(ref dataMngr, wert);
-			Module1.crr(ref dataMngr, 1);
-			cpa = i.m_Anlage;
-			if (Module1.bfc(i, 6, 2) != 0 && (cpa == 2 || cpa == 3))
+			Module1.crz(dataMngr, wert);
+			Module1.crr(dataMngr, 1);
+			cpa = i->m_Anlage;
+			if (Module1.exeFunc2_140(i, 6, 2) != 0 && (cpa == 2 || cpa == 3))
 			{
 				wert3 = 1;
 			}
@@ -1178,10 +1176,10 @@ namespace DallaTec
 			{
 				wert3 = 0;
 			}
-			Module1.crz(ref dataMngr, wert3);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, wert3);
+			Module1.crr(dataMngr, 1);
 			int wert2;
-			if (Module1.bfc(i, 6, 2) != 0 && i.m_Anlage == 3)
+			if (Module1.exeFunc2_140(i, 6, 2) != 0 && i->m_Anlage == 3)
 			{
 				wert2 = 1;
 			}
@@ -1189,68 +1187,68 @@ namespace DallaTec
 			{
 				wert2 = 0;
 			}
-			Module1.crz(ref dataMngr, wert2);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, wert2);
+			Module1.crr(dataMngr, 1);
 		}
 
-		internal static void bho(CObject5576_140 i, CDataManager dataMngr)
+		internal static void bho(CObject5576_140* i, CDataManager* dataMngr)
 		{
-			Module1.crz(ref dataMngr, Module1.bii(i, 0));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 0));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 1));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 1));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, 0);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, 0);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 6));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 6));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 7));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 7));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 8));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 8));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 9));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 9));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 10));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 10));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 11));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 11));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 16));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 16));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 4));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 4));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 5));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 5));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 15));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 15));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 12));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 12));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 13));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 13));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, 0);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, 0);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 2));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 2));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 3));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 3));
+			Module1.crr(dataMngr, 1);
 
 			int wert;
-			if (Module1.bii(i, 14) != 0 && Module1.bhz(i, i.m_Application))
+			if (Module1.bii(i, 14) != 0 && Module1.bhz(i, i->m_Application))
 			{
 				wert = 1;
 			}
@@ -1258,26 +1256,25 @@ namespace DallaTec
 			{
 				wert = 0;
 			}
-			Module1.crz(ref dataMngr, wert);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, wert);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 6));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 6));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 7));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 7));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, 0);
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, 0);
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 10));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 10));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 11));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 11));
+			Module1.crr(dataMngr, 1);
 
-			Module1.crz(ref dataMngr, Module1.bii(i, 16));
-			Module1.crr(ref dataMngr, 1);
+			Module1.crz(dataMngr, Module1.bii(i, 16));
+			Module1.crr(dataMngr, 1);
 		}
 	}
-}

@@ -3,27 +3,81 @@
 // are not here. Opaque where the code only takes addresses or adds offsets; the fields are those the
 // code reads by name.
 internal struct CDataManager { }
-internal struct CModuleApp { }
-internal struct CCommunicationItem { }
 internal struct CCommunicationGroup { }
 internal struct CCommunicationWrapper { }
 internal struct CSdcEvent { }
 internal struct CSdcThread { }
 internal struct CSdcMonitoringFunction { }
-internal struct CBitsWnd { }
-internal struct CChangeParamDlg { }
 internal struct CChangeParamDlg2 { }
-internal struct CChangeTextParamDlg { }
-internal struct CCo5Fb0KeyDlg { }
-internal struct CEditBitsDlg { }
 internal struct CErrCodeDlg { }
-internal struct CKeyCode { }
-internal struct CLogParamDlg { }
-internal struct CCNi1000Dlg { }
 internal struct CCommPort { }
 internal struct CRange { }
 internal struct CSetDayDlg { }
 internal struct CSetFerienDlg { }
+
+internal struct CModuleApp
+{
+	internal int m_nNummerK;
+}
+
+internal struct CCommunicationItem
+{
+	internal int number;
+}
+
+internal struct CBitsWnd
+{
+	internal int m_nNgModus;
+}
+
+internal struct CChangeParamDlg
+{
+	internal CComboBox m_ListeParam;
+	internal CString kommentar;
+	internal CString name;
+	internal CString einheit;
+	internal uint param;
+	internal uint lowerLimit;
+	internal uint upperLimit;
+}
+
+internal struct CChangeTextParamDlg
+{
+	internal CString wert;
+	internal CString kommentar;
+	internal CString name;
+}
+
+internal struct CCo5Fb0KeyDlg
+{
+	internal CString txt;
+}
+
+internal struct CKeyCode
+{
+	internal CString txt;
+}
+
+internal struct CEditBitsDlg
+{
+	internal CComboBox m_ListeBits;
+	internal CString sBits;
+	internal CString sKommentar;
+	internal CString sName;
+}
+
+internal struct CLogParamDlg
+{
+	internal CComboBox m_DateiAuswahl;
+	internal CComboBox m_LogSchnellwahl;
+	internal CString twert;
+}
+
+internal struct CCNi1000Dlg
+{
+	internal CButton m_Quitt;
+	internal int offset;
+}
 
 internal struct CParameterData
 {

@@ -1,5 +1,6 @@
 // Stand-in for the GDI+ C++ wrapper types (gdiplus.h) of the native halves of the mixed-mode DLLs:
-// opaque, the code only adds offsets to them; Status names only the member the code reads.
+// opaque where the code only adds offsets to them, with the wrappers' fields where it reads them by
+// name; Status names only the member the code reads.
 namespace Gdiplus
 {
 	internal enum Status
@@ -7,11 +8,27 @@ namespace Gdiplus
 		Ok = 0
 	}
 
-	internal struct Graphics { }
-	internal struct Image { }
-	internal struct Bitmap { }
+	internal unsafe struct Graphics
+	{
+		internal GpGraphics* nativeGraphics;
+		internal Status lastResult;
+	}
+
+	internal unsafe struct Image
+	{
+		internal GpImage* nativeImage;
+		internal Status lastResult;
+	}
+
+	internal unsafe struct Bitmap
+	{
+		internal GpImage* nativeImage;
+		internal Status lastResult;
+	}
+
 	internal struct BitmapData { }
 	internal struct ColorPalette { }
 	internal struct Rect { }
 	internal struct GpImage { }
+	internal struct GpGraphics { }
 }

@@ -10,8 +10,6 @@ internal struct __POSITION { }
 internal struct CDialog { }
 internal struct CDataExchange { }
 internal struct CWinApp { }
-internal struct CComboBox { }
-internal struct CButton { }
 internal struct CPoint { }
 internal struct CSyncObject { }
 internal struct CCriticalSection { }
@@ -22,8 +20,25 @@ internal unsafe struct CWnd
 	internal HWND__* m_hWnd;
 }
 
+internal unsafe struct CComboBox
+{
+	internal HWND__* m_hWnd;
+}
+
+internal unsafe struct CButton
+{
+	internal HWND__* m_hWnd;
+}
+
+internal unsafe struct AFX_MODULE_STATE
+{
+	internal CWinApp* m_pCurrentWinApp;
+}
+
 internal unsafe struct CObList
 {
+	internal CNode* m_pNodeHead;
+
 	internal struct CNode
 	{
 		internal CNode* pNext;

@@ -1,119 +1,112 @@
 using System;
 using System.Runtime.InteropServices;
-using TurboDataSet;
-using CommunicationUtils;
 
-using BaseDeviceModule;
-using BaseTools;
-using MAPI;
-namespace TroEdDriverW10.T5576
-{
     partial class Module1
     {
-        internal static unsafe void hdrFunc_140_1(ref CObject5576_140 i, ref CDataManager dataMngr)
+        internal static unsafe void hdrFunc_140_1(CObject5576_140* i, CDataManager* dataMngr)
         {
-            checkKarte(ref i, (int)i.Anlage);
-            int num1 = exeFunc2_140(ref i, 6, 5);
+            checkKarte(i, (int)i->Anlage);
+            int num1 = exeFunc2_140(i, 6, 5);
             uint index1 = Convert.ToUInt32(2);
             do
             {
-                if (i.kanal1 != 0)
+                if (i->kanal1 != 0)
                 {
                     int value = (num1 == 0 ? 1 : 0);
-                    ExMEdata_write(ref dataMngr, value);
+                    ExMEdata_write(dataMngr, value);
                 }
-                ExMEmata_write(ref dataMngr, 1);
-                if (i.kanal1 != 0)
-                    ExMEdata_write(ref dataMngr, num1);
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEmata_write(dataMngr, 1);
+                if (i->kanal1 != 0)
+                    ExMEdata_write(dataMngr, num1);
+                ExMEmata_write(dataMngr, 1);
                 index1 = Convert.ToUInt32(index1 - 1);
             }
             while (index1 > 0);
             uint index2 = (uint)2;
             do
             {
-                if (i.kanal2 != 0)
+                if (i->kanal2 != 0)
                 {
                     int value = (num1 == 0 ? 1 : 0);
-                    ExMEdata_write(ref dataMngr, value);
+                    ExMEdata_write(dataMngr, value);
                 }
-                ExMEmata_write(ref dataMngr, 1);
-                if (i.kanal2 != 0)
-                    ExMEdata_write(ref dataMngr, num1);
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEmata_write(dataMngr, 1);
+                if (i->kanal2 != 0)
+                    ExMEdata_write(dataMngr, num1);
+                ExMEmata_write(dataMngr, 1);
                 index2 = Convert.ToUInt32(index2 - 1);
             }
             while (index2 > 0);
-            int num2 = exeFunc2_140(ref i, 5, 5);
+            int num2 = exeFunc2_140(i, 5, 5);
             uint index3 = (uint)2;
             do
             {
-                if (i.kanal3 != 0)
+                if (i->kanal3 != 0)
                 {
                     int value = (num2 == 0 ? 1 : 0);
-                    ExMEdata_write(ref dataMngr, value);
+                    ExMEdata_write(dataMngr, value);
                 }
-                ExMEmata_write(ref dataMngr, 1);
-                if (i.kanal3 != 0)
-                    ExMEdata_write(ref dataMngr, num2);
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEmata_write(dataMngr, 1);
+                if (i->kanal3 != 0)
+                    ExMEdata_write(dataMngr, num2);
+                ExMEmata_write(dataMngr, 1);
                 index3 = Convert.ToUInt32(index3 - 1);
             }
             while (index3 > 0);
             uint index4 = (uint)2;
             do
             {
-                if (i.kanal4 != 0)
+                if (i->kanal4 != 0)
                 {
                     int value = (num2 == 0 ? 1 : 0);
-                    ExMEdata_write(ref dataMngr, value);
+                    ExMEdata_write(dataMngr, value);
                 }
-                ExMEmata_write(ref dataMngr, 1);
-                if (i.kanal4 != 0)
-                    ExMEdata_write(ref dataMngr, num2);
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEmata_write(dataMngr, 1);
+                if (i->kanal4 != 0)
+                    ExMEdata_write(dataMngr, num2);
+                ExMEmata_write(dataMngr, 1);
                 index4 = Convert.ToUInt32(index4 - 1);
             }
             while (index4 > 0);
         }
-        internal static unsafe void hdrFunc_140_2(ref CObject5576_140 i, ref CDataManager dataMngr)
+        internal static unsafe void hdrFunc_140_2(CObject5576_140* i, CDataManager* dataMngr)
         {
-            checkKarte(ref i, (int)i.Anlage);
-            ExMEdata_write(ref dataMngr, i.kanal1);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, i.kanal3);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, i.kanal5);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEmata_write(ref dataMngr, 5);
+            checkKarte(i, (int)i->Anlage);
+            ExMEdata_write(dataMngr, i->kanal1);
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, i->kanal3);
+            ExMEmata_write(dataMngr, 1);
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, i->kanal5);
+            ExMEmata_write(dataMngr, 1);
+            ExMEmata_write(dataMngr, 5);
 
-            ExMEdata_write(ref dataMngr, i.kanal1);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, i.kanal3);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, i.kanal5);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEmata_write(ref dataMngr, 5);
+            ExMEdata_write(dataMngr, i->kanal1);
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, i->kanal3);
+            ExMEmata_write(dataMngr, 1);
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, i->kanal5);
+            ExMEmata_write(dataMngr, 1);
+            ExMEmata_write(dataMngr, 5);
 
-            ExMEdata_write(ref dataMngr, i.kanal9);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, i.kanal3);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, i.kanal5);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, i.kanal6);
-            ExMEmata_write(ref dataMngr, 1);
+            ExMEdata_write(dataMngr, i->kanal9);
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, i->kanal3);
+            ExMEmata_write(dataMngr, 1);
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, i->kanal5);
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, i->kanal6);
+            ExMEmata_write(dataMngr, 1);
 
             int value = ((g_intTarifUmSchaltung_140 == 0) ? 0 : 1);
-            ExMEdata_write(ref dataMngr, value);
-            ExMEmata_write(ref dataMngr, 1);
+            ExMEdata_write(dataMngr, value);
+            ExMEmata_write(dataMngr, 1);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage1(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage1(CObject5576_140* i, int anlage)
         {
             if ((uint)(anlage / 10 - 1) <= 10u)
             {
@@ -129,7 +122,7 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage2(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage2(CObject5576_140* i, int anlage)
         {
             int num1 = anlage / 10;
             switch (checked(num1))
@@ -149,7 +142,7 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage3(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage3(CObject5576_140* i, int anlage)
         {
             int num1 = anlage / 10;
             int num2 = checked(anlage - checked(num1 * 10));
@@ -181,7 +174,7 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage4(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage4(CObject5576_140* i, int anlage)
         {
             int num1 = anlage / 10;
             int num2 = checked(anlage - checked(num1 * 10));
@@ -215,7 +208,7 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage5(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage5(CObject5576_140* i, int anlage)
         {
             int num1 = anlage / 10;
             switch (checked(num1))
@@ -235,7 +228,7 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage6(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage6(CObject5576_140* i, int anlage)
         {
             {
                 int value = ((anlage == 20) ? 1 : 0);
@@ -243,12 +236,12 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage7(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage7(CObject5576_140* i, int anlage)
         {
             return mitZP(anlage);
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage8(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage8(CObject5576_140* i, int anlage)
         {
             int num1 = anlage / 10;
             int num2 = checked(anlage - checked(num1 * 10));
@@ -284,7 +277,7 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage9(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage9(CObject5576_140* i, int anlage)
         {
             int num1 = anlage / 10;
             switch (checked(num1))
@@ -312,7 +305,7 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage10(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage10(CObject5576_140* i, int anlage)
         {
             int num1 = anlage / 10;
             int num2 = num1;
@@ -335,7 +328,7 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage11(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage11(CObject5576_140* i, int anlage)
         {
             int num1 = anlage / 10;
             int value = 0;
@@ -370,7 +363,7 @@ namespace TroEdDriverW10.T5576
             return (byte)value != 0;
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage12(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage12(CObject5576_140* i, int anlage)
         {
             int num1 = anlage / 10;
             int value = 0;
@@ -394,7 +387,7 @@ namespace TroEdDriverW10.T5576
             return (byte)value != 0;
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage13(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage13(CObject5576_140* i, int anlage)
         {
             int num1 = anlage / 10;
             checked
@@ -413,7 +406,7 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage14(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage14(CObject5576_140* i, int anlage)
         {
             int num1 = anlage / 10;
             int num2 = checked(anlage - checked(num1 * 10));
@@ -440,7 +433,7 @@ namespace TroEdDriverW10.T5576
             return (byte)value != 0;
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage15(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage15(CObject5576_140* i, int anlage)
         {
             {
                 int value = ((anlage == 45) ? 1 : 0);
@@ -448,9 +441,9 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool checkAnlage16(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool checkAnlage16(CObject5576_140* i, int anlage)
         {
-            if (checkAnlage11(ref i, anlage) && (checkAnlage9(ref i, anlage) == false || (checkAnlage2(ref i, anlage) != false)))
+            if (checkAnlage11(i, anlage) && (checkAnlage9(i, anlage) == false || (checkAnlage2(i, anlage) != false)))
             {
                 int value = 1;
                 return (byte)value != 0;
@@ -461,82 +454,82 @@ namespace TroEdDriverW10.T5576
                 return (byte)value != 0;
             }
         }
-        internal static unsafe byte CAnlage5576__140_IsAAnlGda(ref CObject5576_140 i, byte nIndex)
+        internal static unsafe byte bii(CObject5576_140* i, byte nIndex)
         {
             {
                 if ((uint)nIndex == 0u)
                 {
-                    if (checkAnlage1(ref i, (short)i.Anlage) && CheckEx60870(ref i, 2, ref i.anzschw) != 0)
+                    if (checkAnlage1(i, (short)i->Anlage) && CheckEx60870(i, 2, ref i->anzschw) != 0)
                         return 1;
                 }
                 else if ((uint)nIndex == 1u)
                 {
-                    if (checkAnlage2(ref i, (short)i.Anlage) && CheckEx60870(ref i, 2, ref i.knbetrfst) != 0)
+                    if (checkAnlage2(i, (short)i->Anlage) && CheckEx60870(i, 2, ref i->knbetrfst) != 0)
                         return 1;
                 }
                 else if ((uint)nIndex == 5u)
                 {
-                    if (checkAnlage2(ref i, (short)i.Anlage) && CheckEx60870(ref i, 1, ref i.knbetrfst) != 0)
+                    if (checkAnlage2(i, (short)i->Anlage) && CheckEx60870(i, 1, ref i->knbetrfst) != 0)
                         return 1;
                 }
                 else if ((uint)nIndex == 2u)
                 {
-                    if (checkAnlage3(ref i, (short)i.Anlage) && CheckEx60870(ref i, 1, ref i.konfModhv) != 0)
+                    if (checkAnlage3(i, (short)i->Anlage) && CheckEx60870(i, 1, ref i->konfModhv) != 0)
                         return 1;
                 }
                 else if ((uint)nIndex == 3u)
                 {
-                    if (checkAnlage3(ref i, (short)i.Anlage) && CheckEx60870(ref i, 2, ref i.konfModhv) != 0)
+                    if (checkAnlage3(i, (short)i->Anlage) && CheckEx60870(i, 2, ref i->konfModhv) != 0)
                         return 1;
                 }
                 else if ((uint)nIndex == 14u)
                 {
-                    if (checkAnlage8(ref i, (short)i.Anlage) || CheckEx60870(ref i, 11, ref i.snUe) != 0)
+                    if (checkAnlage8(i, (short)i->Anlage) || CheckEx60870(i, 11, ref i->snUe) != 0)
                         return 1;
                 }
                 else if ((uint)nIndex == 10u)
                 {
-                    if (checkAnlage1(ref i, (short)i.Anlage) && CheckEx60870(ref i, 3, ref i.anzschw) != 0)
+                    if (checkAnlage1(i, (short)i->Anlage) && CheckEx60870(i, 3, ref i->anzschw) != 0)
                         return 1;
                 }
                 else if ((uint)nIndex == 11u)
                 {
-                    short anlage = i.Anlage;
-                    if ((checkAnlage2(ref i, anlage) && CheckEx60870(ref i, 3, ref i.knbetrfst) != 0) ||
-                        (checkAnlage5(ref i, anlage) && CheckEx60870(ref i, 3, ref i.konfModhv) != 0))
+                    short anlage = i->Anlage;
+                    if ((checkAnlage2(i, anlage) && CheckEx60870(i, 3, ref i->knbetrfst) != 0) ||
+                        (checkAnlage5(i, anlage) && CheckEx60870(i, 3, ref i->konfModhv) != 0))
                         return 1;
                 }
                 else if ((uint)nIndex == 6u)
                 {
-                    if (checkAnlage1(ref i, (short)i.Anlage))
+                    if (checkAnlage1(i, (short)i->Anlage))
                         return 1;
                 }
                 else if ((uint)nIndex == 7u)
                 {
-                    short anlage = i.Anlage;
-                    if (checkAnlage2(ref i, anlage) || (checkAnlage5(ref i, anlage) && !checkAnlage13(ref i, anlage)))
+                    short anlage = i->Anlage;
+                    if (checkAnlage2(i, anlage) || (checkAnlage5(i, anlage) && !checkAnlage13(i, anlage)))
                         return 1;
                 }
                 else if ((uint)nIndex == 8u)
                 {
-                    if (checkAnlage8(ref i, (short)i.Anlage))
+                    if (checkAnlage8(i, (short)i->Anlage))
                         return 1;
                 }
                 else if ((uint)nIndex == 4u)
                 {
-                    if (checkAnlage1(ref i, (short)i.Anlage) && CheckEx60870(ref i, 1, ref i.anzschw) != 0)
+                    if (checkAnlage1(i, (short)i->Anlage) && CheckEx60870(i, 1, ref i->anzschw) != 0)
                         return 1;
                 }
                 else if ((uint)nIndex == 9u)
                 {
-                    if (checkAnlage3(ref i, (short)i.Anlage) && CheckEx60870(ref i, 5, ref i.konfModhv) != 0)
+                    if (checkAnlage3(i, (short)i->Anlage) && CheckEx60870(i, 5, ref i->konfModhv) != 0)
                         return 1;
                 }
             }
             return 0;
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool mitZP(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool mitZP(CObject5576_140* i, int anlage)
         {
             int AnlageNr = anlage / 10;
             switch (AnlageNr)
@@ -556,7 +549,7 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool mitAus(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool mitAus(CObject5576_140* i, int anlage)
         {
             int AnlageNr = anlage / 10;
             switch (AnlageNr)
@@ -580,13 +573,13 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool GetKonfigDat(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool GetKonfigDat(CObject5576_140* i, int anlage)
         {
-            if (exeFunc2_140(ref i, 4, 3) != 0 || 
-                exeFunc2_140(ref i, 4, 20) != 0 ||
-                exeFunc2_140(ref i, 6, 3) != 0 && checkAnlage11(ref i, anlage))
+            if (exeFunc2_140(i, 4, 3) != 0 || 
+                exeFunc2_140(i, 4, 20) != 0 ||
+                exeFunc2_140(i, 6, 3) != 0 && checkAnlage11(i, anlage))
             {
-                if (exeFunc2_140(ref i, 3, 0) == 0)
+                if (exeFunc2_140(i, 3, 0) == 0)
                 {
                     int value = 1;
                     return (byte)value != 0;
@@ -598,9 +591,9 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool GetKonfigZug(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool GetKonfigZug(CObject5576_140* i, int anlage)
         {
-            if (exeFunc2_140(ref i, 6, 3) != 0 && exeFunc2_140(ref i, 6, 2) != 0 && exeFunc2_140(ref i, 6, 11) == 0 && exeFunc2_140(ref i, 3, 0) == 0)
+            if (exeFunc2_140(i, 6, 3) != 0 && exeFunc2_140(i, 6, 2) != 0 && exeFunc2_140(i, 6, 11) == 0 && exeFunc2_140(i, 3, 0) == 0)
             {
                 int value = 1;
                 return (byte)value != 0;
@@ -611,14 +604,14 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool GetKonfigSP(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool GetKonfigSP(CObject5576_140* i, int anlage)
         {
 
-            if (exeFunc2_140(ref i, 5, 3) != 0)
+            if (exeFunc2_140(i, 5, 3) != 0)
             {
-                if (exeFunc2_140(ref i, 6, 2) != 0 || exeFunc2_140(ref i, 5, 2) != 0)
+                if (exeFunc2_140(i, 6, 2) != 0 || exeFunc2_140(i, 5, 2) != 0)
                 {
-                    if (exeFunc2_140(ref i, 5, 11) == 0 && exeFunc2_140(ref i, 3, 0) == 0)
+                    if (exeFunc2_140(i, 5, 11) == 0 && exeFunc2_140(i, 3, 0) == 0)
                     {
                         int value = 1;
                         return (byte)value != 0;
@@ -631,9 +624,9 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool GetKonfigZugBasis(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool GetKonfigZugBasis(CObject5576_140* i, int anlage)
         {
-            if (exeFunc2_140(ref i, 6, 3) != 0 && exeFunc2_140(ref i, 6, 11) == 0 && exeFunc2_140(ref i, 3, 0) == 0)
+            if (exeFunc2_140(i, 6, 3) != 0 && exeFunc2_140(i, 6, 11) == 0 && exeFunc2_140(i, 3, 0) == 0)
             {
                 int value = 1;
                 return (byte)value != 0;
@@ -644,9 +637,9 @@ namespace TroEdDriverW10.T5576
             }
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool GetKonfigSPBasis(ref CObject5576_140 i, int anlage)
+        internal static unsafe bool GetKonfigSPBasis(CObject5576_140* i, int anlage)
         {
-            if (exeFunc2_140(ref i, 5, 3) != 0 && exeFunc2_140(ref i, 5, 11) == 0 && exeFunc2_140(ref i, 3, 0) == 0)
+            if (exeFunc2_140(i, 5, 3) != 0 && exeFunc2_140(i, 5, 11) == 0 && exeFunc2_140(i, 3, 0) == 0)
             {
                 int value = 1;
                 return (byte)value != 0;
@@ -657,73 +650,73 @@ namespace TroEdDriverW10.T5576
             }
         }
 
-        internal static unsafe void exeFunc1_150(ref CObject5576_150 i)
+        internal static unsafe void exeFunc1_150(CObject5576_150* i)
         {
-            if (CheckEx60870(ref i, 0) != 0)
+            if (CheckEx60870(i, 0) != 0)
             {
-                exeFunc2_150(ref i, 0, 1, 0);
+                exeFunc2_150(i, 0, 1, 0);
             }
-            if (CheckEx60870(ref i, 1) != 0)
+            if (CheckEx60870(i, 1) != 0)
             {
-                exeFunc2_150(ref i, 0, 2, 0);
+                exeFunc2_150(i, 0, 2, 0);
             }
-            if (CheckEx60870(ref i, 2) != 0)
+            if (CheckEx60870(i, 2) != 0)
             {
-                exeFunc2_150(ref i, 0, 3, 0);
+                exeFunc2_150(i, 0, 3, 0);
             }
-            if (CheckEx60870(ref i, 3) != 0)
+            if (CheckEx60870(i, 3) != 0)
             {
-                exeFunc2_150(ref i, 0, 4, 0);
+                exeFunc2_150(i, 0, 4, 0);
             }
-            if (CheckEx60870(ref i, 4) != 0)
+            if (CheckEx60870(i, 4) != 0)
             {
-                exeFunc2_150(ref i, 0, 5, 0);
+                exeFunc2_150(i, 0, 5, 0);
             }
-            if (CheckEx60870(ref i, 5) != 0)
+            if (CheckEx60870(i, 5) != 0)
             {
-                exeFunc2_150(ref i, 0, 6, 0);
+                exeFunc2_150(i, 0, 6, 0);
             }
-            if (CheckEx60870(ref i, 6) != 0)
+            if (CheckEx60870(i, 6) != 0)
             {
-                exeFunc2_150(ref i, 0, 8, 0);
+                exeFunc2_150(i, 0, 8, 0);
             }
-            if (CheckEx60870(ref i, 7) != 0)
+            if (CheckEx60870(i, 7) != 0)
             {
-                exeFunc2_150(ref i, 0, 9, 0);
+                exeFunc2_150(i, 0, 9, 0);
             }
-            if (CheckEx60870(ref i, 8) != 0)
+            if (CheckEx60870(i, 8) != 0)
             {
-                exeFunc2_150(ref i, 0, 10, 0);
+                exeFunc2_150(i, 0, 10, 0);
             }
-            if (CheckEx60870(ref i, 9) != 0)
+            if (CheckEx60870(i, 9) != 0)
             {
-                exeFunc2_150(ref i, 0, 11, 0);
+                exeFunc2_150(i, 0, 11, 0);
             }
-            if (CheckEx60870(ref i, 10) != 0)
+            if (CheckEx60870(i, 10) != 0)
             {
-                exeFunc2_150(ref i, 0, 12, 0);
+                exeFunc2_150(i, 0, 12, 0);
             }
-            if (CheckEx60870(ref i, 11) != 0)
+            if (CheckEx60870(i, 11) != 0)
             {
-                exeFunc2_150(ref i, 0, 13, 0);
+                exeFunc2_150(i, 0, 13, 0);
             }
-            if (CheckEx60870(ref i, 12) != 0 || CheckEx60870(ref i, 14, ref i.snC1) != 0)
+            if (CheckEx60870(i, 12) != 0 || CheckEx60870(i, 14, ref i->snC1) != 0)
             {
-                exeFunc2_150(ref i, 0, 15, 0);
+                exeFunc2_150(i, 0, 15, 0);
             }
-            if (CheckEx60870(ref i, 13) != 0 || CheckEx60870(ref i, 14, ref i.snPs2) != 0)
+            if (CheckEx60870(i, 13) != 0 || CheckEx60870(i, 14, ref i->snPs2) != 0)
             {
-                exeFunc2_150(ref i, 0, 16, 0);
+                exeFunc2_150(i, 0, 16, 0);
             }
-            if (!(CheckEx60870(ref i, 14) == 0 &&
-                  CheckEx60870(ref i, 16, ref i.snC1) == 0 && CheckEx60870(ref i, 17, ref i.snC1) == 0 &&
-                  (CheckEx60870(ref i, 14, ref i.snA1) == 0 || g_intStartZeit_150 != g_intStopZeit_150) &&
+            if (!(CheckEx60870(i, 14) == 0 &&
+                  CheckEx60870(i, 16, ref i->snC1) == 0 && CheckEx60870(i, 17, ref i->snC1) == 0 &&
+                  (CheckEx60870(i, 14, ref i->snA1) == 0 || g_intStartZeit_150 != g_intStopZeit_150) &&
                   g_intExtKurzAdap_150 == 0))
             {
-                exeFunc2_150(ref i, 0, 17, 0);
+                exeFunc2_150(i, 0, 17, 0);
             }
         }
-        internal static unsafe int CheckEx60870(ref CObject5576_150 i, byte nr, ref byte xconf)
+        internal static unsafe int CheckEx60870(void* i, byte nr, ref byte xconf)
         {
             byte v = Convert.ToByte((int)(nr % 8));
             byte x = Convert.ToByte(nr >> 3);
@@ -742,7 +735,7 @@ namespace TroEdDriverW10.T5576
                 return ((byte)(conf[x] & flag) == flag) ? 1 : 0;
             }
         }
-        internal static unsafe void ClearEx60870(ref CObject5576_150 i, byte nr, ref byte xconf)
+        internal static unsafe void ClearEx60870(CObject5576_150* i, byte nr, ref byte xconf)
         {
             byte v = Convert.ToByte((int)(nr % 8));
             byte x = Convert.ToByte(nr >> 3);
@@ -761,7 +754,7 @@ namespace TroEdDriverW10.T5576
                 conf[x] = (byte)(~flag & conf[x]);
             }
         }
-        internal static unsafe void SetEx60870(ref CObject5576_150 i, byte nr, ref byte xconf)
+        internal static unsafe void SetEx60870(CObject5576_150* i, byte nr, ref byte xconf)
         {
             byte v = Convert.ToByte((int)(nr % 8));
             byte x = Convert.ToByte(nr >> 3);
@@ -780,324 +773,323 @@ namespace TroEdDriverW10.T5576
                 conf[x] = (byte)(conf[x] | flag);
             }
         }
-        internal static unsafe int getKonf_150(ref CObject5576_150 i, int nConf, int nBit)
+        internal static unsafe int getKonf_150(CObject5576_150* i, int nConf, int nBit)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* conf = (byte*)p + 4 + nConf * 3;
-                return CheckEx60870(ref i, (byte)nBit, ref *conf);
+                return CheckEx60870(i, (byte)nBit, ref *conf);
             }
         }
-        internal static unsafe void exeFunc2_150(ref CObject5576_150 i, int nConf, int nBit, int bSet)
+        internal static unsafe void exeFunc2_150(CObject5576_150* i, int nConf, int nBit, int bSet)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* conf = (byte*)p + 28 + nConf * 3;
                 if (bSet != 0)
-                    SetEx60870(ref i, (byte)nBit, ref *conf);
+                    SetEx60870(i, (byte)nBit, ref *conf);
                 else
-                    ClearEx60870(ref i, (byte)nBit, ref *conf);
+                    ClearEx60870(i, (byte)nBit, ref *conf);
             }
         }
-        internal static unsafe int getFunc_150(ref CObject5576_150 i, int nConf, int nBit)
+        internal static unsafe int bkq(CObject5576_150* i, int nConf, int nBit)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* conf = (byte*)p + 28 + nConf * 3;
-                return CheckEx60870(ref i, (byte)nBit, ref *conf);
+                return CheckEx60870(i, (byte)nBit, ref *conf);
             }
         }
-        internal static unsafe void setBits1_150(ref CObject5576_150 i, int nBit, int bSet)
+        internal static unsafe void setBits1_150(CObject5576_150* i, int nBit, int bSet)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* bits = (byte*)p + 88;
                 if (bSet != 0)
-                    SetEx60870(ref i, (byte)nBit, ref *bits);
+                    SetEx60870(i, (byte)nBit, ref *bits);
                 else
-                    ClearEx60870(ref i, (byte)nBit, ref *bits);
+                    ClearEx60870(i, (byte)nBit, ref *bits);
             }
         }
-        internal static unsafe int getBits1_150(ref CObject5576_150 i, int nBit)
+        internal static unsafe int getBits1_150(CObject5576_150* i, int nBit)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* bits = (byte*)p + 88;
-                return CheckEx60870(ref i, (byte)nBit, ref *bits);
+                return CheckEx60870(i, (byte)nBit, ref *bits);
             }
         }
-        internal static unsafe void setBits2_150(ref CObject5576_150 i, int nBit, int bSet)
+        internal static unsafe void setBits2_150(CObject5576_150* i, int nBit, int bSet)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* bits = (byte*)p + 93;
                 if (bSet != 0)
-                    SetEx60870(ref i, (byte)nBit, ref *bits);
+                    SetEx60870(i, (byte)nBit, ref *bits);
                 else
-                    ClearEx60870(ref i, (byte)nBit, ref *bits);
+                    ClearEx60870(i, (byte)nBit, ref *bits);
             }
         }
-        internal static unsafe int getBits2_150(ref CObject5576_150 i, int nBit)
+        internal static unsafe int getBits2_150(CObject5576_150* i, int nBit)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* bits = (byte*)p + 93;
-                return CheckEx60870(ref i, (byte)nBit, ref *bits);
+                return CheckEx60870(i, (byte)nBit, ref *bits);
             }
         }
-        internal static unsafe void setBits3_150(ref CObject5576_150 i, int nBit, int bSet)
+        internal static unsafe void setBits3_150(CObject5576_150* i, int nBit, int bSet)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* bits = (byte*)p + 98;
                 if (bSet != 0)
-                    SetEx60870(ref i, (byte)nBit, ref *bits);
+                    SetEx60870(i, (byte)nBit, ref *bits);
                 else
-                    ClearEx60870(ref i, (byte)nBit, ref *bits);
+                    ClearEx60870(i, (byte)nBit, ref *bits);
             }
         }
-        internal static unsafe int getBits3_150(ref CObject5576_150 i, int nBit)
+        internal static unsafe int getBits3_150(CObject5576_150* i, int nBit)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* bits = (byte*)p + 98;
-                return CheckEx60870(ref i, (byte)nBit, ref *bits);
+                return CheckEx60870(i, (byte)nBit, ref *bits);
             }
         }
-        internal static unsafe void setBits4_150(ref CObject5576_150 i, int nBit, int bSet)
+        internal static unsafe void setBits4_150(CObject5576_150* i, int nBit, int bSet)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* bits = (byte*)p + 100;
                 if (bSet != 0)
-                    SetEx60870(ref i, (byte)nBit, ref *bits);
+                    SetEx60870(i, (byte)nBit, ref *bits);
                 else
-                    ClearEx60870(ref i, (byte)nBit, ref *bits);
+                    ClearEx60870(i, (byte)nBit, ref *bits);
             }
         }
-        internal static unsafe int getBits4_150(ref CObject5576_150 i, int nBit)
+        internal static unsafe int getBits4_150(CObject5576_150* i, int nBit)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* bits = (byte*)p + 100;
-                return CheckEx60870(ref i, (byte)nBit, ref *bits);
+                return CheckEx60870(i, (byte)nBit, ref *bits);
             }
         }
-        internal static unsafe void setBits5_150(ref CObject5576_150 i, int nBit, int bSet)
+        internal static unsafe void setBits5_150(CObject5576_150* i, int nBit, int bSet)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* bits = (byte*)p + 101;
                 if (bSet != 0)
-                    SetEx60870(ref i, (byte)nBit, ref *bits);
+                    SetEx60870(i, (byte)nBit, ref *bits);
                 else
-                    ClearEx60870(ref i, (byte)nBit, ref *bits);
+                    ClearEx60870(i, (byte)nBit, ref *bits);
             }
         }
-        internal static unsafe int getBits5_150(ref CObject5576_150 i, int nBit)
+        internal static unsafe int getBits5_150(CObject5576_150* i, int nBit)
         {
-            fixed (CObject5576_150* p = &i)
+            CObject5576_150* p = i;
             {
                 byte* bits = (byte*)p + 101;
-                return CheckEx60870(ref i, (byte)nBit, ref *bits);
+                return CheckEx60870(i, (byte)nBit, ref *bits);
             }
         }
-        internal static unsafe void readBits1_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void readBits1_150(CObject5576_150* i, CDataManager* dataMngr)
         {
             for (int nBit = 1; nBit <= 33; nBit++)
-                setBits1_150(ref i, nBit, ExMEdata_read(ref dataMngr));
+                setBits1_150(i, nBit, ExMEdata_read(dataMngr));
         }
-        internal static unsafe void writeBits1_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void writeBits1_150(CObject5576_150* i, CDataManager* dataMngr)
         {
             for (int nBit = 1; nBit <= 33; nBit++)
             {
-                ExMEdata_write(ref dataMngr, getBits1_150(ref i, nBit));
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEdata_write(dataMngr, getBits1_150(i, nBit));
+                ExMEmata_write(dataMngr, 1);
             }
         }
-        internal static unsafe void readBits2_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void readBits2_150(CObject5576_150* i, CDataManager* dataMngr)
         {
             for (int nBit = 1; nBit <= 31; nBit++)
-                setBits2_150(ref i, nBit, ExMEdata_read(ref dataMngr));
+                setBits2_150(i, nBit, ExMEdata_read(dataMngr));
         }
-        internal static unsafe void writeBits2_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void writeBits2_150(CObject5576_150* i, CDataManager* dataMngr)
         {
             for (int nBit = 1; nBit <= 31; nBit++)
             {
-                ExMEdata_write(ref dataMngr, getBits2_150(ref i, nBit));
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEdata_write(dataMngr, getBits2_150(i, nBit));
+                ExMEmata_write(dataMngr, 1);
             }
         }
-        internal static unsafe void readBits3_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void readBits3_150(CObject5576_150* i, CDataManager* dataMngr)
         {
             for (int nBit = 1; nBit <= 12; nBit++)
-                setBits3_150(ref i, nBit, ExMEdata_read(ref dataMngr));
+                setBits3_150(i, nBit, ExMEdata_read(dataMngr));
         }
-        internal static unsafe void writeBits3_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void writeBits3_150(CObject5576_150* i, CDataManager* dataMngr)
         {
             for (int nBit = 1; nBit <= 12; nBit++)
             {
-                ExMEdata_write(ref dataMngr, getBits3_150(ref i, nBit));
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEdata_write(dataMngr, getBits3_150(i, nBit));
+                ExMEmata_write(dataMngr, 1);
             }
         }
-        internal static unsafe void readBits4_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void readBits4_150(CObject5576_150* i, CDataManager* dataMngr)
         {
             for (int nBit = 1; nBit <= 2; nBit++)
-                setBits4_150(ref i, nBit, ExMEdata_read(ref dataMngr));
+                setBits4_150(i, nBit, ExMEdata_read(dataMngr));
         }
-        internal static unsafe void writeBits4_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void writeBits4_150(CObject5576_150* i, CDataManager* dataMngr)
         {
             for (int nBit = 1; nBit <= 2; nBit++)
             {
-                ExMEdata_write(ref dataMngr, getBits4_150(ref i, nBit));
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEdata_write(dataMngr, getBits4_150(i, nBit));
+                ExMEmata_write(dataMngr, 1);
             }
         }
-        internal static unsafe void readBits5_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void readBits5_150(CObject5576_150* i, CDataManager* dataMngr)
         {
             for (int nBit = 1; nBit <= 12; nBit++)
-                setBits5_150(ref i, nBit, ExMEdata_read(ref dataMngr));
+                setBits5_150(i, nBit, ExMEdata_read(dataMngr));
         }
-        internal static unsafe void writeBits5_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void writeBits5_150(CObject5576_150* i, CDataManager* dataMngr)
         {
             for (int nBit = 1; nBit <= 12; nBit++)
             {
-                ExMEdata_write(ref dataMngr, getBits5_150(ref i, nBit));
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEdata_write(dataMngr, getBits5_150(i, nBit));
+                ExMEmata_write(dataMngr, 1);
             }
         }
-        internal static unsafe void writeFuncStatus_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void writeFuncStatus_150(CObject5576_150* i, CDataManager* dataMngr)
         {
-            int value1 = (getFunc_150(ref i, 6, 3) == 0 && getFunc_150(ref i, 6, 2) == 0) ? 0 : 1;
-            ExMEdata_write(ref dataMngr, value1);
-            ExMEmata_write(ref dataMngr, 1);
-            int value2 = (getFunc_150(ref i, 6, 2) != 0 && (i.Variante == 2 || i.Variante == 3)) ? 1 : 0;
-            ExMEdata_write(ref dataMngr, value2);
-            ExMEmata_write(ref dataMngr, 1);
-            int value3 = (getFunc_150(ref i, 6, 2) != 0 && i.Variante == 3) ? 1 : 0;
-            ExMEdata_write(ref dataMngr, value3);
-            ExMEmata_write(ref dataMngr, 1);
+            int value1 = (bkq(i, 6, 3) == 0 && bkq(i, 6, 2) == 0) ? 0 : 1;
+            ExMEdata_write(dataMngr, value1);
+            ExMEmata_write(dataMngr, 1);
+            int value2 = (bkq(i, 6, 2) != 0 && (i->Variante == 2 || i->Variante == 3)) ? 1 : 0;
+            ExMEdata_write(dataMngr, value2);
+            ExMEmata_write(dataMngr, 1);
+            int value3 = (bkq(i, 6, 2) != 0 && i->Variante == 3) ? 1 : 0;
+            ExMEdata_write(dataMngr, value3);
+            ExMEmata_write(dataMngr, 1);
         }
-        internal static unsafe void writeMeldStatus_150(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void writeMeldStatus_150(CObject5576_150* i, CDataManager* dataMngr)
         {
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 0));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 1));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, 0);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 6));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 7));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 8));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 9));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 10));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 11));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 16));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 4));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 5));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 15));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 12));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 13));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, 0);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 2));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 3));
-            ExMEmata_write(ref dataMngr, 1);
-            int value = (CheckEx60870(ref i, 14) != 0 && checkAnlage8(ref i, i.Anlage)) ? 1 : 0;
-            ExMEdata_write(ref dataMngr, value);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 6));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 7));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, 0);
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 10));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 11));
-            ExMEmata_write(ref dataMngr, 1);
-            ExMEdata_write(ref dataMngr, CheckEx60870(ref i, 16));
-            ExMEmata_write(ref dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 0));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 1));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, 0);
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 6));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 7));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 8));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 9));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 10));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 11));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 16));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 4));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 5));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 15));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 12));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 13));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, 0);
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 2));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 3));
+            ExMEmata_write(dataMngr, 1);
+            int value = (CheckEx60870(i, 14) != 0 && checkAnlage8((CObject5576_140*)i, i->Anlage)) ? 1 : 0;
+            ExMEdata_write(dataMngr, value);
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 6));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 7));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, 0);
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 10));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 11));
+            ExMEmata_write(dataMngr, 1);
+            ExMEdata_write(dataMngr, CheckEx60870(i, 16));
+            ExMEmata_write(dataMngr, 1);
         }
-        internal static unsafe void hdrFunc_150_1(ref CObject5576_150 i, ref CDataManager dataMngr)
+        internal static unsafe void hdrFunc_150_1(CObject5576_150* i, CDataManager* dataMngr)
         {
-            checkKarte(ref i, (int)i.Anlage);
-            int num1 = getFunc_150(ref i, 6, 5);
+            checkKarte(i, (int)i->Anlage);
+            int num1 = bkq(i, 6, 5);
             uint index1 = Convert.ToUInt32(2);
             do
             {
-                if (i.kanal1 != 0)
+                if (i->kanal1 != 0)
                 {
                     int value = (num1 == 0 ? 1 : 0);
-                    ExMEdata_write(ref dataMngr, value);
+                    ExMEdata_write(dataMngr, value);
                 }
-                ExMEmata_write(ref dataMngr, 1);
-                if (i.kanal1 != 0)
-                    ExMEdata_write(ref dataMngr, num1);
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEmata_write(dataMngr, 1);
+                if (i->kanal1 != 0)
+                    ExMEdata_write(dataMngr, num1);
+                ExMEmata_write(dataMngr, 1);
                 index1 = Convert.ToUInt32(index1 - 1);
             }
             while (index1 > 0);
             uint index2 = (uint)2;
             do
             {
-                if (i.kanal2 != 0)
+                if (i->kanal2 != 0)
                 {
                     int value = (num1 == 0 ? 1 : 0);
-                    ExMEdata_write(ref dataMngr, value);
+                    ExMEdata_write(dataMngr, value);
                 }
-                ExMEmata_write(ref dataMngr, 1);
-                if (i.kanal2 != 0)
-                    ExMEdata_write(ref dataMngr, num1);
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEmata_write(dataMngr, 1);
+                if (i->kanal2 != 0)
+                    ExMEdata_write(dataMngr, num1);
+                ExMEmata_write(dataMngr, 1);
                 index2 = Convert.ToUInt32(index2 - 1);
             }
             while (index2 > 0);
-            int num2 = getFunc_150(ref i, 5, 5);
+            int num2 = bkq(i, 5, 5);
             uint index3 = (uint)2;
             do
             {
-                if (i.kanal3 != 0)
+                if (i->kanal3 != 0)
                 {
                     int value = (num2 == 0 ? 1 : 0);
-                    ExMEdata_write(ref dataMngr, value);
+                    ExMEdata_write(dataMngr, value);
                 }
-                ExMEmata_write(ref dataMngr, 1);
-                if (i.kanal3 != 0)
-                    ExMEdata_write(ref dataMngr, num2);
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEmata_write(dataMngr, 1);
+                if (i->kanal3 != 0)
+                    ExMEdata_write(dataMngr, num2);
+                ExMEmata_write(dataMngr, 1);
                 index3 = Convert.ToUInt32(index3 - 1);
             }
             while (index3 > 0);
             uint index4 = (uint)2;
             do
             {
-                if (i.kanal4 != 0)
+                if (i->kanal4 != 0)
                 {
                     int value = (num2 == 0 ? 1 : 0);
-                    ExMEdata_write(ref dataMngr, value);
+                    ExMEdata_write(dataMngr, value);
                 }
-                ExMEmata_write(ref dataMngr, 1);
-                if (i.kanal4 != 0)
-                    ExMEdata_write(ref dataMngr, num2);
-                ExMEmata_write(ref dataMngr, 1);
+                ExMEmata_write(dataMngr, 1);
+                if (i->kanal4 != 0)
+                    ExMEdata_write(dataMngr, num2);
+                ExMEmata_write(dataMngr, 1);
                 index4 = Convert.ToUInt32(index4 - 1);
             }
             while (index4 > 0);
         }
     }
-}
