@@ -70,8 +70,6 @@ internal unsafe partial class Module1
 	[DllImport(NativeDll)] internal static extern void DDX_Check(CDataExchange* pDX, int nIDC, int* value);
 	[DllImport(NativeDll)] internal static extern void DDX_CBIndex(CDataExchange* pDX, int nIDC, int* index);
 	[DllImport(NativeDll)] internal static extern void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl);
-	[DllImport(NativeDll)] internal static extern void DDV_myMinMaxInt(CDataExchange* pDX, int value, int minVal, int maxVal);
-	[DllImport(NativeDll)] internal static extern void DDV_myMinMaxUInt(CDataExchange* pDX, uint value, uint minVal, uint maxVal);
 	[DllImport(NativeDll)] internal static extern void DDV_ValidChars(CDataExchange* pDX, NativeValue* value, int nChars);
 
 	// Win32
@@ -82,32 +80,22 @@ internal unsafe partial class Module1
 	[DllImport(NativeDll)] internal static extern void InitializeCriticalSection(_RTL_CRITICAL_SECTION* cs);
 	[DllImport(NativeDll)] internal static extern void EnterCriticalSection(_RTL_CRITICAL_SECTION* cs);
 	[DllImport(NativeDll)] internal static extern void LeaveCriticalSection(_RTL_CRITICAL_SECTION* cs);
-	[DllImport(NativeDll)] internal static extern int InterlockedExchange(int* target, int value);
-	[DllImport(NativeDll)] internal static extern int lstrlenW(char* psz);
 	[DllImport(NativeDll)] internal static extern HDC__* CreateCompatibleDC(HDC__* hdc);
 	[DllImport(NativeDll)] internal static extern void DeleteObject(uint ho);
 	[DllImport(NativeDll)] internal static extern int StretchBlt(HDC__* hdcDest, int xDest, int yDest, int wDest, int hDest, int hdcSrc, int xSrc, int ySrc, int wSrc, int hSrc, uint rop);
 
 	// GDI+
-	[DllImport(NativeDll)] internal static extern void GdipFree(void* ptr);
-	[DllImport(NativeDll)] internal static extern void GdipDeleteGraphics(int graphics);
 	[DllImport(NativeDll)] internal static extern Status GdipDrawImageI(int graphics, GpImage* image, int x, int y);
-	[DllImport(NativeDll)] internal static extern Status GdipGetImagePalette(int image, ColorPalette* palette, int size);
-	[DllImport(NativeDll)] internal static extern Status GdipBitmapLockBits(int bitmap, Rect* rect, uint flags, int format, BitmapData* lockedBitmapData);
 
 	// CRT
 	[DllImport(NativeDll)] internal static extern void* @new(uint size);
 	[DllImport(NativeDll)] internal static extern void delete(void* p);
-	[DllImport(NativeDll)] internal static extern void* malloc(uint size);
-	[DllImport(NativeDll)] internal static extern void* calloc(uint count, uint size);
 	[DllImport(NativeDll)] internal static extern void* _recalloc(uint memblock, uint count, uint size);
 	[DllImport(NativeDll)] internal static extern void free(void* memblock);
 	[DllImport(NativeDll)] internal static extern void free(uint memblock);
-	[DllImport(NativeDll)] internal static extern int memcpy_s(void* dest, uint destSize, void* src, uint count);
 	[DllImport(NativeDll)] internal static extern int wcscpy_s(char* dest, uint destSize, char* src);
 	[DllImport(NativeDll)] internal static extern double _wtof(char* str);
 	[DllImport(NativeDll)] internal static extern void ___CxxCallUnwindDelDtor(delegate*<void*, void> pFunc, void* pObj);
-	[DllImport(NativeDll)] internal static extern void _atexit_m(delegate*<void> func);
 	[DllImport(NativeDll)] internal static extern void* _encode_pointer(void* ptr);
 	[DllImport(NativeDll)] internal static extern void _cexit();
 	[DllImport(NativeDll)] internal static extern void _exit_callback();

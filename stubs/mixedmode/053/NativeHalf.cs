@@ -9,7 +9,6 @@ internal unsafe partial class Module1
 {
 	internal const string NativeDll = "Zenvitec5575.dll";
 
-	[DllImport(NativeDll)] internal static extern void _atexit_m(delegate*<void> func);
 	[DllImport(NativeDll)] internal static extern void AfxThrowInvalidArgException();
 	[DllImport(NativeDll)] internal static extern void AfxThrowMemoryException();
 	[DllImport(NativeDll)] internal static extern void AfxThrowOleException(int p1);
@@ -61,7 +60,6 @@ internal unsafe partial class Module1
 	[DllImport(NativeDll)] internal static extern int ccr(CDialog* i);
 	[DllImport(NativeDll)] internal static extern void ccz(CObList* i);
 	[DllImport(NativeDll)] internal static extern __POSITION* cdu(CObList* i, CObject* p1);
-	[DllImport(NativeDll)] internal static extern void DDV_myMinMaxUInt(CDataExchange* pDX, uint p1, uint p2, uint p3);
 	[DllImport(NativeDll)] internal static extern void DDV_ValidChars(CDataExchange* pDX, ad* p1, int p2);
 	[DllImport(NativeDll)] internal static extern void DDX_Control(CDataExchange* pDX, int p1, CWnd* p2);
 	[DllImport(NativeDll)] internal static extern void DDX_Text(CDataExchange* pDX, int p1, ad* p2);
@@ -69,8 +67,6 @@ internal unsafe partial class Module1
 	[DllImport(NativeDll)] internal static extern void delete(void* p1);
 	[DllImport(NativeDll)] internal static extern void DeleteObject(uint p1);
 	[DllImport(NativeDll)] internal static extern void EnableWindow(int p1, int p2);
-	[DllImport(NativeDll)] internal static extern void GdipDeleteGraphics(int p1);
-	[DllImport(NativeDll)] internal static extern void GdipFree(void* p1);
 	[DllImport(NativeDll)] internal static extern bool mitZP(int p1, int p2);
 	[DllImport(NativeDll)] internal static extern void AppendModbusCount(CDataManager* dataMngr, int p1);
 	[DllImport(NativeDll)] internal static extern void AppendModbusData(CDataManager* dataMngr, int p1);

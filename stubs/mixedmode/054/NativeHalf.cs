@@ -10,31 +10,12 @@ internal unsafe partial class Module1
 {
 	internal const string NativeDll = "Zenvitec5576.dll";
 
-	internal static int g_intExtKurzAdap_140;
-	internal static int g_intExtKurzAdap_150;
-	internal static int g_intExtKurzAdap_160;
-	internal static int g_intExtKurzAdap_170;
-	internal static int g_intExtKurzAdap_180;
-	internal static int g_intExtKurzAdap_190;
-	internal static int g_intStartZeit_140;
-	internal static int g_intStartZeit_150;
-	internal static int g_intStartZeit_160;
-	internal static int g_intStartZeit_170;
-	internal static int g_intStartZeit_180;
-	internal static int g_intStartZeit_190;
 	internal static int g_intStopZeit_140;
 	internal static int g_intStopZeit_150;
 	internal static int g_intStopZeit_160;
 	internal static int g_intStopZeit_170;
 	internal static int g_intStopZeit_180;
 	internal static int g_intStopZeit_190;
-	internal static int g_intTarifUmSchaltung;
-	internal static int g_intTarifUmSchaltung_140;
-	internal static int g_intTarifUmSchaltung_150;
-	internal static int g_intTarifUmSchaltung_160;
-	internal static int g_intTarifUmSchaltung_170;
-	internal static int g_intTarifUmSchaltung_180;
-	internal static int g_intTarifUmSchaltung_190;
 
 	[DllImport(NativeDll)] internal static extern void AfxThrowInvalidArgException();
 	[DllImport(NativeDll)] internal static extern void AfxThrowMemoryException();
@@ -83,9 +64,6 @@ internal unsafe partial class Module1
 	[DllImport(NativeDll)] internal static extern __POSITION* czo(CObList* i, CObject* p1);
 	[DllImport(NativeDll)] internal static extern int czs(CWinApp* i);
 	[DllImport(NativeDll)] internal static extern void czt(CWinApp* i);
-	[DllImport(NativeDll)] internal static extern void DDV_myMinMaxInt(CDataExchange* pDX, int p1, int p2, int p3);
-	[DllImport(NativeDll)] internal static extern void DDV_myMinMaxUInt(CDataExchange* pDX, uint p1, uint p2, uint p3);
-	[DllImport(NativeDll)] internal static extern void DDV_ValidChars(CDataExchange* pDX, CString* p1, int p2);
 	[DllImport(NativeDll)] internal static extern void DDX_CBIndex(CDataExchange* pDX, int p1, int* p2);
 	[DllImport(NativeDll)] internal static extern void DDX_Check(CDataExchange* pDX, int p1, int* p2);
 	[DllImport(NativeDll)] internal static extern void DDX_Control(CDataExchange* pDX, int p1, CWnd* p2);
@@ -99,8 +77,6 @@ internal unsafe partial class Module1
 	[DllImport(NativeDll)] internal static extern int ExMEdata_read(CDataManager* dataMngr);
 	[DllImport(NativeDll)] internal static extern void ExMEdata_write(CDataManager* dataMngr, int p1);
 	[DllImport(NativeDll)] internal static extern void ExMEmata_write(CDataManager* dataMngr, int p1);
-	[DllImport(NativeDll)] internal static extern int lstrlenW(char* p1);
-	[DllImport(NativeDll)] internal static extern int memcpy_s(void* p1, uint p2, void* p3, uint p4);
 	[DllImport(NativeDll)] internal static extern int azl(CObject5576_130* i, int p1, byte* p2);
 	[DllImport(NativeDll)] internal static extern int azq(CObject5576_130* i, int p1, int p2);
 	[DllImport(NativeDll)] internal static extern void bcf(CObject5576_130* i, int p1);
@@ -115,16 +91,10 @@ internal unsafe partial class Module1
 	[DllImport(NativeDll)] internal static extern int SendMessageW(HWND__* hWnd, uint msg, uint wParam, int lParam);
 	[DllImport(NativeDll)] internal static extern int SendMessageW(HWND__* hWnd, uint msg, uint wParam, char* lParam);
 	[DllImport(NativeDll)] internal static extern HDC__* CreateCompatibleDC(HDC__* hdc);
-	[DllImport(NativeDll)] internal static extern int InterlockedExchange(int* target, int value);
 	[DllImport(NativeDll)] internal static extern Status GdipBitmapLockBits(GpImage* bitmap, Rect* rect, uint flags, int format, BitmapData* lockedBitmapData);
 	[DllImport(NativeDll)] internal static extern void GdipDeleteGraphics(GpGraphics* graphics);
 	[DllImport(NativeDll)] internal static extern Status GdipDrawImageI(GpGraphics* graphics, GpImage* image, int x, int y);
-	[DllImport(NativeDll)] internal static extern void GdipFree(void* ptr);
 	[DllImport(NativeDll)] internal static extern Status GdipGetImagePalette(GpImage* image, ColorPalette* palette, int size);
-	[DllImport(NativeDll)] internal static extern void* malloc(uint size);
-	[DllImport(NativeDll)] internal static extern void* calloc(uint count, uint size);
-	[DllImport(NativeDll)] internal static extern void* _recalloc(void* memblock, uint count, uint size);
 	[DllImport(NativeDll)] internal static extern void free(void* memblock);
-	[DllImport(NativeDll)] internal static extern void _atexit_m(delegate*<void> func);
 	[DllImport(NativeDll)] internal static extern void aqn();
 }

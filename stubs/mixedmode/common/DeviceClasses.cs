@@ -1,7 +1,10 @@
 // Stand-in for the native C++ classes that the native halves of the device-module DLLs share (data
 // manager list, application object, parameter and holiday/time dialogs, communication objects); they
 // are not here. Opaque where the code only takes addresses or adds offsets; the fields are those the
-// code reads by name.
+// code reads by name. The dialog-data validators several parts call are externs of the native half
+// (NativeDll, given by each part's own stand-in folder).
+using System.Runtime.InteropServices;
+
 internal struct CDataManager { }
 internal struct CCommunicationGroup { }
 internal struct CCommunicationWrapper { }
@@ -107,4 +110,11 @@ internal unsafe struct CSetTimeDlg
 internal unsafe struct CTimeHelper
 {
 	internal fixed int Slots[20];
+}
+
+internal unsafe partial class Module1
+{
+	[DllImport(NativeDll)] internal static extern void DDV_myMinMaxInt(CDataExchange* pDX, int value, int minVal, int maxVal);
+	[DllImport(NativeDll)] internal static extern void DDV_myMinMaxUInt(CDataExchange* pDX, uint value, uint minVal, uint maxVal);
+	[DllImport(NativeDll)] internal static extern void DDV_ValidChars(CDataExchange* pDX, CString* value, int nChars);
 }
