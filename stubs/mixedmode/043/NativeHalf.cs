@@ -4,6 +4,8 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
+	const string NativeHalf = "NativeInterop.dll";
+
 	[DllImport("NativeInterop.dll")] internal static extern unsafe void aph(NativeInterop.PointerOps* target, NativeInterop.PointerOps* source);
 	[DllImport("NativeInterop.dll")] internal static extern unsafe void apm(NativeInterop.PointerOps* target);
 }

@@ -4,6 +4,8 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
+	const string NativeHalf = "Interop.dll";
+
 	[DllImport("Interop.dll")] internal static extern unsafe void ahk(Interop.NativeHandle* target, Interop.NativeHandle* source);
 	[DllImport("Interop.dll")] internal static extern unsafe void aho(Interop.NativeHandle* handle);
 }

@@ -76,6 +76,5 @@ internal partial class Module1
 	[DllImport(NativeHalf)] internal static extern unsafe void delete(void* p0);
 	[DllImport(NativeHalf)] internal static extern unsafe double _wtof(char* p0);
 	[DllImport(NativeHalf)] internal static extern unsafe int wcscpy_s(char* p0, uint p1, char* p2);
-	[DllImport(NativeHalf)] internal static extern unsafe int _atexit_m(delegate*<void> p0);
 	[DllImport(NativeHalf)] internal static extern unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> p0, void* p1);
 }

@@ -2,7 +2,7 @@
 // manager list, application object, parameter and holiday/time dialogs, communication objects); they
 // are not here. Opaque where the code only takes addresses or adds offsets; the fields are those the
 // code reads by name. The dialog-data validators several parts call are externs of the native half
-// (NativeDll, given by each part's own stand-in folder).
+// (NativeHalf, given by each part's own stand-in folder).
 using System.Runtime.InteropServices;
 
 internal struct CDataManager { }
@@ -114,7 +114,7 @@ internal unsafe struct CTimeHelper
 
 internal unsafe partial class Module1
 {
-	[DllImport(NativeDll)] internal static extern void DDV_myMinMaxInt(CDataExchange* pDX, int value, int minVal, int maxVal);
-	[DllImport(NativeDll)] internal static extern void DDV_myMinMaxUInt(CDataExchange* pDX, uint value, uint minVal, uint maxVal);
-	[DllImport(NativeDll)] internal static extern void DDV_ValidChars(CDataExchange* pDX, CString* value, int nChars);
+	[DllImport(NativeHalf)] internal static extern void DDV_myMinMaxInt(CDataExchange* pDX, int value, int minVal, int maxVal);
+	[DllImport(NativeHalf)] internal static extern void DDV_myMinMaxUInt(CDataExchange* pDX, uint value, uint minVal, uint maxVal);
+	[DllImport(NativeHalf)] internal static extern void DDV_ValidChars(CDataExchange* pDX, CString* value, int nChars);
 }

@@ -1,6 +1,6 @@
 // Stand-in for the plant-scheme table of the heating-controller DLLs' native halves (not here):
 // SetzeAnlagenFunktionsweise fills the function words bFktw1_gl and bFktw2_gl for a plant scheme,
-// and the managed halves' predicates read single bits of them. NativeDll is the DLL's own name,
+// and the managed halves' predicates read single bits of them. NativeHalf is the DLL's own name,
 // given by each part's stand-in folder (stubs/mixedmode/<NNN>/). With them, the switching-time and
 // tariff globals of the device objects that several of these native halves keep.
 using System.Runtime.InteropServices;
@@ -29,5 +29,5 @@ internal partial class Module1
 	internal static int g_intTarifUmSchaltung_180;
 	internal static int g_intTarifUmSchaltung_190;
 
-	[DllImport(NativeDll)] internal static extern void SetzeAnlagenFunktionsweise(int anlage, int flag);
+	[DllImport(NativeHalf)] internal static extern void SetzeAnlagenFunktionsweise(int anlage, int flag);
 }

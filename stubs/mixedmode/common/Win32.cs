@@ -1,6 +1,6 @@
 // Stand-in for Win32 (windows.h; not here) under the native halves of the mixed-mode DLLs: the handle
 // types they pass to their managed halves, opaque as the code only passes their addresses on, and the
-// Win32 functions several parts call, as externs of the native half (NativeDll, given by each part's
+// Win32 functions several parts call, as externs of the native half (NativeHalf, given by each part's
 // own stand-in folder).
 using System.Runtime.InteropServices;
 
@@ -14,6 +14,6 @@ internal struct tagPOINT { }
 
 internal unsafe partial class Module1
 {
-	[DllImport(NativeDll)] internal static extern int InterlockedExchange(int* target, int value);
-	[DllImport(NativeDll)] internal static extern int lstrlenW(char* psz);
+	[DllImport(NativeHalf)] internal static extern int InterlockedExchange(int* target, int value);
+	[DllImport(NativeHalf)] internal static extern int lstrlenW(char* psz);
 }
