@@ -35,7 +35,6 @@ internal partial class Module1
 
 	// CRT start-up and exit
 	[DllImport(NativeHalf)] internal static extern unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> p0, void* p1);
-	[DllImport(NativeHalf)] internal static extern unsafe int _atexit_m(delegate*<void> p0);
 	[DllImport(NativeHalf)] internal static extern void OnAtExit();
 	[DllImport(NativeHalf)] internal static extern void _app_exit_callback();
 	[DllImport(NativeHalf)] internal static extern void _exit_callback();
@@ -52,9 +51,6 @@ internal partial class Module1
 	internal static unsafe HWND__* g_hMainWnd;
 	internal static unsafe sbyte* g_Vordergrund;
 	internal static unsafe sbyte* g_Hintergrund;
-	internal static uint __native_dllmain_reason;
-	internal static uint __native_vcclrit_reason;
-	internal static __enative_startup_state __native_startup_state;
 	internal static bool DefaultDomainInitialized;
 	internal static bool NativeDomainInitialized;
 	internal static bool NativeStartupDone;

@@ -46,7 +46,6 @@ internal partial class Module1
 
 	// CRT start-up and exit
 	[DllImport(NativeHalf)] internal static extern unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> p0, void* p1);
-	[DllImport(NativeHalf)] internal static extern unsafe int _atexit_m(delegate*<void> p0);
 	[DllImport(NativeHalf)] internal static extern void acz();
 	[DllImport(NativeHalf)] internal static extern void _app_exit_callback();
 	[DllImport(NativeHalf)] internal static extern void _exit_callback();
@@ -65,9 +64,6 @@ internal partial class Module1
 	internal static int pt;
 	internal static int pu;
 	internal static bool sc;
-	internal static uint __native_dllmain_reason;
-	internal static uint __native_vcclrit_reason;
-	internal static __enative_startup_state __native_startup_state;
 	internal static bool xf;
 	internal static bool xh;
 	internal static bool xl;
