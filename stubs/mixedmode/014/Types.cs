@@ -1,7 +1,7 @@
 // Stand-in for the native types of the mixed-mode DLL Zenvitec5573.dll that only its managed half
-// names (device objects, its dialogs and buffers, renamed CRT and ATL helpers, the CRT's start-up
-// types, which the other DLLs keep in namespaces of their own); not here. Opaque: the
-// code only takes their addresses or adds offsets.
+// names (device objects, its dialogs and buffers, renamed CRT and ATL helpers, and the CRT's start-up
+// types, which the other DLLs keep in namespaces of their own); not here. Opaque: the code only takes
+// their addresses or adds offsets.
 internal struct CObject5573_180 { }
 internal struct CObject5573_190 { }
 internal struct CObject5573_200 { }

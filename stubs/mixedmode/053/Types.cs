@@ -1,7 +1,8 @@
 // Stand-in for the native types of the mixed-mode DLL Zenvitec5575.dll that only its managed half
 // names (the device objects and renamed list and string classes); not here. Opaque where the code only
-// takes addresses or adds offsets; the fields are those the code reads by name, in the order of the
-// C++ classes' use, with the types their uses fix.
+// takes addresses or adds offsets; the fields are those the code reads by name, with the types and
+// sizes their uses fix (a configuration block holds 8 groups of 3 bytes, a flag block 33 bits; the
+// configuration groups that the code indexes are a pointer to them).
 internal struct CObject5575 { }
 internal struct CObject5575_130 { }
 internal struct CObject5575_140 { }
