@@ -169,6 +169,28 @@ namespace IXRIRIO.CalvoTo
             l_pen.Dispose();
         }
 
+        //- CLegendItem:calulateRect
+        /// <summary>
+        /// Rectangle of item a_nIndex of a_nCount, one under the other from the top of the legend
+        /// rectangle, one text line high (line and point on the left, see paint)
+        /// </summary>
+        /// <returns>false if the name does not fit in one line or the item not in the legend</returns>
+        public bool calulateRect(int a_nIndex, int a_nCount, CLayoutManager a_LayoutManager)
+        {
+            RectangleF legendRect = a_LayoutManager.legendRect;
+            float fHeight = a_LayoutManager.currentStringExGDI.getStringHeight("Hq", a_LayoutManager.normalFont, 1e9f)
+                + 2.0f * a_LayoutManager.dist1.Y;
+
+            m_rect.X = legendRect.Left;
+            m_rect.Width = legendRect.Width;
+            m_rect.Y = legendRect.Top + a_nIndex * (fHeight + a_LayoutManager.dist1.Y);
+            m_rect.Height = fHeight;
+
+            float fNameWidth = a_LayoutManager.currentStringExGDI.getStringWidth(m_graph.name.Replace('¶', ' '), a_LayoutManager.normalFont);
+
+            return fNameWidth <= m_rect.Width - a_LayoutManager.dist1.X * 8.0f
+                && m_rect.Bottom <= legendRect.Bottom;
+        }
     }
 
 }
