@@ -10,7 +10,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using IXRIRIO.ProtocolAdapter;
+using IXRIRIO.SdcProtocolAdapter_CS;
 using IXRIRIO.ResourceManager;
 using System.Threading;
 

@@ -23,6 +23,7 @@ using System.Threading;
 using Microsoft.Win32;
 using IXRIRIO.CommunicationUtils.Exceptions;
 using System.Net;
+using IXRIRIO.BaseTools;
 namespace IXRIRIO.SdcCOMInterface
 {
     /**
@@ -1452,16 +1453,19 @@ namespace IXRIRIO.SdcCOMInterface
 		private void waitDialogThread() {
 			// The form is created at once but only shown if serverDialog is still busy after
 			// m_WAIT_DIALOG_DELAY, so connections finishing within 3000 ms never display it.
-			// Exceptions from the form are caught and ignored, and the form is always disposed.
-			CWaitForm waitDlg = new CWaitForm(this, m_rm);
+			// Exceptions from the form, its creation included, are caught and ignored, and a created
+			// form is always disposed.
+			CWaitForm waitDlg = null;
 
 			try{
+				waitDlg = new CWaitForm(this, m_rm);
 				Thread.Sleep(m_WAIT_DIALOG_DELAY);
 				if (m_bDone)
 					return;
 				waitDlg.ShowDialog();
 			} catch {} finally {
-				waitDlg.Dispose();
+				if (waitDlg != null)
+					waitDlg.Dispose();
 			}
 		}
 

@@ -10,7 +10,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
-using IXRIRIO.ProtocolAdapter;
+using IXRIRIO.SdcProtocolAdapter_CS;
 using IXRIRIO.ResourceManager;
 
 namespace IXRIRIO.SdcCOMInterface

@@ -601,7 +601,7 @@ namespace IXRIRIO.SdcSSPGUI_CS
 
         public int serialNr
         {
-            get { return Int32.Parse( this.m_ctrlSerialNumberTextBox.Text ); }
+            get { return (int)long.Parse( this.m_ctrlSerialNumberTextBox.Text ); }
             set { this.m_ctrlSerialNumberTextBox.Text = value.ToString(); }
         }
          

@@ -397,7 +397,7 @@ namespace IXRIRIO.SdcSSPGUI_CS
             //retrieve current parameters
             String[] oldParams = m_ProtocolAdapter.getDeviceParams();
             // Too few device parameters yield "" with no wizard shown.
-            if (oldParams.Length < 3)
+            if (oldParams.Length < 4)
                 return "";
 
             //careful: if serialNr > 2^31-1, it'll be negative, but the serialNr is
@@ -412,7 +412,7 @@ namespace IXRIRIO.SdcSSPGUI_CS
             {
                 // Without a server, the stored serial number is reported and nothing is written.
                 dialog.Dispose();
-                return makeSerialString(Int32.Parse(oldParams[3]));
+                return makeSerialString((int)long.Parse(oldParams[3]));
             }
 
             if (editAddress == true)
@@ -421,7 +421,7 @@ namespace IXRIRIO.SdcSSPGUI_CS
                 if (dialog.ShowDialog() != DialogResult.OK)
                 {
                     dialog.Dispose();
-                    return makeSerialString(Int32.Parse(oldParams[3]));
+                    return makeSerialString((int)long.Parse(oldParams[3]));
                 }
             }
 
@@ -457,11 +457,12 @@ namespace IXRIRIO.SdcSSPGUI_CS
 
         public String makeSerialString(int a_nNr)
         {
-            // -1 produces an empty string. Other values are zero-padded to at least six digits, so
-            // 4521 becomes the label followed by " 004521"; longer numbers are not cut.
+            // -1 produces an empty string. Other values are shown unsigned, as the serial number is,
+            // and zero-padded to at least six digits, so 4521 becomes the label followed by
+            // " 004521"; longer numbers are not cut.
             if (a_nNr == -1)
                 return "";
-            return m_rm.getString("strSerialNr") + " " + string.Format("{0:D6}", a_nNr);
+            return m_rm.getString("strSerialNr") + " " + string.Format("{0:D6}", (uint)a_nNr);
         }
 
     }
