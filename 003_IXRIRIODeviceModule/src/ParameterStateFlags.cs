@@ -28,6 +28,12 @@ namespace IXRIRIO.DeviceModule
         F_STATE_VERSION = 0x1000,
         F_STATE_VISIBLE = 8,
         F_STATE_WARNING = 0x200,
-        F_STATE_WRITE = 0x40
+        F_STATE_WRITE = 0x40,
+        // the names the modules use (056 also reads them from text)
+        Changed = F_STATE_MODIFIED,
+        Visible = F_STATE_VISIBLE,
+        Read_Only = F_STATE_LOCKED,
+        Hidden = 0x1000000,
+        UserMode = 0x2000000
     }
 }
