@@ -198,7 +198,7 @@ namespace IXRIRIO.CommonTools2
             {
                 int nX = (int)(fPixel_2_Value * (fXScale[nIndex] - fXScale[0]));
 
-                CManagedControlPaint.Draw3DLineEtched(a_graphics, m_graphRect.X + nX - wx / 2, m_graphRect.Y - m_Size.Height / 6 - wx, m_Size.Height / 6, wx, TLineDirection.Vertical);
+                CManagedControlPaint.Draw3DLineEtched(a_graphics, m_graphRect.X + nX - wx / 2, m_graphRect.Y - m_Size.Height / 6 - wx, m_Size.Height / 6, wx, TLineDirection.Vertikal);
 
                 StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
                 format.Alignment = StringAlignment.Center;
@@ -213,7 +213,7 @@ namespace IXRIRIO.CommonTools2
             for (int nIndex = 0; nIndex < fXScale.Length - 1; nIndex++)
             {
                 int nX = (int)(fPixel_2_Value * ((fXScale[nIndex] - fXScale[0]) + (fXScale[1] - fXScale[0]) / 2));
-                CManagedControlPaint.Draw3DLineEtched(a_graphics, m_graphRect.X + nX - wx / 2, m_graphRect.Y - m_Size.Height / 10 - wx, m_Size.Height / 10, wx, TLineDirection.Vertical);
+                CManagedControlPaint.Draw3DLineEtched(a_graphics, m_graphRect.X + nX - wx / 2, m_graphRect.Y - m_Size.Height / 10 - wx, m_Size.Height / 10, wx, TLineDirection.Vertikal);
             }
             
 
