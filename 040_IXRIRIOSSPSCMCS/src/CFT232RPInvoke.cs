@@ -25,6 +25,19 @@ namespace IXRIRIO.SSPSCM_CS
         public const byte FT_PARITY_MARK = 3;
         public const byte FT_PARITY_SPACE = 4;
 
+        public class FT_DATA_BITS
+        {
+            public const byte FT_BITS_8 = 8;
+        }
+        public class FT_STOP_BITS
+        {
+            public const byte FT_STOP_BITS_1 = 0;
+        }
+        public class FT_PARITY
+        {
+            public const byte FT_PARITY_NONE = 0;
+        }
+
         public const uint FT_FLOW_NONE = 0;
         public const uint FT_FLOW_RTS_CTS = 0x100;
         public const uint FT_FLOW_DTR_DSR = 0x200;

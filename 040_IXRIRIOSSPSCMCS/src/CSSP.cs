@@ -1171,7 +1171,7 @@ namespace IXRIRIO.SSPSCM_CS
 					//Wir was tun, falls wir eine Paket bekommen haben, welche den Fehlerstatus eines internen Fehlers
 					//innerhalb des SPM/DLD-Systems wiederspiegelt
 					//Der Fehlerstatus liegt dann im nächsten Byte
-					e = processInternalErrorByte();
+					e = processInternalErrorByte(pSendBuf);
 				}
 				if((nError & (byte)eCommands.NO_SUCH_ITEM)==(byte)eCommands.NO_SUCH_ITEM)
 					e = new CIllegalActionForItemException(this);
@@ -1875,7 +1875,7 @@ namespace IXRIRIO.SSPSCM_CS
 					//Wir was tun, falls wir eine Paket bekommen haben, welche den Fehlerstatus eines internen Fehlers
 					//innerhalb des SPM/DLD-Systems wiederspiegelt
 					//Der Fehlerstatus liegt dann im nächsten Byte
-					e = processInternalErrorByte();
+					e = processInternalErrorByte(pSendBuf);
 				}
 				if((nError & (byte)eCommands.NO_SUCH_ITEM)==(byte)eCommands.NO_SUCH_ITEM)
 					e = new CIllegalActionForItemException(this);

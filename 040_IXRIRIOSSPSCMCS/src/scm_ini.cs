@@ -1,7 +1,7 @@
 using System;
 
 using IXRIRIO.GenericSCM;
-using IXRIRIO.CommunicationU;
+using IXRIRIO.CommunicationUtils;
 using IXRIRIO.PureBaseTools;
 using IXRIRIO.MyGridControl;
 
