@@ -200,6 +200,11 @@ namespace IXRIRIO.SSPSCM_CS
 				m_databaseMonitor.Close();
 				m_databaseMonitor.Dispose();
 			}
+			if (w3 != null)
+			{
+				w3.Close();
+				w3.Dispose();
+			}
 			return 0;
 		}
 
