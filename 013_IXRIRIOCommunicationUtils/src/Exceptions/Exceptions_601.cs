@@ -105,10 +105,12 @@ namespace IXRIRIO.CommunicationUtils.Exceptions
 	{
 		public CReconnectNotPossibleException(object a_creator) : base(a_creator, 1033) {}
 	}
+    [System.Serializable]
     public class CAlreadyConnectedToDeviceException : CGetLastErrorException
 	{
 		public CAlreadyConnectedToDeviceException(object a_creator) : base(a_creator, 1034) {}
 	}
+    [System.Serializable]
     public class CNotConnectedToDeviceException : CGetLastErrorException
 	{
 		public CNotConnectedToDeviceException(object a_creator) : base(a_creator, 1035) {}
@@ -211,30 +213,37 @@ namespace IXRIRIO.CommunicationUtils.Exceptions
     {
         public CWriteResultNotAllowedException(object a_creator) : base(a_creator, 1062) {}
     }
+    [System.Serializable]
     public class CBusyException : CGetLastErrorException
     {
         public CBusyException(object a_creator) : base(a_creator, 1063) {}
     }
+    [System.Serializable]
     public class CComProtokollErrorException : CGetLastErrorException
     {
         public CComProtokollErrorException(object a_creator) : base(a_creator, 1064) {}
     }
+    [System.Serializable]
     public class CDeviceFileLoadErrorException : CGetLastErrorException
     {
         public CDeviceFileLoadErrorException(object a_creator) : base(a_creator, 1065) {}
     }
+    [System.Serializable]
     public class CIllegalAnswerFromDeviceException : CGetLastErrorException
     {
         public CIllegalAnswerFromDeviceException(object a_creator) : base(a_creator, 1066) {}
     }
+    [System.Serializable]
     public class CUnknownErrorException : CGetLastErrorException
     {
         public CUnknownErrorException(object a_creator) : base(a_creator, 1067) {}
     }
+    [System.Serializable]
     public class CInternalErrorByteException : CGetLastErrorException
     {
         public CInternalErrorByteException(object a_creator) : base(a_creator, 1068) {}
     }
+    [System.Serializable]
     public class CIllegalActionForItemException : CGetLastErrorException
     {
         public CIllegalActionForItemException(object a_creator) : base(a_creator, 1069) {}
@@ -243,14 +252,17 @@ namespace IXRIRIO.CommunicationUtils.Exceptions
     {
         public COptimizeErrorException(object a_creator) : base(a_creator, 1070) {}
     }
+    [System.Serializable]
     public class CUnableToOpenComException : CGetLastErrorException
     {
         public CUnableToOpenComException(object a_creator) : base(a_creator, 1071) {}
     }
+    [System.Serializable]
     public class CInvalidDeviceParamsException : CGetLastErrorException
     {
         public CInvalidDeviceParamsException(object a_creator) : base(a_creator, 1072) {}
     }
+    [System.Serializable]
     public class CInvalidCommunicationParamsException : CGetLastErrorException
     {
         public CInvalidCommunicationParamsException(object a_creator) : base(a_creator, 1073) {}
