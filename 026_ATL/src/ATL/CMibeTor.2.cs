@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Text;
 using System.Threading;
-using System.Runtime.InteropServices;
 
 using IXRIRIO.CommunicationUtils;
 using IXRIRIO.PureBaseTools;
@@ -43,20 +41,14 @@ namespace IXRIRIO.MibeTor
 		public unsafe virtual void setConnection(string a_strConnection)
 		{
 			m_strConnection = a_strConnection;
-			if (!int.TryParse(a_strConnection, out nComPort))
-			{
-			    nComPort = 0;
-			}
+			int.TryParse(a_strConnection, out nComPort);
 			Module1.SetComPort(GetKTConnection(), nComPort, nBaudRate);
 		}
 
 		public unsafe virtual void setCommunicationParams(string[] a_strParams)
 		{
 			Array.Copy(a_strParams, CommParams, Math.Min(a_strParams.Length, CommParams.Length));
-			if (!int.TryParse(CommParams.GetValue(0).ToString(), out nBaudRate))
-			{
-			    nBaudRate = 0;
-			}
+			int.TryParse(CommParams.GetValue(0).ToString(), out nBaudRate);
 			Module1.SetComPort(GetKTConnection(), nComPort, nBaudRate);
 		}
 
@@ -65,10 +57,7 @@ namespace IXRIRIO.MibeTor
 			int nAddress;
 
 			Array.Copy(a_strParams, DeviceParams, Math.Min(a_strParams.Length, DeviceParams.Length));
-			if (!int.TryParse(DeviceParams.GetValue(0).ToString(), out nAddress))
-			{
-			    nAddress = 0;
-			}
+			int.TryParse(DeviceParams.GetValue(0).ToString(), out nAddress);
 			m_bDevParamOk = Module1.SetControllerAddress(GetKTConnection(), nAddress);
 		}
 
@@ -79,7 +68,6 @@ namespace IXRIRIO.MibeTor
 
 		public unsafe virtual byte writeSync(string a_strItem, string a_strData)
 		{
-			Debug.WriteLine(">>> writeSync " + a_strItem + " <<<");
 			if (Module1.WriteItem(GetKTConnection(), a_strItem, a_strData) == 0)
 			{
 				m_bKTError = true;
@@ -94,7 +82,6 @@ namespace IXRIRIO.MibeTor
 		{
 			StringBuilder data = new StringBuilder(64);
 
-			Debug.WriteLine(">>> readItemWithTime " + a_strItem + " <<<");
 			a_pTimeStamp = (int)CPerformanceCounter.getAbsoluteMS();
 			if (Module1.ReadItem(GetKTConnection(), a_strItem, data, data.Capacity) == 0)
 			{

@@ -73,6 +73,10 @@ int aoh(Connection *c)
         c->error = ERR_INVALID_COMM_PARAMS;
         return 0;
     }
+    if (c->address == 0) {
+        c->error = ERR_INVALID_DEVICE_PARAMS;
+        return 0;
+    }
     FLAG(c, OFS_OPEN) = 1;
     FLAG(c, OFS_LOGIN) = 1;
     return 1;
