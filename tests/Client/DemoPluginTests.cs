@@ -1,0 +1,85 @@
+using System;
+using System.Globalization;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using IXRIRIO.BRIRITIX;
+using IXRIRIO.SdcCOMInterface;
+using IXRIRIO.Tests.Server;
+using Xunit;
+
+namespace IXRIRIO.Tests.Client
+{
+  public class DemoPluginTests
+  {
+    /// <summary>Chooses TCP/IP to the server in the open server dialog and presses OK.</summary>
+    internal static void chooseServer(PluginCall a_call, Form a_form, string a_strPort)
+    {
+      a_call.on(a_form, f =>
+      {
+        ((RadioButton)PluginCall.control(f, "m_ctrlTCPIPRadioButton")).Checked = true;
+        PluginCall.control(f, "m_ctrlServerAddressTextBox").Text = "127.0.0.1";
+        PluginCall.control(f, "m_ctrlServerPortTextBox").Text = a_strPort;
+        ((Button)PluginCall.control(f, "m_ctrlOKButton")).PerformClick();
+      });
+    }
+
+    [Fact]
+    public void DemoPluginConnectsThroughTheServerDialogReadsWritesAndReportsErrors()
+    {
+      using (ServerProcess server = new ServerProcess("/onlylocal"))
+      {
+        ISdcCOMInterface sdc = new CDEMOGUI_CS();
+        int id, count;
+        string name, target, ret = null;
+        sdc.getDialogCount(out count);
+        sdc.getFirstDialogID(out id);
+        sdc.getDialogName(id, out name);
+        sdc.getTargetCLSID(out target);
+        Assert.Equal(new object[] { 1, 0, "Server", "DemoSCM" }, new object[] { count, id, name, target });
+        sdc.getNextDialogID(out id);
+        Assert.Equal(-1, id);
+
+        using (PluginCall call = new PluginCall(() => sdc.showDialog(0, new[] { "1" }, out ret)))
+        {
+          chooseServer(call, PluginCall.waitFor("CServerForm"), server.Port.ToString());
+          call.end();
+        }
+        byte connected, result;
+        sdc.isServerConnected(out connected);
+        Assert.Equal(1, connected);
+
+        sdc.connectToDevice();
+        string data, module;
+        sdc.getModuleName(out module);
+        Assert.Equal("Demo", module);
+        sdc.writeSync("103", "12.5", out result);
+        Assert.Equal(0, result);
+        sdc.readItem("103", out data, out result);
+        Assert.Equal(12.5, double.Parse(data.Replace(',', '.'), CultureInfo.InvariantCulture));
+        sdc.addItemListToGroup("G", new[] { "101", "102" });
+        byte[] results = new byte[2];
+        sdc.writeGroupSync("G", new[] { "5", "6" }, results);
+        string[] values = new string[2];
+        sdc.readGroup("G", values, results);
+        Assert.Equal(new[] { "5", "6" }, values);
+
+        // a failing read throws a bare COMException; its text is the wrapper's last error, in its language
+        sdc.setLanguage("deu");
+        Assert.Throws<COMException>(() => sdc.readGroup("unknown group", values, results));
+        string error;
+        sdc.getLastError(out error, 0);
+        Assert.Equal("Gruppe existiert nicht.", error);
+
+        // a read without the device has its error bits; the text is the item's last error on the server (none from DemoSCM)
+        sdc.disconnectFromDevice();
+        sdc.readItem("103", out data, out result);
+        Assert.Equal(0x03, result);
+        sdc.getReadError("103", result, out error);
+        Assert.Equal("", error);
+        sdc.disconnectFromServer();
+        sdc.isServerConnected(out connected);
+        Assert.Equal(0, connected);
+      }
+    }
+  }
+}

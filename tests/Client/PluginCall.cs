@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using IXRIRIO.Tests.Server;
+
+namespace IXRIRIO.Tests.Client
+{
+  /// <summary>
+  /// Runs a call to a GUI plug-in, as its host would, on a thread of its own while the test answers
+  /// the dialogs it opens, each on the dialog's own thread. Disposing closes what is still open, so
+  /// nothing stays behind.
+  /// </summary>
+  sealed class PluginCall : IDisposable
+  {
+    readonly Thread m_thread;
+    Exception m_error;
+
+    public PluginCall(Action a_call)
+    {
+      Directory.SetCurrentDirectory(ServerProcess.OutDir); // the language files are read from the working directory
+      m_thread = new Thread(() => { try { a_call(); } catch (Exception ex) { m_error = ex; } });
+      m_thread.IsBackground = true;
+      m_thread.Start();
+    }
+
+    /// <summary>The visible form of that name (or class name, e.g. Mono's "MessageBoxForm").</summary>
+    public static Form waitFor(string a_strName, int a_nTimeoutMs = 20000)
+    {
+      Form found = null;
+      if (!ServerProcess.WaitFor(() => (found = open().LastOrDefault(f => (f.Name == a_strName || f.GetType().Name == a_strName) && f.Visible)) != null, a_nTimeoutMs))
+        throw new TimeoutException(a_strName + " did not open");
+      return found;
+    }
+
+    static Form[] open()
+    {
+      try { return Application.OpenForms.Cast<Form>().ToArray(); }
+      catch (InvalidOperationException) { return new Form[0]; } // changed meanwhile by a dialog thread
+    }
+
+    /// <summary>Does the step on the form's thread without waiting (it may open a modal box).</summary>
+    public void on(Form a_form, Action<Form> a_step)
+    {
+      a_form.BeginInvoke((MethodInvoker)(() => { try { a_step(a_form); } catch (Exception ex) { m_error = m_error ?? ex; } }));
+    }
+
+    public static Control control(Form a_form, string a_strName)
+    {
+      return ProductAuthorization.CDialogScript.control(a_form, a_strName);
+    }
+
+    /// <summary>Waits for the call to come back and passes on what it threw.</summary>
+    public void end(int a_nTimeoutMs = 30000)
+    {
+      if (!m_thread.Join(a_nTimeoutMs))
+        throw new TimeoutException("the plug-in call did not come back");
+      if (m_error != null)
+        throw new Exception("plug-in call failed", m_error);
+    }
+
+    public void Dispose()
+    {
+      if (!m_thread.IsAlive)
+        return;
+      foreach (Form f in open().AsEnumerable().Reverse())
+        try { f.BeginInvoke((MethodInvoker)(() => f.DialogResult = DialogResult.Cancel)); } catch (InvalidOperationException) { }
+      m_thread.Join(10000);
+    }
+  }
+}
