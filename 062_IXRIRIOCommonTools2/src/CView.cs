@@ -21,7 +21,8 @@ namespace IXRIRIO.CommonTools2
             {
                 a_Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 
-                string strPath = a_params[1].Value + "\\" + a_params[0].Value;
+                // the file is opened by libgdiplus, beyond MONO_IOMAP: joined with the platform's separator
+                string strPath = Path.Combine(a_params[1].Value, a_params[0].Value);
 
                 Image img = null;
                 if (strPath == m_strLastImagePath)
