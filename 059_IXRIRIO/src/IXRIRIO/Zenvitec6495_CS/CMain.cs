@@ -4,8 +4,74 @@ namespace IXRIRIO.Zenvitec6495_CS
 {
 	using DeviceModule;
 
+	/// <summary>
+	/// control points; B to E index the flags after the first controller entry (Edit.PostEditMonitoring)
+	/// </summary>
+	internal enum TController
+	{
+		CONTROLLER_A = 0,
+		CONTROLLER_B = 1,
+		CONTROLLER_C1 = 2,
+		CONTROLLER_C2 = 3,
+		CONTROLLER_D = 4,
+		CONTROLLER_E = 5,
+		CONTROLLER_3CONTACT = 6
+	}
+
 	internal class CMain
 	{
+		// results of getCountControlLoops
+		public const int COUNT_1_CONTROLLER = 1;
+		public const int COUNT_2_CONTROLLERS = 2;
+
+		// results of getAOAssignedController: bit 1 controller 1, bit 2 controller 2
+		public enum DO_Controller
+		{
+			DO_C1_C2 = 3
+		}
+
+		public enum DOAInputRMode
+		{
+			IM_2NDCONTROL = 2
+		}
+
+		public enum TDevice
+		{
+			DEVICE_UNDEFINED = 0,
+			DEVICE_INTERFACE = 1,
+			DEVICE_POINT_SETTER = 2
+		}
+
+		// the four analog inputs
+		public enum TInputAssignment
+		{
+			IA_FIRST_ELEMENT = 1,
+			IA_LAST_ELEMENT = 4
+		}
+
+		public enum TInputMode
+		{
+			IM_FIRST_ELEMENT = 1,
+			IM_LAST_ELEMENT = 4
+		}
+
+		public enum TLoopSelection
+		{
+			SELECT_A = 0
+		}
+
+		public enum TSetpointObject
+		{
+			INTERN = 0,
+			EXTERN = 1,
+			SLAVE = 2
+		}
+
+		public enum TStatus
+		{
+			OFF = 0
+		}
+
 		public enum TOperatingControl
 		{
 			CONTROL_NO = 0,
@@ -14,7 +80,9 @@ namespace IXRIRIO.Zenvitec6495_CS
 			CONTROL_CASCADE = 3,
 			CONTROL_OVERRIDE = 4,
 			CONTROL_2FOLLOWUP = 5,
-			CONTROL_FOLLOWUPRATIO = 6
+			CONTROL_FOLLOWUPRATIO = 6,
+			CONTROL_AUTO = 7,
+			CONTROL_MAN = 8
 		}
 
 		public enum TOutputAssignement
@@ -59,6 +127,7 @@ namespace IXRIRIO.Zenvitec6495_CS
 			OUTPUT_ASSIGNEMENT_OM = 37, 
 			OUTPUT_ASSIGNEMENT_MIX_1 = 38, 
 			OUTPUT_ASSIGNEMENT_MIX_2 = 39,
+			OA_Y4 = OUTPUT_ASSIGNEMENT_KONSTANTE,	// Y1 to Y4 are the first four assignments
 		}
 
 		public enum TOutputSignal

@@ -20,6 +20,16 @@ namespace IXRIRIO.Zenvitec6495_CS
     SIGNAL_TYPE_PT100 = 6,
     SIGNAL_TYPE_PT1000 = 7,
     SIGNAL_TYPE_POTENTIOMETER = 8,
+    SIGNAL_TYPE_TC_L = 9,
+    SIGNAL_TYPE_TC_B = 10,
+    SIGNAL_TYPE_TC_E = 11,
+    SIGNAL_TYPE_TC_J = 12,
+    SIGNAL_TYPE_TC_K = 13,
+    SIGNAL_TYPE_TC_N = 14,
+    SIGNAL_TYPE_TC_R = 15,
+    SIGNAL_TYPE_TC_S = 16,
+    SIGNAL_TYPE_TC_T = 17,
+    SIGNAL_TYPE_TC_U = 18,
   }; // End Enumeration
 
   /// <summary>

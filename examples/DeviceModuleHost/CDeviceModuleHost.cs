@@ -1,0 +1,211 @@
+/*
+ * The device-configuration host's part for the device modules (003), whose host program is native and
+ * not here: it creates CBaseDeviceModule, sets the language, its title and the communication module
+ * (the demo plug-in 006, connected to the server with DemoSCM), and then calls a module's function
+ * through dispatchFunction or shows a module's view through the SIF_* calls. Where the host passes an
+ * HDC, this passes the DC of a Graphics of a bitmap (saved as DeviceModuleHost.png); where the host
+ * re-parents a view into its own window, that window is a Form of this example.
+ * Start the server (README), then from out/:
+ *   MONO_IOMAP=all mono DeviceModuleHost.exe [/port:55000] [/lang:eng] call <assembly> <method> <FunctionType> [value[=flags]]...
+ *   MONO_IOMAP=all mono DeviceModuleHost.exe [/port:55000] [/lang:eng] sif <assembly> <SIF class> [value[=flags]]...
+ * e.g.  ... call IXRIRIO.Zenvitec3730_4_CS_8.dll PreWriteCompare PreWriteCompare 3730-51 1
+ */
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+using IXRIRIO.BRIRITIX;
+using IXRIRIO.DeviceModule;
+using IXRIRIO.SdcCOMInterface;
+
+namespace IXRIRIO.Examples.DeviceModuleHost
+{
+	public static class CDeviceModuleHost
+	{
+		// the messages the host gives a view to ask for an update of its values and for a print
+		public const int WM_UPDATE = 0x0400 + 1;
+		public const int WM_PRINT = 0x0400 + 2;
+
+		/// <summary>
+		/// the device module runtime as the host sets it up: language, title, and the demo plug-in
+		/// connected to the server on this machine and to its device
+		/// </summary>
+		public static CBaseDeviceModule create(int a_nPort, string a_strLanguage, out ISdcCOMInterface a_sdc)
+		{
+			ISdcCOMInterface l_sdc = a_sdc = new CDEMOGUI_CS();
+			l_sdc.setLanguage(a_strLanguage);
+			l_sdc.setServerAddress("127.0.0.1");
+			l_sdc.setServerPort(a_nPort);
+			l_sdc.connectToServer(10000, 0, 0);
+			l_sdc.connectToDevice();
+
+			CBaseDeviceModule l_module = new CBaseDeviceModule();
+			l_module.setLanguage(a_strLanguage);
+			l_module.setApplicationTitle("DeviceModuleHost");
+			l_module.setCommunicationModule(l_sdc);
+			return l_module;
+		}
+
+		/// <summary>calls a module's function with the DC of a Graphics of the bitmap and the bitmap's area</summary>
+		public static int call(CBaseDeviceModule a_module, string a_strAssembly, string a_strMethod, FunctionTypes a_type, string[] a_strValues, uint[] a_nFlags, Bitmap a_bitmap)
+		{
+			using (Graphics l_g = Graphics.FromImage(a_bitmap))
+			{
+				IntPtr l_hdc = l_g.GetHdc();
+				try
+				{
+					return a_module.dispatchFunction(a_strAssembly, a_strMethod, a_strValues, a_nFlags, l_hdc, 0, 0, a_bitmap.Width, a_bitmap.Height, (int)a_type);
+				}
+				finally
+				{
+					l_g.ReleaseHdc(l_hdc);
+				}
+			}
+		}
+
+		/// <summary>prints a view into the bitmap through the DC of a Graphics of it</summary>
+		public static void print(CBaseDeviceModule a_module, int a_nSIF, Bitmap a_bitmap)
+		{
+			using (Graphics l_g = Graphics.FromImage(a_bitmap))
+			{
+				IntPtr l_hdc = l_g.GetHdc();
+				try
+				{
+					a_module.SIF_Print(a_nSIF, l_hdc, 0, 0, a_bitmap.Width, a_bitmap.Height);
+				}
+				finally
+				{
+					l_g.ReleaseHdc(l_hdc);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The host's window a view is shown in: the view is re-parented into it and sized to it; its
+		/// WM_UPDATE makes the host fetch the view's values, its WM_PRINT a print.
+		/// </summary>
+		public class CHostWindow : Form
+		{
+			public readonly CBaseDeviceModule module;
+			public readonly string[] values;
+			public readonly uint[] flags;
+			public readonly Bitmap printout = new Bitmap(800, 600);
+			public int sif = -1;
+			public int updates;
+
+			public CHostWindow(CBaseDeviceModule a_module, string[] a_strValues, uint[] a_nFlags)
+			{
+				module = a_module;
+				values = a_strValues;
+				flags = a_nFlags;
+				Text = "DeviceModuleHost";
+				Size = new Size(640, 480);
+				Menu = new MainMenu(new MenuItem[] {
+					new MenuItem("Read", (s, e) => module.SIF_Read(sif, values, flags, progress)),
+					new MenuItem("Write", (s, e) => module.SIF_Write(sif, values, flags, progress)),
+					new MenuItem("Print", (s, e) => CDeviceModuleHost.print(module, sif, printout)) });
+			}
+
+			/// <summary>creates the view in this window and shows it, online, with the values read from the device</summary>
+			public void showSIF(string a_strAssembly, string a_strSIF)
+			{
+				sif = module.SIF_Create(a_strAssembly, a_strSIF, Handle, WM_UPDATE, WM_PRINT, values, flags);
+				module.SIF_SetOperatingMode(sif, 1);
+				module.SIF_Show(sif);
+				module.SIF_Read(sif, values, flags, progress);
+			}
+
+			// the host's progress display
+			void progress(int a_nCount)
+			{
+				Text = "DeviceModuleHost " + a_nCount;
+			}
+
+			protected override void WndProc(ref Message m)
+			{
+				if (m.Msg == WM_UPDATE && m.WParam.ToInt32() == sif)
+				{
+					module.SIF_UpdateFromSIF(sif, values, flags);
+					updates++;
+				}
+				else if (m.Msg == WM_PRINT && m.WParam.ToInt32() == sif)
+				{
+					CDeviceModuleHost.print(module, sif, printout);
+				}
+				base.WndProc(ref m);
+			}
+
+			protected override void OnFormClosed(FormClosedEventArgs e)
+			{
+				if (sif >= 0)
+				{
+					module.SIF_Hide(sif);
+					module.SIF_Dispose(sif);
+					sif = -1;
+				}
+				base.OnFormClosed(e);
+			}
+		}
+
+		[STAThread]
+		static int Main(string[] args)
+		{
+			int l_nPort = 55000;
+			string l_strLanguage = "eng";
+			List<string> l_args = new List<string>();
+			foreach (string a in args)
+			{
+				if (a.StartsWith("/port:")) l_nPort = int.Parse(a.Substring(6));
+				else if (a.StartsWith("/lang:")) l_strLanguage = a.Substring(6);
+				else l_args.Add(a);
+			}
+			int l_nFirstValue = l_args.Count > 0 && l_args[0] == "call" ? 4 : 3;
+			if (l_args.Count < l_nFirstValue || (l_args[0] != "call" && l_args[0] != "sif"))
+			{
+				Console.WriteLine("DeviceModuleHost [/port:N] [/lang:eng] call <assembly> <method> <FunctionType> [value[=flags]]...");
+				Console.WriteLine("DeviceModuleHost [/port:N] [/lang:eng] sif <assembly> <SIF class> [value[=flags]]...");
+				return 2;
+			}
+
+			// value=flags, the flags decimal or 0x hex
+			string[] l_strValues = new string[l_args.Count - l_nFirstValue];
+			uint[] l_nFlags = new uint[l_strValues.Length];
+			for (int i = 0; i < l_strValues.Length; i++)
+			{
+				string v = l_args[l_nFirstValue + i];
+				int p = v.LastIndexOf('=');
+				if (p >= 0 && uint.TryParse(v.Substring(p + 1).Replace("0x", ""), v.Substring(p + 1).StartsWith("0x") ? NumberStyles.HexNumber : NumberStyles.Integer, null, out l_nFlags[i]))
+					v = v.Substring(0, p);
+				l_strValues[i] = v;
+			}
+
+			ISdcCOMInterface l_sdc;
+			CBaseDeviceModule l_module = create(l_nPort, l_strLanguage, out l_sdc);
+			if (l_args[0] == "call")
+			{
+				using (Bitmap l_bitmap = new Bitmap(400, 300))
+				{
+					FunctionTypes l_type = (FunctionTypes)Enum.Parse(typeof(FunctionTypes), l_args[3]);
+					int l_nResult = call(l_module, l_args[1], l_args[2], l_type, l_strValues, l_nFlags, l_bitmap);
+					Console.WriteLine("dispatchFunction: " + l_nResult);
+					for (int i = 0; i < l_strValues.Length; i++)
+						Console.WriteLine(i + ": " + l_strValues[i] + " (flags 0x" + l_nFlags[i].ToString("X") + ")");
+					l_bitmap.Save("DeviceModuleHost.png");
+				}
+			}
+			else
+			{
+				using (CHostWindow l_window = new CHostWindow(l_module, l_strValues, l_nFlags))
+				{
+					l_window.Show();
+					l_window.showSIF(l_args[1], l_args[2]);
+					Application.Run(l_window);
+					l_window.printout.Save("DeviceModuleHost.png");
+				}
+			}
+			l_sdc.disconnectFromServer();
+			return 0;
+		}
+	}
+}
