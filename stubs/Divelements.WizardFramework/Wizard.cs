@@ -123,7 +123,7 @@ namespace Divelements.WizardFramework
 			CancelEventArgs e = new CancelEventArgs();
 			m_selected.raiseBeforeMoveNext(e);
 			if (!e.Cancel && m_selected.NextPage != null)
-				SelectedPage = m_selected.NextPage;
+				SelectedPage = (WizardPage)m_selected.NextPage;
 		}
 
 		private void moveBack()
@@ -131,7 +131,7 @@ namespace Divelements.WizardFramework
 			CancelEventArgs e = new CancelEventArgs();
 			m_selected.raiseBeforeMoveBack(e);
 			if (!e.Cancel && m_selected.PreviousPage != null)
-				SelectedPage = m_selected.PreviousPage;
+				SelectedPage = (WizardPage)m_selected.PreviousPage;
 		}
 
 		private void cancel()
@@ -151,7 +151,14 @@ namespace Divelements.WizardFramework
 		}
 	}
 
-	public class WizardPage : Panel
+	/// <summary>A page as the wizard's page chain links it.</summary>
+	public class WizardPageBase : Panel
+	{
+		public WizardPageBase NextPage { get; set; }
+		public WizardPageBase PreviousPage { get; set; }
+	}
+
+	public class WizardPage : WizardPageBase
 	{
 		internal Wizard m_wizard;
 		private bool m_bAllowMoveNext = true;
@@ -166,8 +173,6 @@ namespace Divelements.WizardFramework
 
 		public string Description { get { return m_strDescription; } set { m_strDescription = value; changed(); } }
 		public string ProceedText { get; set; }
-		public WizardPage NextPage { get; set; }
-		public WizardPage PreviousPage { get; set; }
 		public bool AllowMoveNext { get { return m_bAllowMoveNext; } set { m_bAllowMoveNext = value; changed(); } }
 		public bool AllowMovePrevious { get { return m_bAllowMovePrevious; } set { m_bAllowMovePrevious = value; changed(); } }
 		public bool AllowCancel { get { return m_bAllowCancel; } set { m_bAllowCancel = value; changed(); } }
