@@ -249,7 +249,7 @@ namespace IXRIRIO.DeviceModule
         {
           try
           {
-            asscache.assembly = Assembly.LoadFile(Application.StartupPath + "\\" + a_strAssemblyName);
+            asscache.assembly = Assembly.LoadFile(Path.Combine(Application.StartupPath, a_strAssemblyName));
           }
           catch (Exception)
           {

@@ -7,7 +7,8 @@
 // with a valid CRC: a read with 01, the subcommand and the parameter's bytes; a write or execute
 // with its command and the subcommand; a refusal with 00 and the error bits (01 no such parameter,
 // 02 illegal command, 08 write protected). Writes change the parameter memory, execute 40 loads
-// the factory values back.
+// the factory values back. Another device's parameter memory and functions (execute subcommands,
+// answered without changing the memory) can be given instead.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,17 +42,33 @@ namespace SSPDevice
     private readonly ushort m_nType;
     private readonly uint m_nSerialNr;
     private readonly Dictionary<byte, CParameter> m_parameters = new Dictionary<byte, CParameter>();
+    private readonly List<byte> m_functions = new List<byte> { LOAD_FACTORY_SETTINGS };
 
     public CSSPDevice(int a_nEmulator, ushort a_nType, uint a_nSerialNr)
+      : this(a_nEmulator, a_nType, a_nSerialNr, null)
+    {
+    }
+
+    /// <summary>A device with the given parameters (subcommand, factory value in Intel byte order) and functions.</summary>
+    public CSSPDevice(int a_nEmulator, ushort a_nType, uint a_nSerialNr, IDictionary<byte, byte[]> a_parameters, params byte[] a_functions)
     {
       m_nType = a_nType;
       m_nSerialNr = a_nSerialNr;
-      // the parameters: subcommand, factory value (Intel byte order), write protected
-      m_parameters[0x10] = new CParameter(new byte[] { 0x02, 0x01 }, true);                       // firmware version 258
-      m_parameters[0x11] = new CParameter(BitConverter.GetBytes(a_nSerialNr), true);             // serial number
-      m_parameters[0x20] = new CParameter(BitConverter.GetBytes(20.0f), false);                  // setpoint
-      m_parameters[0x21] = new CParameter(new byte[] { 10, 90, 30, 0 }, false);                  // alarm: low, high, delay
-      m_parameters[0x30] = new CParameter(Encoding.ASCII.GetBytes("SSP DEVICE\0\0\0\0\0\0"), false); // device name, 16 bytes
+      if (a_parameters != null)
+      {
+        foreach (KeyValuePair<byte, byte[]> p in a_parameters)
+          m_parameters[p.Key] = new CParameter(p.Value, false);
+        m_functions = new List<byte>(a_functions);
+      }
+      else
+      {
+        // the parameters: subcommand, factory value (Intel byte order), write protected
+        m_parameters[0x10] = new CParameter(new byte[] { 0x02, 0x01 }, true);                       // firmware version 258
+        m_parameters[0x11] = new CParameter(BitConverter.GetBytes(a_nSerialNr), true);             // serial number
+        m_parameters[0x20] = new CParameter(BitConverter.GetBytes(20.0f), false);                  // setpoint
+        m_parameters[0x21] = new CParameter(new byte[] { 10, 90, 30, 0 }, false);                  // alarm: low, high, delay
+        m_parameters[0x30] = new CParameter(Encoding.ASCII.GetBytes("SSP DEVICE\0\0\0\0\0\0"), false); // device name, 16 bytes
+      }
 
       m_listener = new TcpListener(IPAddress.Loopback, BASE_PORT + a_nEmulator);
       m_listener.Start();
@@ -150,10 +167,11 @@ namespace SSPDevice
             parameter.value = data;
             return reply(2, nSub);
           case 3:
-            if (nSub != LOAD_FACTORY_SETTINGS)
+            if (!m_functions.Contains(nSub))
               return reply(0, 0x01);
-            foreach (CParameter p in m_parameters.Values)
-              p.value = (byte[])p.factory.Clone();
+            if (nSub == LOAD_FACTORY_SETTINGS)
+              foreach (CParameter p in m_parameters.Values)
+                p.value = (byte[])p.factory.Clone();
             return reply(3, nSub);
           default:
             return reply(0, 0x02);

@@ -75,7 +75,6 @@ namespace IXRIRIO.Zenvitec373X_CS
 			// 
 			// m_ctrlOKButton
 			// 
-			this.m_ctrlOKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.m_ctrlOKButton.Location = new System.Drawing.Point(200, 8);
 			this.m_ctrlOKButton.Name = "m_ctrlOKButton";
 			this.m_ctrlOKButton.Size = new System.Drawing.Size(88, 24);
@@ -208,8 +207,7 @@ namespace IXRIRIO.Zenvitec373X_CS
 				strMessageText = strMessageText.Replace("$VALUEMIN$" , m_nMin.ToString() );
 				strMessageText = strMessageText.Replace("$VALUEMAX$" , m_nMax.ToString() );
 				MessageBox.Show(strMessageText, m_strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning );
-				// The OK button's DialogResult would otherwise close the dialog, so resetting it
-				// keeps the form open for correction.
+				// The form stays open for correction: only a code within the bounds sets its result.
 				DialogResult = DialogResult.None;
                 return;
 			}
@@ -236,6 +234,7 @@ namespace IXRIRIO.Zenvitec373X_CS
 				DialogResult = DialogResult.None;
                 return;
 			}
+			DialogResult = DialogResult.OK;
 		}
 
 		private void m_ctrlCancelButton_Click(object sender, System.EventArgs e)
