@@ -310,6 +310,7 @@ namespace IXRIRIO.Zenvitec5757_7_CS
 			this.m_ctrlWizard.MarginImage = ((System.Drawing.Image)(resources.GetObject("m_ctrlWizard.MarginImage")));
 			this.m_ctrlWizard.Name = "m_ctrlWizard";
 			this.m_ctrlWizard.NextText = "m_ctrlNext";
+			this.m_ctrlWizard.OwnerForm = this;
 			this.m_ctrlWizard.PreviousText = "m_ctrlBack";
 			this.m_ctrlWizard.SelectedPage = this.m_ctrlIntroductionPage;
 			this.m_ctrlWizard.Size = new System.Drawing.Size(616, 398);
