@@ -13,6 +13,9 @@ namespace IXRIRIO.Zenvitec373X_X_IBA
 		{
 		    CIBADlg dlg = new CIBADlg(
                     a_EasyCommunicationAdapter, a_language.language);
+			// its window exists before it shows: the dialog starts its communication on becoming visible,
+			// and the results are passed to the window's thread (Mono shows a form while creating its window)
+			IntPtr hWnd = dlg.Handle;
 
 			if (dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
 			{
