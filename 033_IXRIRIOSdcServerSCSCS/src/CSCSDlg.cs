@@ -861,8 +861,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 			IXRIRIO.IfAS.IfAS Service = null;
 			try
 			{
-				string path = System.Reflection.Assembly.GetExecutingAssembly().CodeBase.Replace("/","\\");
-				path = path.Substring(8, path.LastIndexOf("\\")-7);
+				string path = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath) + Path.DirectorySeparatorChar;
 				string baseDir = Path.GetFullPath(path);
 				if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
 				{
