@@ -77,7 +77,7 @@ namespace IXRIRIO.Tests.Chat
       typeof(Control).GetMethod(a_strMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(a_control, new object[] { a_args });
     }
 
-    /// <summary>Answers the next file dialog with this title: the file name typed, then Open or Save.</summary>
+    /// <summary>Answers the next file dialog with this title: the file name typed, then Open or Save (no name: Cancel).</summary>
     public static void answerFileDialog(string a_strTitle, string a_strFile)
     {
       new System.Threading.Thread(() =>
@@ -88,6 +88,11 @@ namespace IXRIRIO.Tests.Chat
         on(dlg, () =>
         {
           Control[] all = descendants(dlg).ToArray();
+          if (a_strFile == null)
+          {
+            all.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+            return;
+          }
           all.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = a_strFile;
           all.OfType<Button>().Single(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         });
@@ -115,8 +120,8 @@ namespace IXRIRIO.Tests.Chat
         if (HandleA >= 0) ClientA.releaseAdditonalService(HandleA);
         if (HandleB >= 0) ClientB.releaseAdditonalService(HandleB);
         ServerProcess.WaitFor(() => windows() == 0, 10000);
-        ClientA.disconnectFromServer();
-        ClientB.disconnectFromServer();
+        foreach (CSdcProtocolAdapter client in new[] { ClientA, ClientB })
+          if (client.isServerConnected()) client.disconnectFromServer();
       }
       finally
       {

@@ -30,8 +30,8 @@ namespace IXRIRIO.Tests.Chat
         Assert.True(ServerProcess.WaitFor(() => ChatSession.windows() == 2, 10000), "windows: " + ChatSession.windows());
         Assert.True(s.A.IsDisposed);
 
-        // B leaves: the service stops and the server's window closes
-        s.ClientB.releaseAdditonalService(s.HandleB);
+        // B leaves without releasing: the service stops and the server's window closes
+        s.ClientB.disconnectFromServer();
         s.HandleB = -1;
         Assert.True(ServerProcess.WaitFor(() => ChatSession.windows() == 0, 10000), "windows: " + ChatSession.windows());
       }
@@ -126,6 +126,29 @@ namespace IXRIRIO.Tests.Chat
       finally
       {
         Directory.Delete(dir, true);
+      }
+    }
+  
+    [Fact]
+    public void RefusedFileIsNotSent()
+    {
+      string source = Path.GetTempFileName();
+      try
+      {
+        using (ChatSession s = new ChatSession())
+        {
+          ChatSession.answerFileDialog("Open", source);
+          ChatSession.answerFileDialog("A sends " + Path.GetFileName(source) + " (0 bytes): save as", null);
+          s.A.BeginInvoke((Action)(() => ((Button)ChatSession.control(s.A, "m_ctrlFileButton")).PerformClick()));
+          Control history = ChatSession.control(s.A, "m_ctrlHistoryTextBox");
+          Assert.True(ServerProcess.WaitFor(() => ChatSession.on(history, () => history.Text).Contains("B: The file was refused."), 20000),
+            "A shows: " + ChatSession.on(history, () => history.Text));
+          Assert.Empty(ChatSession.forms("CProgressDlg"));
+        }
+      }
+      finally
+      {
+        File.Delete(source);
       }
     }
   }
