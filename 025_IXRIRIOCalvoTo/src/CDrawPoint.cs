@@ -12,6 +12,7 @@ namespace IXRIRIO.CalvoTo
             switch (a_drawPointStyle)
             {
                 case TDrawPointStyles.Circle:
+                case TDrawPointStyles.PointsOnly:
                     a_graphics.FillEllipse(
                         br,
                         a_fX - a_layoutManager.drawPointSize.X / 2,

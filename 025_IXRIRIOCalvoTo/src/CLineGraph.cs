@@ -204,7 +204,7 @@ namespace IXRIRIO.CalvoTo
 
             Pen pn = createPen(a_bPreview, a_LayoutManager);
 
-            if (points.Length >= 2)
+            if (points.Length >= 2 && m_drawPointStyle != TDrawPointStyles.PointsOnly)
             {
                 if (m_fTension == 0 || a_bPreview)
                 {

@@ -18,7 +18,8 @@ namespace IXRIRIO.CalvoTo
 		Circle,
 		Cross,
 		Square,
-		Triangle
+		Triangle,
+		PointsOnly
 	}
 	#endregion
 

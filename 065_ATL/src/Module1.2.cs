@@ -1,4 +1,4 @@
-internal class Module1
+internal partial class Module1
 {
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void FreeHandle(DeviceModuleHandle* handle)

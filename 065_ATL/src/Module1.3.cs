@@ -1,3 +1,5 @@
+using ATL;
+
 internal static unsafe partial class Module1
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using ATL;
 using System.Runtime.InteropServices;
 
 internal partial class Module1

@@ -107,7 +107,7 @@ internal partial class Module1
                 break;
             }
             int checkedState;
-            if (HasItemFlags(directory, 9u) != 0)
+            if (HasItemFlags((CItemObj*)directory, (tPrePostFunction)9u))
             {
                 ChangeItemFlags(directory, 0u, 1u);
                 checkedState = 1;
@@ -813,16 +813,16 @@ internal partial class Module1
         switch (a_nDrawState)
         {
             case 1:
-                lineGraph.drawPointStyle = IXRIRIO.CalvoTo.TDrawPointStyles.LINES_ONLY;
+                lineGraph.drawPointStyle = IXRIRIO.CalvoTo.TDrawPointStyles.None;
                 break;
             case 2:
-                lineGraph.drawPointStyle = IXRIRIO.CalvoTo.TDrawPointStyles.POINTS_ONLY;
+                lineGraph.drawPointStyle = IXRIRIO.CalvoTo.TDrawPointStyles.PointsOnly;
                 break;
             case 3:
-                lineGraph.drawPointStyle = IXRIRIO.CalvoTo.TDrawPointStyles.LINES_AND_POINTS;
+                lineGraph.drawPointStyle = IXRIRIO.CalvoTo.TDrawPointStyles.Circle;
                 break;
             default:
-                lineGraph.drawPointStyle = IXRIRIO.CalvoTo.TDrawPointStyles.NONE;
+                lineGraph.drawPointStyle = IXRIRIO.CalvoTo.TDrawPointStyles.None;
                 break;
         }
     }

@@ -1,0 +1,223 @@
+// Stand-in for the native half of the main application (UBO.exe) and the MFC, ATL and Win32 types it
+// stands on (not in the tree): opaque structs, as this part's code only takes their addresses and
+// adds 32-bit offsets to them.
+
+internal struct AFX_EXCEPTION_LINK { }
+internal struct AFX_MODULE_THREAD_STATE { }
+internal struct BufferObject { }
+internal struct BufferObjectAlt { }
+internal struct CAboutDlg { }
+internal struct CAddOnData { }
+internal struct CBrush { }
+internal struct CCheckListBox { }
+internal struct CCmdTarget { }
+internal struct CComboDataDlg { }
+internal struct CCommunicationEvent { }
+internal struct CCommunicationEventManager { }
+internal struct CCommunicationMonitoringDlg { }
+internal struct CCommunicationMonitoringFunctionDlg { }
+internal struct CCommunicationSettingsDlg { }
+internal struct CControlBar { }
+internal struct CCtrlView { }
+internal struct CDBHelper { }
+internal struct CDBNameLevelObj { }
+internal struct CDBRegLangItem { }
+internal struct CDBStructItem { }
+internal struct CDBVersionItem { }
+internal struct CDC { }
+internal struct CDataSet { }
+internal struct CDataTable { }
+internal struct CDescriptionDlg { }
+internal struct CDeviceModuleManager { }
+internal struct CDirectoryDataObj { }
+internal struct CDirectoryObj { }
+internal struct CDocument { }
+internal struct CEditArrayDlg { }
+internal struct CEditDataDlg { }
+internal struct CEditNumber { }
+internal struct CEventProgressDlg { }
+internal struct CFileStatus { }
+internal struct CFilenameSettingsDlg { }
+internal struct CFont { }
+internal struct CFrameWnd { }
+internal struct CGdiObject { }
+internal struct CGraphViewDlg { }
+internal struct CGraphViewObj { }
+internal struct CHelpVw { }
+internal struct CHyperlink { }
+internal struct CImageList { }
+internal struct CItemObj { }
+internal struct CJobManager { }
+internal struct CListBox { }
+internal struct CListCtrl { }
+internal struct CListCtrlEx { }
+internal struct CListItemObj { }
+internal struct CListView { }
+internal struct CListVw { }
+internal struct CMDIFrameWnd { }
+internal struct CMainFrame { }
+internal struct CMenu { }
+internal struct CNewMenu { }
+internal struct CNewToolBar { }
+internal struct CNoTrackObject { }
+internal struct CObjectVw { }
+internal struct COleClientItem { }
+internal struct COleDocument { }
+internal struct COuputBar { }
+internal struct CParamLink { }
+internal struct CParameterIndex { }
+internal struct CParameterObj { }
+internal struct CParameterString { }
+internal struct CParameterToggle { }
+internal struct CParameterUser { }
+internal struct CParameterValue { }
+internal struct CParsedEdit { }
+internal struct CPen { }
+internal struct CPreviewView { }
+internal struct CPrintColumns { }
+internal struct CPrintInfo { }
+internal struct CPrintManager { }
+internal struct CPrintPage { }
+internal struct CPrintPageBanner { }
+internal struct CPrintPageData { }
+internal struct CPrintPageObject { }
+internal struct CPrintPageSummary { }
+internal struct CPrintingSetupDlg { }
+internal struct CProgressMemoryModuleDlg { }
+internal struct CPtrArray { }
+internal struct CRecentFileList { }
+internal struct CRect { }
+internal struct CRegistry { }
+internal struct CRgn { }
+internal struct CSCBButton { }
+internal struct CScrollView { }
+internal struct CSdcChat { }
+internal struct CSdcCommunicationDllWrapper { }
+internal struct CSdcCommunicationEvent { }
+internal struct CSdcMonitoring { }
+internal struct CSdcSupport { }
+internal struct CSdcVideo { }
+internal struct CSelectListItemsDlg { }
+internal struct CSetDBDlg { }
+internal struct CSize { }
+internal struct CSizingControlBar { }
+internal struct CSortObject { }
+internal struct CSplitterWndEx { }
+internal struct CStaticLink { }
+internal struct CStatusProgress { }
+internal struct CStringArray { }
+internal struct CStringList { }
+internal struct CTVData { }
+internal struct CTVHelper { }
+internal struct CToolBar { }
+internal struct CToolBarCtrl { }
+internal struct CTreeCtrl { }
+internal struct CTreeView { }
+internal struct CTreeVw { }
+internal struct CTrendItemDlg { }
+internal struct CTrendVw { }
+internal struct CTrendVwItem { }
+internal struct CTroFile { }
+internal struct CTroHeaderData { }
+internal struct CTroParameterData { }
+internal struct CTroProjectData { }
+internal struct CUBOApp { }
+internal struct CUBODoc { }
+internal struct CUBOItem { }
+internal struct CUBOOleObj { }
+internal struct CUBOView { }
+internal struct CUserIdentificationDlg { }
+internal struct CUserLevelDlg { }
+internal struct CView { }
+internal struct CdotNetException { }
+internal struct ChildItemList { }
+internal struct ChildList { }
+internal struct ColumnList { }
+internal struct CommunicationEventList { }
+internal struct CommunicationGroupList { }
+internal struct ControlItemList { }
+internal struct DataObjectList { }
+internal struct DataSetHandle { }
+internal struct DeviceHandle { }
+internal struct DeviceList { }
+internal struct DeviceModuleHandle { }
+internal struct DirectoryObjList { }
+internal struct EventList { }
+internal struct FrameHandle { }
+internal struct FunctionList { }
+internal struct GcHandleRef { }
+internal struct GcHandleRefThree { }
+internal struct GcHandleRefTwo { }
+internal struct HBRUSH__ { }
+internal struct HIMAGELIST__ { }
+internal struct HKEY__ { }
+internal struct HMENU__ { }
+internal struct HRGN__ { }
+internal struct HRSRC__ { }
+internal struct HandleHolder { }
+internal struct HandleHolder2 { }
+internal struct ItemList { }
+internal struct ItemObjList { }
+internal struct ItemObjectList { }
+internal struct ItemQueue { }
+internal struct ManagerEventList { }
+internal struct MdiChildHandle { }
+internal struct MdiFrameHandle { }
+internal struct NameLevelList { }
+internal struct NameLevelList2 { }
+internal struct ObjectListAltHandle { }
+internal struct ObjectListCopy { }
+internal struct ObjectListCursor { }
+internal struct ObjectListHandle { }
+internal struct ObjectListIterator { }
+internal struct ObjectListRef { }
+internal struct ObjectListRef2 { }
+internal struct ParameterDataList { }
+internal struct ParameterItems { }
+internal struct ParameterList { }
+internal struct ParameterObjList { }
+internal struct PrintItemCollection { }
+internal struct PrintItemList { }
+internal struct SdcEventList { }
+internal struct SdcEventQueue { }
+internal struct SizingBarList { }
+internal struct StructItemList { }
+internal struct TableHandle { }
+internal struct TimeHandle { }
+internal struct TroFileHandle { }
+internal struct _NMTBCUSTOMDRAW { }
+internal struct _TREEITEM { }
+internal struct gu { }
+internal struct gv { }
+internal struct hv { }
+internal struct it { }
+internal struct iu { }
+internal struct iv { }
+internal struct tagBITMAPINFOHEADER { }
+internal struct tagCREATESTRUCTW { }
+internal struct tagDRAWTEXTPARAMS { }
+internal struct tagMSG { }
+internal struct tagNMHDR { }
+internal struct tagWINDOWPLACEMENT { }
+internal struct tagWINDOWPOS { }
+
+internal struct HICON__ { }
+
+// native enums the code converts to and from int; OLE_NOTIFICATION names the members it reads
+internal enum TStateCommunication { }
+internal enum tCommunicationEvent { }
+internal enum tPrePostFunction { }
+
+internal enum OLE_NOTIFICATION
+{
+	OLE_CHANGED = 0,
+	OLE_CHANGED_STATE = 4,
+	OLE_CHANGED_ASPECT = 5
+}
+
+namespace ATL
+{
+	// ATL's CTime and the CString buffer as this part names them.
+	internal struct CTime { }
+	internal struct ListControlBinding { }
+}
