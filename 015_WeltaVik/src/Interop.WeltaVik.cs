@@ -61,7 +61,7 @@ namespace WeltaVik
     }
 
     [ComImport, Guid("B3BEB399-68D5-431C-8EC2-B1A0D72495EC"), ComSourceInterfaces("WeltaVik._DActiveHART20Events\0\0"), DefaultMember("_Caption"), TypeLibType(0x22), ClassInterface(ClassInterfaceType.None)]
-    public class ActiveHART20Class : _DActiveHART20, ActiveHART20, _DActiveHART20Events_Event
+    public partial class ActiveHART20Class : _DActiveHART20, ActiveHART20, _DActiveHART20Events_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig), DispId(82)]
         public virtual extern int ShowDialog();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using IXRIRIO.Communication;
 
 namespace IXRIRIO.HARTSCM2_CS {
     internal class CCyclicQueue

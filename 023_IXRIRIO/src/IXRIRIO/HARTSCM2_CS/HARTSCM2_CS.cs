@@ -1,7 +1,6 @@
 using System;
 using IXRIRIO.GenericSCM;
 using IXRIRIO.CommunicationUtils.Exceptions;
-using IXRIRIO.Communication;
 using System.Windows.Forms;
 using System.Threading;
 using Microsoft.Win32;
