@@ -567,6 +567,11 @@ namespace IXRIRIO.HARTSCM2_CS
                 m_lastError = e;
                 a_nResult = 1;  // = Bad quality
             }
+            catch (Exception)
+            {
+                m_lastError = new CUnknownItemException(this);
+                a_nResult = 1;  // = Bad quality
+            }
         }
         private void buildReadCommand(int a_nCommand, string a_strSubCmd)
         {
@@ -1483,25 +1488,25 @@ namespace IXRIRIO.HARTSCM2_CS
                     a_strData = m_HARTDlg.hart.p03Pv1.ToString("r");
                     break;
                 case 25:	// Primary variable unit code
-                    a_strData = m_HARTDlg.hart.p03Pv1Unit.ToString("r");
+                    a_strData = m_HARTDlg.hart.p03Pv1Unit.ToString();
                     break;
                 case 26:	// Secondary variable value
                     a_strData = m_HARTDlg.hart.p03Pv2.ToString("r");
                     break;
                 case 27:	// Secondary variable unit
-                    a_strData = m_HARTDlg.hart.p03Pv2Unit.ToString("r");
+                    a_strData = m_HARTDlg.hart.p03Pv2Unit.ToString();
                     break;
                 case 28:	// Third variable value
                     a_strData = m_HARTDlg.hart.p03Pv3.ToString("r");
                     break;
                 case 29:	// Third variable unit
-                    a_strData = m_HARTDlg.hart.p03Pv3Unit.ToString("r");
+                    a_strData = m_HARTDlg.hart.p03Pv3Unit.ToString();
                     break;
                 case 30:	// Fourth variable value
                     a_strData = m_HARTDlg.hart.p03Pv4.ToString("r");
                     break;
                 case 31:	// Fourth variable unit
-                    a_strData = m_HARTDlg.hart.p03Pv4Unit.ToString("r");
+                    a_strData = m_HARTDlg.hart.p03Pv4Unit.ToString();
                     break;
                 // NOTE LIMITS COMMAND RETURNS FLOATS IN SI UNITS!
                 case 38:	// Lower sensor limit
