@@ -40,9 +40,10 @@ namespace IXRIRIO.Tests.Server
         Assert.InRange(number(data), -1, 1);
 
         // async item read and write with results
+        pa.writeSync("104", "21.5", out result);
         pa.readAsyncPrepare("104");
         Assert.True(ServerProcess.WaitFor(() => { pa.readItem("104", out data, out result); return (result & 0x08) == 0; }, 10000), "wait 1");
-        Assert.Equal(20, number(data));
+        Assert.Equal(21.5, number(data));
         pa.writeAsync("110", "71.5");
         Assert.True(ServerProcess.WaitFor(() => { pa.writeAsyncResult("110", out result); return (result & 0x08) == 0; }, 10000), "wait 2");
         Assert.Equal(0, result & 1);
