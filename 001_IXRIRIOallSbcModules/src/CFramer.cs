@@ -758,7 +758,7 @@ namespace IXRIRIO.allSbcModules
 				lock (m_WriteFormatter)
 				{
 					m_WriteFormatter.streamType = a_nStream.ToString();
-					if (m_strSharedSecret[a_nStream] != "")
+					if (a_bUseSharedSecret && m_strSharedSecret[a_nStream] != "")
 					{
 						CByteArray ba = m_WriteData[a_nStream].getByteArray();
 						ba.add(System.Text.Encoding.UTF8.GetBytes(m_strSharedSecret[a_nStream]));

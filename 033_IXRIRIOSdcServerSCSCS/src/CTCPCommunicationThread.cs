@@ -695,8 +695,8 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 				saveRegistry();
 
 				m_sbc.writeBYTEToSendBuffer( (byte)1, "ServerAnswer" );
-				m_sbc.sbc.writeBuffer( 0,false);
 				m_sbc.sbc.setSharedSecrect( 0,password );
+				m_sbc.sbc.writeBuffer( 0,false);
 
                 // set our timestamp of last communication activity to current time
                 m_nLastCommandTime = CPerformanceCounter.getAbsoluteMS();
