@@ -18,7 +18,7 @@ namespace IXRIRIO.Tests.Server
         foreach (string pw in a_strPasswords)
         {
           Form dlg = null;
-          if (!ServerProcess.WaitFor(() => (dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "CPasswordDialog" && f.Visible)) != null, 20000))
+          if (!ServerProcess.WaitFor(() => (dlg = findDialog()) != null, 20000))
             return;
           dlg.Invoke((MethodInvoker)(() =>
           {
@@ -31,6 +31,18 @@ namespace IXRIRIO.Tests.Server
       t.IsBackground = true;
       t.Start();
       return t;
+    }
+
+    static Form findDialog()
+    {
+      try
+      {
+        return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "CPasswordDialog" && f.Visible);
+      }
+      catch (InvalidOperationException)   // another thread opened or closed a form meanwhile
+      {
+        return null;
+      }
     }
 
     [Fact]
