@@ -8,6 +8,8 @@
  * Start the server (README), then from out/:
  *   MONO_IOMAP=all mono DeviceModuleHost.exe [/port:55000] [/lang:eng] call <assembly> <method> <FunctionType> [value[=flags]]...
  *   MONO_IOMAP=all mono DeviceModuleHost.exe [/port:55000] [/lang:eng] sif <assembly> <SIF class> [value[=flags]]...
+ *   MONO_IOMAP=all mono DeviceModuleHost.exe [/port:55000] [/lang:eng] wizard <version 100|200>
+ * The last opens 056's function-test wizard, which nothing in the tree opens, with what the host gives a function.
  * e.g.  ... call IXRIRIO.Zenvitec3730_4_CS_8.dll PreWriteCompare PreWriteCompare 3730-51 1
  */
 using System;
@@ -18,6 +20,7 @@ using System.Windows.Forms;
 using IXRIRIO.BRIRITIX;
 using IXRIRIO.DeviceModule;
 using IXRIRIO.SdcCOMInterface;
+using IXRIRIO.Zenvitec5757_7_CS;
 
 namespace IXRIRIO.Examples.DeviceModuleHost
 {
@@ -160,11 +163,12 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 				else if (a.StartsWith("/lang:")) l_strLanguage = a.Substring(6);
 				else l_args.Add(a);
 			}
-			int l_nFirstValue = l_args.Count > 0 && l_args[0] == "call" ? 4 : 3;
-			if (l_args.Count < l_nFirstValue || (l_args[0] != "call" && l_args[0] != "sif"))
+			int l_nFirstValue = l_args.Count > 0 && l_args[0] == "call" ? 4 : l_args.Count > 0 && l_args[0] == "wizard" ? 2 : 3;
+			if (l_args.Count < l_nFirstValue || (l_args[0] != "call" && l_args[0] != "sif" && l_args[0] != "wizard"))
 			{
 				Console.WriteLine("DeviceModuleHost [/port:N] [/lang:eng] call <assembly> <method> <FunctionType> [value[=flags]]...");
 				Console.WriteLine("DeviceModuleHost [/port:N] [/lang:eng] sif <assembly> <SIF class> [value[=flags]]...");
+				Console.WriteLine("DeviceModuleHost [/port:N] [/lang:eng] wizard <version 100|200>");
 				return 2;
 			}
 
@@ -192,6 +196,15 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 					for (int i = 0; i < l_strValues.Length; i++)
 						Console.WriteLine(i + ": " + l_strValues[i] + " (flags 0x" + l_nFlags[i].ToString("X") + ")");
 					l_bitmap.Save("DeviceModuleHost.png");
+				}
+			}
+			else if (l_args[0] == "wizard")
+			{
+				using (CEasyCommunicationAdapter l_adapter = new CEasyCommunicationAdapter(l_sdc, l_strLanguage))
+				using (CWizardFunctionTest l_wizard = new CWizardFunctionTest(new CLanguage(l_strLanguage), l_adapter, new CApplicationTitle("DeviceModuleHost")))
+				{
+					l_wizard.nVersion = int.Parse(l_args[1]);
+					Console.WriteLine("function test: " + l_wizard.ShowDialog());
 				}
 			}
 			else
