@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -54,7 +55,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 		}
 
 		/// <summary>An SSP device with the given parameter memory and functions behind the first free emulator connection.</summary>
-		public static CSSPDevice device(ushort a_nType, out string a_strEmulator, System.Collections.Generic.IDictionary<byte, byte[]> a_parameters, params byte[] a_functions)
+		public static CSSPDevice device(ushort a_nType, out string a_strEmulator, IDictionary<byte, byte[]> a_parameters, params byte[] a_functions)
 		{
 			for (int n = 0; ; n++)
 			{
