@@ -12,6 +12,7 @@ using IXRIRIO.PureBaseTools;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.TroFileManager;
 using IXRIRIO.TurboDataSet;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
     
 namespace IXRIRIO.ZenvitecCommonSIF
 {
@@ -174,7 +175,7 @@ namespace IXRIRIO.ZenvitecCommonSIF
 
             m_protocolAdapter.readGroupAsyncPrepare(strGuid);
 
-            TServerProperties serverProps = m_protocolAdapter.getServerProperties();
+            IXRIRIO.BaseInterfaces.TServerProperties serverProps = m_protocolAdapter.getServerProperties();
             byte finished = 0;
             byte asyncError = 0;
             while (finished < 100)

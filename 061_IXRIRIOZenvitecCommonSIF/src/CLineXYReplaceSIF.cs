@@ -193,7 +193,7 @@ namespace IXRIRIO.ZenvitecCommonSIF
 
 			m_protocolAdapter.readGroupAsyncPrepare(strGroupId);
 
-			TServerProperties serverProps = m_protocolAdapter.getServerProperties();
+			IXRIRIO.BaseInterfaces.TServerProperties serverProps = m_protocolAdapter.getServerProperties();
 
 			byte nProgress = 0;
 			byte nState = 0;
