@@ -490,7 +490,7 @@ namespace IXRIRIO.Zenvitec3730_SIF
                 astrEntry[3] = m_ctrlCalvoToControl.layoutManager.graphs[2].points[i].Y
                     .ToString("0.00", CultureInfo.InvariantCulture);
                 astrEntry[4] = m_ctrlCalvoToControl.layoutManager.graphs[3].points[i].Y
-                    .ToString("0", CultureInfo.InvariantCulture);
+                    .ToString("0.000", CultureInfo.InvariantCulture);
 
                 dataTable.addRow(astrEntry);
             }
@@ -532,8 +532,8 @@ namespace IXRIRIO.Zenvitec3730_SIF
                         .ToString(CultureInfo.InvariantCulture), "", (byte)2));
                     a_file.parameterData.add(new CTroParameter(
                         (m_nYGraphParameterID + j).ToString(),
-                        ((int)m_ctrlCalvoToControl.layoutManager.graphs[3].points[i].Y)
-                        .ToString(), "", (byte)2));
+                        m_ctrlCalvoToControl.layoutManager.graphs[3].points[i].Y
+                        .ToString(CultureInfo.InvariantCulture), "", (byte)2));
                 }
             }
 
