@@ -787,6 +787,8 @@ namespace IXRIRIO.DeviceModule
       {
         // erzeugt ein Bitmap um die DPI zu bekommen
         Bitmap b = new Bitmap(1, 1);
+        // das Bitmap hat die Auflösung des Bildschirms (libgdiplus gibt einem neuen Bitmap keine)
+        using (Graphics g = Graphics.FromImage(b)) b.SetResolution(g.DpiX, g.DpiY);
         dc = Graphics.FromHdc(a_DCHandle);
         float dcx = dc.DpiX;
         float dcy = dc.DpiY;
