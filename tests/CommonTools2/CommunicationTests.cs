@@ -1,6 +1,6 @@
 using System.Windows.Forms;
-using IXRIRIO.BRIRITIX;
 using IXRIRIO.DeviceModule;
+using IXRIRIO.Examples.DeviceModuleHost;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.Tests.Client;
 using IXRIRIO.Tests.Server;
@@ -11,33 +11,20 @@ namespace IXRIRIO.Tests.CommonTools2
   /// <summary>062's command lists sent through CCommunicateDialog to the server with DemoSCM, the demo plug-in (006) as the host's communication module.</summary>
   public class CommunicationTests
   {
-    static CBaseDeviceModule connectedHost(ServerProcess a_server)
-    {
-      ISdcCOMInterface sdc = new CDEMOGUI_CS();
-      sdc.setServerAddress("127.0.0.1");
-      sdc.setServerPort(a_server.Port);
-      sdc.connectToServer(10000, 0, 0);
-      sdc.connectToDevice();
-      CBaseDeviceModule host = FunctionTests.host();
-      host.setCommunicationModule(sdc);
-      return host;
-    }
-
     [Fact]
     public void SendCommandListWritesAndReadsThroughTheServerAndAnErrorKeepsTheValues()
     {
       using (ServerProcess server = new ServerProcess("/onlylocal"))
       {
-        CBaseDeviceModule host = connectedHost(server);
+        ISdcCOMInterface sdc;
+        CBaseDeviceModule host = CDeviceModuleHost.create(server.Port, "eng", out sdc);
 
         // result, -, title, no question, 2 commands (type, item, text, data): write 103, read it back
         string[] values = { "", "", "Send", "", "2", "W", "103", "", "12.5", "R", "103", "Reading", "" };
         int result = -1;
+        // the dialog shows the progress and closes itself after the last result
         using (PluginCall call = new PluginCall(() => result = FunctionTests.call(host, "SendCommandList", FunctionTypes.Communication, values)))
-        {
-          PluginCall.waitFor("CCommunicateDialog");
           call.end();
-        }
         Assert.Equal(1, result);
         Assert.Equal("1", values[0]);
         Assert.Equal(12.5, double.Parse(values[12].Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
@@ -53,6 +40,7 @@ namespace IXRIRIO.Tests.CommonTools2
         }
         Assert.Equal(0, result);
         Assert.Equal("", values[0]);
+        sdc.disconnectFromServer();
       }
     }
   }

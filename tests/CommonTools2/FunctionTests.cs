@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
 using IXRIRIO.DeviceModule;
-using IXRIRIO.Tests.Server;
 using Xunit;
 
 namespace IXRIRIO.Tests.CommonTools2
@@ -10,12 +8,7 @@ namespace IXRIRIO.Tests.CommonTools2
   /// <summary>062's functions called as the device-configuration host calls them: by name through 003's dispatchFunction.</summary>
   public class FunctionTests
   {
-    /// <summary>
-    /// The host names a module beside itself (Application.StartupPath); the test host sits in the SDK's
-    /// folder, so the name leads from there to out/.
-    /// </summary>
-    internal static readonly string Assembly = string.Concat(Enumerable.Repeat("../", Application.StartupPath.Trim('/').Split('/').Length))
-      + System.IO.Path.Combine(ServerProcess.OutDir, "IXRIRIO.CommonTools2.dll").TrimStart('/');
+    internal static readonly string Assembly = SIF.SifHost.ModulePath + "IXRIRIO.CommonTools2.dll";
 
     internal static CBaseDeviceModule host()
     {
