@@ -338,6 +338,8 @@ namespace IXRIRIO.DeviceModule
       {
         // erzeugt ein Bitmap um die DPI zu bekommen
         Bitmap b = new Bitmap(1, 1);
+        // das Bitmap hat die Auflösung des Bildschirms (libgdiplus gibt einem neuen Bitmap keine)
+        using (Graphics g = Graphics.FromImage(b)) b.SetResolution(g.DpiX, g.DpiY);
         dc = Graphics.FromHdc(a_DCHandle);
         skalierung_x = dc.DpiX / b.HorizontalResolution;
         skalierung_y = dc.DpiY / b.VerticalResolution;
@@ -543,7 +545,8 @@ namespace IXRIRIO.DeviceModule
           if (posParameterDataList != -1)
           {
             CParameterDataList pdl = (CParameterDataList)parameters[posParameterDataList];
-            for (int i = 0; i < pdl.Count; i++)
+            // was die Funktion angehängt hat, hat im Array des Aufrufers keinen Platz
+            for (int i = 0; i < pdl.Count && i < a_strValue.Length; i++)
             {
               a_strValue[i] = pdl[i].Value;
               a_nFlags[i] = pdl[i].flagsInt;
@@ -578,7 +581,8 @@ namespace IXRIRIO.DeviceModule
         CompilerResults results= compiler
           .CompileAssemblyFromSource(parameters, m_strSourceHeader + a_strSourceCode + m_strSourceEnd);
        
-        if (results.Errors.Count > 0)
+        // Warnungen (z.B. CS1685 über Fassaden, die der Host geladen hat) sind keine Fehler
+        if (results.Errors.HasErrors)
         {
           string error = "Beim dynamischen Kompilieren sind folgende Fehler aufgetreten:\r\n";
           foreach (CompilerError e in results.Errors)
@@ -787,6 +791,8 @@ namespace IXRIRIO.DeviceModule
       {
         // erzeugt ein Bitmap um die DPI zu bekommen
         Bitmap b = new Bitmap(1, 1);
+        // das Bitmap hat die Auflösung des Bildschirms (libgdiplus gibt einem neuen Bitmap keine)
+        using (Graphics g = Graphics.FromImage(b)) b.SetResolution(g.DpiX, g.DpiY);
         dc = Graphics.FromHdc(a_DCHandle);
         float dcx = dc.DpiX;
         float dcy = dc.DpiY;
