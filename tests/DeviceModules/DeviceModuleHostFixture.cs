@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -8,6 +7,7 @@ using IXRIRIO.DeviceModule;
 using IXRIRIO.Examples.DeviceModuleHost;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.Tests.Server;
+using IXRIRIO.Tests.SIF;
 
 namespace IXRIRIO.Tests.DeviceModules
 {
@@ -33,16 +33,6 @@ namespace IXRIRIO.Tests.DeviceModules
     }
 
     /// <summary>
-    /// A module's file as the host names it, beside the host's program: the test's host program is the
-    /// test platform's, so the module in out/ is named by a path relative to it.
-    /// </summary>
-    public static string beside(string a_strFile)
-    {
-      Uri from = new Uri(Application.StartupPath.TrimEnd('/') + "/");
-      return Uri.UnescapeDataString(from.MakeRelativeUri(new Uri(Path.Combine(ServerProcess.OutDir, a_strFile))).ToString()).Replace('/', '\\');
-    }
-
-    /// <summary>
     /// dispatchFunction as the host calls it, with the DC of a Graphics of the bitmap (a 96 dpi one if none);
     /// a message box it leaves open (e.g. a compiler error) is closed and fails the call
     /// </summary>
@@ -55,7 +45,7 @@ namespace IXRIRIO.Tests.DeviceModules
         try
         {
           using (Bitmap l_bitmap = new Bitmap(100, 100))
-            result = CDeviceModuleHost.call(module, a_strAssembly.StartsWith("@") ? a_strAssembly : beside(a_strAssembly), a_strMethod, a_type,
+            result = CDeviceModuleHost.call(module, a_strAssembly.StartsWith("@") ? a_strAssembly : SifHost.ModulePath + a_strAssembly, a_strMethod, a_type,
               a_strValues, a_nFlags ?? new uint[a_strValues.Length], a_bitmap ?? l_bitmap);
         }
         catch (Exception e) { error = e; }
