@@ -575,7 +575,9 @@ namespace IXRIRIO.DeviceModule
 
         foreach(Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
         {
-          parameters.ReferencedAssemblies.Add(assembly.Location);
+          // eine erzeugte Assembly (Reflection.Emit) hat keine Datei, ihre Location wirft
+          if (!assembly.IsDynamic)
+            parameters.ReferencedAssemblies.Add(assembly.Location);
         }
       
         CompilerResults results= compiler
