@@ -53,7 +53,7 @@ namespace IXRIRIO.DeviceModule
                 Assembly assemblyFromDLL = null;
                 try
                 {
-                    assemblyFromDLL = Assembly.LoadFile(Application.StartupPath + @"\" + a_strDLLName);
+                    assemblyFromDLL = Assembly.LoadFile(Path.Combine(Application.StartupPath, a_strDLLName));
                 }
                 catch
                 {

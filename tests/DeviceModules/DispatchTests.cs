@@ -21,6 +21,9 @@ namespace IXRIRIO.Tests.DeviceModules
     // 018: a 3730-5 with the second value 1 vetoes the write
     [InlineData("IXRIRIO.Zenvitec3730_4_CS_8.dll", "PreWriteCompare", FunctionTypes.PreWriteCompare, "3730-51|1", "", 0, "3730-51|1", "")]
     [InlineData("IXRIRIO.Zenvitec3730_4_CS_8.dll", "PreWriteCompare", FunctionTypes.PreWriteCompare, "3730-41|1", "", 1, "3730-41|1", "")]
+    // 057: an Intel float with its status to the display text with the status's icon, and back
+    [InlineData("IXRIRIO.Zenvitec5757_CS.dll", "ConvertIntelBA5ToValueIcon", FunctionTypes.ConversionFromBinary, "0000C03F02|1|%.2f|1|0|1|2|3", "", 1, "1.50:ICON=3|1|%.2f|1|0|1|2|3", "")]
+    [InlineData("IXRIRIO.Zenvitec5757_CS.dll", "ConvertIntelBA5ToValueIcon", FunctionTypes.ConversionFromBinary, "1.50:ICON=3|0|%.2f|1|0|1|2|3", "", 1, "0000C03F02|0|%.2f|1|0|1|2|3", "")]
     // 059 post-edit: an input via the interface locks the compensation and keeps its other flags
     [InlineData("Zenvitec6495_CS.dll", "PostEditInputType", FunctionTypes.PostEdit, "5|x|0", "0|0|" + "16777216", 1, "5|x|0", "0|0|16777232")]
     // 059 post-edit: with no switching output the digital outputs are hidden
