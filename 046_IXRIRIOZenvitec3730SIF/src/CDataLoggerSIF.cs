@@ -14,7 +14,7 @@ using System.Globalization;
 
 namespace IXRIRIO.Zenvitec3730_SIF
 {
-  public class CDataLoggerSIF : IfSIF, IDisposable
+  public class CDataLoggerSIF : IfDataLoggerSIF, IDisposable
   {
     #region Properties
     
@@ -33,7 +33,7 @@ namespace IXRIRIO.Zenvitec3730_SIF
 
     // Events
     private event WM_UpdateDelegate m_WM_UpdateEvent;
-    internal IXRIRIO.CalvoTo.CIGfTVControl control {
+    public IXRIRIO.CalvoTo.CIGfTVControl control {
       get {
         return m_ctrlCalvoToControl;
       }
@@ -718,7 +718,7 @@ namespace IXRIRIO.Zenvitec3730_SIF
 
     //--------------------------------------------------------------------------
     // Decompress
-    internal void decompressAndAddData(string a_strData, double a_fSamplingTime) {
+    public void decompressAndAddData(string a_strData, double a_fSamplingTime) {
       m_bChanged = true;
 
       // Convert to byte array

@@ -12,7 +12,7 @@ using System.Globalization;
 
 namespace IXRIRIO.Zenvitec3730_SIF
 {
-    public class CNewDataLoggerSIF : IfSIF, IDisposable
+    public class CNewDataLoggerSIF : IfDataLoggerSIF, IDisposable
     {
         private const int MAX_POINTS = 500000;
         private const int MAX_POINTS_REMOVE = 10000;
@@ -41,7 +41,7 @@ namespace IXRIRIO.Zenvitec3730_SIF
         private int m_nLastBlockNr;
 
 
-        internal CIGfTVControl control
+        public CIGfTVControl control
         {
             get
             {
@@ -795,7 +795,7 @@ namespace IXRIRIO.Zenvitec3730_SIF
             m_ctrlCalvoToControl.invalidateNow();
         }
 
-        internal void decompressAndAddData(string a_strData,
+        public void decompressAndAddData(string a_strData,
             double a_fSamplingTime)
         {
             m_bChanged = true;

@@ -10,10 +10,10 @@ namespace IXRIRIO.Zenvitec3730_SIF
 {
     class CNewOnlineThread : CMyWorkerThread
     {
-        CNewDataLoggerSIF m_parentSif;   
+        IfDataLoggerSIF m_parentSif;   
         IfProtocolAdapter m_protocolAdapter;
 
-        public CNewOnlineThread(IfProtocolAdapter a_protocolAdapter, CNewDataLoggerSIF a_parentSif) : base((CWinFormsInvokeWrapper)(System.Windows.Forms.Control)a_parentSif.control)
+        public CNewOnlineThread(IfProtocolAdapter a_protocolAdapter, IfDataLoggerSIF a_parentSif) : base((CWinFormsInvokeWrapper)(System.Windows.Forms.Control)a_parentSif.control)
         {
             m_parentSif = a_parentSif;
             m_protocolAdapter = a_protocolAdapter;
