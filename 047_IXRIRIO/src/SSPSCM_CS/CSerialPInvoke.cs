@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace IXRIRIO.SSPSCM_CS
 {
-	internal class CSerialPInvoke
+	internal partial class CSerialPInvoke
 	{
 		/// <summary>
 		/// Generic read access
