@@ -82,6 +82,8 @@ namespace IXRIRIO.CommonTools2
 
 		public void setRealMin(double a_fMin){m_fMin = a_fMin;setScaleCount(7);}
 
+		public void setRealRange(double a_fMin, double a_fMax){m_fMin = a_fMin;m_fMax = a_fMax;setScaleCount(7);}
+
         public void setScaleCount(int a_nCount) {
 			if (m_bNamedDist) return;
 			//swap min and max if necessary

@@ -178,10 +178,7 @@ namespace IXRIRIO.CommonTools2
 				yFields[i].Increment = m_fDeltaY > 0 ? (decimal)m_fDeltaY : 1;
 				yFields[i].DecimalPlaces = decimalsOf(m_fDeltaY);
 			}
-			m_ctrlMinXNumericUpDown.Value = clamp(m_XAxe.realMin, m_ctrlMinXNumericUpDown);
-			m_ctrlMaxXNumericUpDown.Value = clamp(m_XAxe.realMax, m_ctrlMaxXNumericUpDown);
-			m_ctrlMinYNumericUpDown.Value = clamp(m_YAxe.realMin, m_ctrlMinYNumericUpDown);
-			m_ctrlMaxYNumericUpDown.Value = clamp(m_YAxe.realMax, m_ctrlMaxYNumericUpDown);
+			showRanges();
 			m_ctrlMinXNumericUpDown.Enabled = (m_EditRanges & TEditRanges.EditMinX) == TEditRanges.EditMinX;
 			m_ctrlMaxXNumericUpDown.Enabled = (m_EditRanges & TEditRanges.EditMaxX) == TEditRanges.EditMaxX;
 			m_ctrlMinYNumericUpDown.Enabled = (m_EditRanges & TEditRanges.EditMinY) == TEditRanges.EditMinY;
@@ -271,20 +268,26 @@ namespace IXRIRIO.CommonTools2
 			fillList(Math.Min(nIndex, m_GraphData.Count - 1));
 		}
 
+		/// <summary>The axes' ranges into the range fields.</summary>
+		private void showRanges()
+		{
+			m_ctrlMinXNumericUpDown.Value = clamp(m_XAxe.realMin, m_ctrlMinXNumericUpDown);
+			m_ctrlMaxXNumericUpDown.Value = clamp(m_XAxe.realMax, m_ctrlMaxXNumericUpDown);
+			m_ctrlMinYNumericUpDown.Value = clamp(m_YAxe.realMin, m_ctrlMinYNumericUpDown);
+			m_ctrlMaxYNumericUpDown.Value = clamp(m_YAxe.realMax, m_ctrlMaxYNumericUpDown);
+		}
+
 		private void m_ctrlRangeNumericUpDown_ValueChanged(object sender, EventArgs e)
 		{
 			if (m_bLoading)
 				return;
 			// a range whose minimum is not below its maximum is refused: the fields go back to the axe
 			if (m_ctrlMinXNumericUpDown.Value < m_ctrlMaxXNumericUpDown.Value)
-				CGraphView.setRange(m_XAxe, (double)m_ctrlMinXNumericUpDown.Value, (double)m_ctrlMaxXNumericUpDown.Value);
+				m_XAxe.setRealRange((double)m_ctrlMinXNumericUpDown.Value, (double)m_ctrlMaxXNumericUpDown.Value);
 			if (m_ctrlMinYNumericUpDown.Value < m_ctrlMaxYNumericUpDown.Value)
-				CGraphView.setRange(m_YAxe, (double)m_ctrlMinYNumericUpDown.Value, (double)m_ctrlMaxYNumericUpDown.Value);
+				m_YAxe.setRealRange((double)m_ctrlMinYNumericUpDown.Value, (double)m_ctrlMaxYNumericUpDown.Value);
 			m_bLoading = true;
-			m_ctrlMinXNumericUpDown.Value = clamp(m_XAxe.realMin, m_ctrlMinXNumericUpDown);
-			m_ctrlMaxXNumericUpDown.Value = clamp(m_XAxe.realMax, m_ctrlMaxXNumericUpDown);
-			m_ctrlMinYNumericUpDown.Value = clamp(m_YAxe.realMin, m_ctrlMinYNumericUpDown);
-			m_ctrlMaxYNumericUpDown.Value = clamp(m_YAxe.realMax, m_ctrlMaxYNumericUpDown);
+			showRanges();
 			m_bLoading = false;
 			loadPoint();
 			m_ctrlGraphPanel.Invalidate();

@@ -69,22 +69,7 @@ namespace IXRIRIO.Drawing
 				fMax = Math.Max(fMax, f);
 			}
 			if (a_Axe.segmentNames == null && fMin < fMax)
-				setRange(a_Axe, fMin, fMax);
-		}
-
-		/// <summary>Sets both ends of an axe's range in the order that never passes min over max.</summary>
-		internal static void setRange(CAxe a_Axe, double a_fMin, double a_fMax)
-		{
-			if (a_fMin >= a_Axe.realMax)
-			{
-				a_Axe.setRealMax(a_fMax);
-				a_Axe.setRealMin(a_fMin);
-			}
-			else
-			{
-				a_Axe.setRealMin(a_fMin);
-				a_Axe.setRealMax(a_fMax);
-			}
+				a_Axe.setRealRange(fMin, fMax);
 		}
 
 		private static float map(double a_fValue, CAxe a_Axe, float a_fStart, float a_fLength)
