@@ -249,8 +249,6 @@ namespace IXRIRIO.ProductAuthorization
 				MessageBox.Show(CProductAuthorizationManager.rm.getString("strWrongActivationCode"), 
 								CProductAuthorizationManager.rm.getString("strError"),
 								MessageBoxButtons.OK, MessageBoxIcon.Error);
-				// None keeps the form open, so the user can retype the code.
-				this.DialogResult=DialogResult.None;
 			}
 		}
 

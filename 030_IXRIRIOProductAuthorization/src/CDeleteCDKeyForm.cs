@@ -188,8 +188,6 @@ namespace IXRIRIO.ProductAuthorization
 			}
 			catch (CIllegalDeleteCodeException)
 			{
-				// prevent closing the form
-				this.DialogResult=DialogResult.None;
 				// tell the user about it
 				MessageBox.Show(CProductAuthorizationManager.rm.getString("strIllegalDeleteCode"),
 					CProductAuthorizationManager.rm.getString("strError"),

@@ -267,7 +267,6 @@ namespace IXRIRIO.ProductAuthorization
 				MessageBox.Show("Ungültiger CD-Key", "Fehler",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Hand);
-				DialogResult = DialogResult.None;
 				return;
 			}
 
@@ -582,7 +581,6 @@ namespace IXRIRIO.ProductAuthorization
 					CProductAuthorizationManager.rm.getString("strError"),
 					MessageBoxButtons.OK, 
 					MessageBoxIcon.Hand);
-				DialogResult = DialogResult.None;
 				m_CDKey = null;
 			}
 		}

@@ -207,8 +207,6 @@ namespace IXRIRIO.Zenvitec373X_CS
 				strMessageText = strMessageText.Replace("$VALUEMIN$" , m_nMin.ToString() );
 				strMessageText = strMessageText.Replace("$VALUEMAX$" , m_nMax.ToString() );
 				MessageBox.Show(strMessageText, m_strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning );
-				// The form stays open for correction: only a code within the bounds sets its result.
-				DialogResult = DialogResult.None;
                 return;
 			}
 			long nValue;
@@ -223,7 +221,6 @@ namespace IXRIRIO.Zenvitec373X_CS
 				String strMessageText = ((BaseResourceManager.CBaseLanguageResourceManager)m_rm).getString( "strOutOfRangeMin" );
 				strMessageText = strMessageText.Replace("$VALUEMIN$" , m_nMin.ToString() );
 				MessageBox.Show(strMessageText, m_strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning );
-				DialogResult = DialogResult.None;
                 return;
 			}
 			if( nValue > m_nMax )
@@ -231,7 +228,6 @@ namespace IXRIRIO.Zenvitec373X_CS
 				String strMessageText = ((BaseResourceManager.CBaseLanguageResourceManager)m_rm).getString( "strOutOfRangeMax" );
 				strMessageText = strMessageText.Replace("$VALUEMAX$" , m_nMax.ToString() );
 				MessageBox.Show(strMessageText, m_strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning );
-				DialogResult = DialogResult.None;
                 return;
 			}
 			DialogResult = DialogResult.OK;
