@@ -127,11 +127,17 @@ namespace AxWeltaVik
         public short xPackedASCIILen { get; set; }
         public short xStringLen { get; set; }
 
-        private int response(int a_nOffset, int a_nBytes)
+        // a big-endian number; bytes past the end count as 0
+        private static int bigEndian(byte[] a_data, int a_nOffset, int a_nBytes)
         {
             int nValue = 0;
-            for (int i = a_nOffset; i < a_nOffset + a_nBytes; i++) nValue = (nValue << 8) | (i < m_response.Length ? m_response[i] : 0);
+            for (int i = a_nOffset; i < a_nOffset + a_nBytes; i++) nValue = (nValue << 8) | (i < a_data.Length ? a_data[i] : 0);
             return nValue;
+        }
+
+        private int response(int a_nOffset, int a_nBytes)
+        {
+            return bigEndian(m_response, a_nOffset, a_nBytes);
         }
 
         private void request(int a_nValue, int a_nBytes)
@@ -165,13 +171,15 @@ namespace AxWeltaVik
         public string xUnitString { get { return unit(response(xOffset, 1)); } }
 
         // ---- parsed responses of the universal commands ----
-        private int parsed(int a_nCommand, int a_nOffset, int a_nBytes)
+        private byte[] parsedData(int a_nCommand)
         {
             byte[] data;
-            m_parsed.TryGetValue(a_nCommand, out data);
-            int nValue = 0;
-            for (int i = a_nOffset; i < a_nOffset + a_nBytes; i++) nValue = (nValue << 8) | (data != null && i < data.Length ? data[i] : 0);
-            return nValue;
+            return m_parsed.TryGetValue(a_nCommand, out data) ? data : new byte[0];
+        }
+
+        private int parsed(int a_nCommand, int a_nOffset, int a_nBytes)
+        {
+            return bigEndian(parsedData(a_nCommand), a_nOffset, a_nBytes);
         }
 
         private float parsedFloat(int a_nCommand, int a_nOffset)
@@ -181,9 +189,7 @@ namespace AxWeltaVik
 
         private string parsedText(int a_nCommand, int a_nOffset, int a_nBytes)
         {
-            byte[] data;
-            m_parsed.TryGetValue(a_nCommand, out data);
-            return CHartDevice.unpack(data ?? new byte[0], a_nOffset, a_nBytes);
+            return CHartDevice.unpack(parsedData(a_nCommand), a_nOffset, a_nBytes);
         }
 
         private static string unit(int a_nCode)

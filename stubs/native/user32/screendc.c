@@ -1,16 +1,9 @@
 /* Stand-in for user32.dll (Windows): GetDC/ReleaseDC of the whole screen (hWnd NULL). The screen's
    DC is a connection to the X display the process shows its windows on ($DISPLAY), which the gdi32
    stand-in's BitBlt copies from. */
-#include <dlfcn.h>
 #include <stddef.h>
 
-static void *x11(const char *name)
-{
-    static void *lib;
-    if (lib == NULL && (lib = dlopen("libX11.so.6", RTLD_NOW)) == NULL)
-        return NULL;
-    return dlsym(lib, name);
-}
+void *x11(const char *name); /* window.c */
 
 void *GetDC(void *hWnd)
 {

@@ -57,7 +57,8 @@ typedef union {
 static pthread_mutex_t s_lock = PTHREAD_MUTEX_INITIALIZER;
 static void *s_display;
 
-static void *x11(const char *name)
+/* a function of libX11, which is loaded on first use (also for screendc.c) */
+void *x11(const char *name)
 {
     static void *lib;
     if (lib == NULL && (lib = dlopen("libX11.so.6", RTLD_NOW)) == NULL)
