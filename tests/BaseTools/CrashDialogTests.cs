@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using IXRIRIO.BaseTools;
 using Xunit;
@@ -87,7 +86,7 @@ namespace IXRIRIO.Tests.BaseTools
         // the mail thread shows the MAPI error in a message box
         Form box = null;
         Assert.True(WinFormsPump.until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, 10000));
-        string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+        string text = ProductAuthorization.CDialogScript.messageText(box);
         box.BeginInvoke((MethodInvoker)box.Close);
         Assert.Equal("No e-mail client is installed [0x80004005]", text);
         WinFormsPump.until(() => !Application.OpenForms.Cast<Form>().Contains(box), 5000);

@@ -68,7 +68,7 @@ namespace IXRIRIO.Tests.Chat
 
     public static Control control(Form a_form, string a_strName)
     {
-      return a_form.Controls.Find(a_strName, true).Single();
+      return ProductAuthorization.CDialogScript.control(a_form, a_strName);
     }
 
     /// <summary>Calls a protected Control.OnXxx with its event arguments (a mouse, as the window system would).</summary>

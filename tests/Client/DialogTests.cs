@@ -11,16 +11,6 @@ namespace IXRIRIO.Tests.Client
 {
   public class DialogTests
   {
-    /// <summary>Closes the message box that opens next and returns its text.</summary>
-    static string closeMessageBox(PluginCall a_call)
-    {
-      Form box = PluginCall.waitFor("MessageBoxForm");
-      string text = CDialogScript.messageText(box);
-      a_call.on(box, f => f.DialogResult = DialogResult.OK);
-      ServerProcess.WaitFor(() => !box.Visible, 5000);
-      return text;
-    }
-
     [Fact]
     public void ServerAndPortDialogsRefuseAWrongPortAndHandTheirInputToThePlugin()
     {
@@ -33,7 +23,7 @@ namespace IXRIRIO.Tests.Client
       {
         Form form = PluginCall.waitFor("CServerForm");
         DemoPluginTests.chooseServer(call, form, "70000");
-        Assert.Equal("Please enter a port between 1 and 65535.", closeMessageBox(call));
+        Assert.Equal("Please enter a port between 1 and 65535.", call.closeMessageBox());
         // Windows keeps the dialog open for another try; Mono has closed it already with the OK button's result
         if (form.Visible)
           call.on(form, f => ((Button)PluginCall.control(f, "m_ctrlCancelButton")).PerformClick());
@@ -53,7 +43,7 @@ namespace IXRIRIO.Tests.Client
           PluginCall.control(f, "m_ctrlCOMComboBox").Text = "COM999";
           ((Button)PluginCall.control(f, "m_ctrlOKButton")).PerformClick();
         });
-        Assert.Equal("Bitte geben sie eine gültige Verbindung an.", closeMessageBox(call));
+        Assert.Equal("Bitte geben sie eine gültige Verbindung an.", call.closeMessageBox());
         if (form.Visible)
           call.on(form, f => ((Button)PluginCall.control(f, "m_ctrlCancelButton")).PerformClick());
         call.end();

@@ -46,6 +46,16 @@ namespace IXRIRIO.Tests.Client
       a_form.BeginInvoke((MethodInvoker)(() => { try { a_step(a_form); } catch (Exception ex) { m_error = m_error ?? ex; } }));
     }
 
+    /// <summary>Closes the message box that opens next and returns its text.</summary>
+    public string closeMessageBox()
+    {
+      Form box = waitFor("MessageBoxForm");
+      string text = ProductAuthorization.CDialogScript.messageText(box);
+      on(box, f => f.DialogResult = DialogResult.OK);
+      ServerProcess.WaitFor(() => !box.Visible, 5000);
+      return text;
+    }
+
     public static Control control(Form a_form, string a_strName)
     {
       return ProductAuthorization.CDialogScript.control(a_form, a_strName);

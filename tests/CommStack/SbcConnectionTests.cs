@@ -1,8 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Threading.Tasks;
 using IXRIRIO.BaseInterfaces;
 using IXRIRIO.CommunicationTools;
@@ -23,19 +19,11 @@ namespace IXRIRIO.Tests.CommStack
 
     public SbcConnection(int a_nProtocol)
     {
-      TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-      probe.Start();
-      int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-      probe.Stop();
+      int port = Server.ServerProcess.FreePort();
 
       server.startServer(port, true, "test server");
       Task<IfSbc> client = Task.Run(() => CGenericClient.connectToServer("127.0.0.1", port, a_nProtocol, 5000, false, "test client"));
-      Stopwatch sw = Stopwatch.StartNew();
-      while (serverSbc.sbc == null && sw.ElapsedMilliseconds < 10000)
-      {
-        serverSbc.sbc = server.getServerConnection(false);
-        Thread.Sleep(20);
-      }
+      Server.ServerProcess.WaitFor(() => (serverSbc.sbc = server.getServerConnection(false)) != null, 10000);
       Assert.True(client.Wait(10000), "client did not connect");
       clientSbc.sbc = client.Result;
       Assert.NotNull(serverSbc.sbc);

@@ -86,10 +86,7 @@ namespace IXRIRIO.Tests.CommonTools2
       {
         Form dialog = PluginCall.waitFor("CEditTimeSpanDlg");
         call.on(dialog, f => { ((NumericUpDown)control(f, "m_ctrlDaysNumericUpDown")).Value = 2; ok(f); });
-        Form box = PluginCall.waitFor("MessageBoxForm");
-        Assert.Equal("The time span must be at most 1.00:00:00.", CDialogScript.messageText(box));
-        call.on(box, f => f.DialogResult = DialogResult.OK);
-        IXRIRIO.Tests.Server.ServerProcess.WaitFor(() => !box.Visible, 5000);
+        Assert.Equal("The time span must be at most 1.00:00:00.", call.closeMessageBox());
         // Windows keeps the dialog open for another try; Mono has closed it already with the OK button's result
         if (dialog.Visible)
           call.on(dialog, f => ((Button)control(f, "m_ctrlCancelButton")).PerformClick());

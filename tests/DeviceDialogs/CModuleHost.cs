@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Net.Sockets;
-using System.Windows.Forms;
 using IXRIRIO.DeviceModule;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.SdcSSPGUI_CS;
 using IXRIRIO.Tests.Server;
 using SSPDevice;
+using Xunit;
 
 namespace IXRIRIO.Tests.DeviceDialogs
 {
@@ -29,15 +27,19 @@ namespace IXRIRIO.Tests.DeviceDialogs
 			return l_module;
 		}
 
-		/// <summary>
-		/// The name under which the host finds a module beside its program (out/): dispatchFunction
-		/// loads it from Application.StartupPath, which for this test process is the test host's
-		/// folder, so the name leads from there to out/.
-		/// </summary>
+		/// <summary>The name under which the host finds a module beside its program (out/).</summary>
 		public static string module(string a_strAssembly)
 		{
-			int l_nDepth = Application.StartupPath.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries).Length;
-			return string.Concat(Enumerable.Repeat("../", l_nDepth)) + Path.Combine(ServerProcess.OutDir, a_strAssembly).TrimStart('/');
+			return SIF.SifHost.ModulePath + a_strAssembly;
+		}
+
+		public static string read(ISdcCOMInterface a_sdc, string a_strItem)
+		{
+			string l_strData;
+			byte l_nResult;
+			a_sdc.readItem(a_strItem, out l_strData, out l_nResult);
+			Assert.Equal(0, l_nResult & 1);
+			return l_strData;
 		}
 
 		/// <summary>The SSP plug-in connected through the server to the device behind the emulator connection.</summary>

@@ -34,20 +34,6 @@ namespace IXRIRIO.Tests.DeviceDialogs
 			};
 		}
 
-		static string read(ISdcCOMInterface a_sdc, string a_strItem)
-		{
-			string l_strData;
-			byte l_nResult;
-			a_sdc.readItem(a_strItem, out l_strData, out l_nResult);
-			Assert.Equal(0, l_nResult & 1);
-			return l_strData;
-		}
-
-		static Action<Form> answer(string a_strText, DialogResult a_result)
-		{
-			return f => { Assert.Equal(a_strText, CDialogScript.messageText(f)); f.DialogResult = a_result; };
-		}
-
 		static void write(Form a_dlg, string a_strValue)
 		{
 			CDialogScript.control(a_dlg, "m_ctrlValue").Text = a_strValue;
@@ -66,9 +52,9 @@ namespace IXRIRIO.Tests.DeviceDialogs
 				int l_nResult = -1;
 				CDialogScript.run(() => l_nResult = l_module.dispatchFunction(CModuleHost.module(MODULE), "ModifyFinalValue", new[] { "0", "100" }, new uint[2],
 					IntPtr.Zero, 0, 0, 0, 0, (int)FunctionTypes.ValueFunction),
-					answer("The device will be switched to manual mode. Continue?", DialogResult.OK),
+					CDialogScript.answer("The device will be switched to manual mode. Continue?", DialogResult.OK),
 					f => write(f, "100.5"),
-					answer("Enter a value from 0 to 100.", DialogResult.OK),
+					CDialogScript.answer("Enter a value from 0 to 100.", DialogResult.OK),
 					f =>
 					{
 						Label l_position = (Label)CDialogScript.control(f, "m_ctrlValueCur");
@@ -78,9 +64,9 @@ namespace IXRIRIO.Tests.DeviceDialogs
 						((Button)CDialogScript.control(f, "m_ctrlCloseButton")).PerformClick();
 					},
 					// staying in manual mode
-					answer("Switch the device back to automatic mode?", DialogResult.Cancel));
+					CDialogScript.answer("Switch the device back to automatic mode?", DialogResult.Cancel));
 				Assert.Equal(1, l_nResult);
-				Assert.Equal(new[] { "8", "42.5", "208", "0" }, new[] { read(l_sdc, "60520"), read(l_sdc, "61720"), read(l_sdc, "61311"), read(l_sdc, "61312") });
+				Assert.Equal(new[] { "8", "42.5", "208", "0" }, new[] { CModuleHost.read(l_sdc, "60520"), CModuleHost.read(l_sdc, "61720"), CModuleHost.read(l_sdc, "61311"), CModuleHost.read(l_sdc, "61312") });
 				l_sdc.disconnectFromServer();
 			}
 		}
@@ -97,9 +83,9 @@ namespace IXRIRIO.Tests.DeviceDialogs
 				int l_nResult = -1;
 				CDialogScript.run(() => l_nResult = l_module.dispatchFunction(CModuleHost.module(MODULE), "ModifyFinalValue", new[] { "0", "100" }, new uint[2],
 					IntPtr.Zero, 0, 0, 0, 0, (int)FunctionTypes.ValueFunction),
-					answer("The device does not allow manual mode now.", DialogResult.OK));
+					CDialogScript.answer("The device does not allow manual mode now.", DialogResult.OK));
 				Assert.Equal(0, l_nResult);
-				Assert.Equal("16", read(l_sdc, "60520"));
+				Assert.Equal("16", CModuleHost.read(l_sdc, "60520"));
 				l_sdc.disconnectFromServer();
 			}
 		}

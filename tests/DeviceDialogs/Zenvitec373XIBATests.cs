@@ -22,20 +22,6 @@ namespace IXRIRIO.Tests.DeviceDialogs
 	{
 		const ushort TYPE = 3730;
 
-		static string read(ISdcCOMInterface a_sdc, string a_strItem)
-		{
-			string l_strData;
-			byte l_nResult;
-			a_sdc.readItem(a_strItem, out l_strData, out l_nResult);
-			Assert.Equal(0, l_nResult & 1);
-			return l_strData;
-		}
-
-		static Action<Form> answer(string a_strText)
-		{
-			return f => { Assert.Equal(a_strText, CDialogScript.messageText(f)); f.DialogResult = DialogResult.OK; };
-		}
-
 		[Fact]
 		public void WizardWalksItsPagesShowsTheSummaryAndInitializesThePositioner()
 		{
@@ -71,7 +57,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 						l_next = (Button)CDialogScript.control(f, "NextButton");
 						l_next.PerformClick();
 					},
-					answer("The positioner has not been reset. Earlier settings stay in force."),
+					CDialogScript.answer("The positioner has not been reset. Earlier settings stay in force."),
 					f =>
 					{
 						// the reading direction read from the device
@@ -98,7 +84,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 						((CheckBox)CDialogScript.control(f, "m_ctrlApplyValuesCheckBox")).Checked = true;
 						l_next.PerformClick();
 					},
-					answer("The valve will move during the initialization. Start it now?"),
+					CDialogScript.answer("The valve will move during the initialization. Start it now?"),
 					// the wizard again, while the initialization starts
 					f => { });
 				Assert.Equal(new[] {
@@ -115,7 +101,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 
 				// what the wizard wrote to the device: manual mode after the actuator error, the configuration
 				Assert.Equal(new[] { "5", "0", "0", "0", "3", "0", "1" },
-					new[] { "293", "181", "30", "30334", "342", "30159", "180" }.Select(item => read(l_sdc, item)));
+					new[] { "293", "181", "30", "30334", "342", "30159", "180" }.Select(item => CModuleHost.read(l_sdc, item)));
 				l_sdc.disconnectFromServer();
 			}
 		}

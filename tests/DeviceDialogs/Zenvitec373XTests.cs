@@ -25,11 +25,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 				CDialogScript.control(f, "m_ctrlValue").Text = code;
 				((Button)CDialogScript.control(f, "m_ctrlOKButton")).PerformClick();
 			};
-			Func<string, Action<Form>> message = text => f =>
-			{
-				Assert.Equal(text, CDialogScript.messageText(f));
-				f.DialogResult = DialogResult.OK;
-			};
+			Func<string, Action<Form>> message = text => CDialogScript.answer(text);
 			CDialogScript.run(() =>
 			{
 				l_dlg = new CEditPasswordDlg("eng", null, null, new CApplicationTitle(CModuleHost.TITLE));
@@ -60,7 +56,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 			int l_nResult = -1;
 			CDialogScript.run(() => l_nResult = l_module.dispatchFunction(CModuleHost.module("IXRIRIO.Zenvitec373X_CS.dll"), "enableDiag", l_values, new uint[l_values.Length],
 				IntPtr.Zero, 0, 0, 0, 0, (int)FunctionTypes.Device),
-				f => { Assert.Equal(a_strMessage, CDialogScript.messageText(f)); f.DialogResult = DialogResult.OK; });
+				CDialogScript.answer(a_strMessage));
 			Assert.Equal(0, l_nResult);
 		}
 	}

@@ -71,15 +71,6 @@ namespace IXRIRIO.Tests.DeviceDialogs
 			Assert.Equal(new[] { a_strNew, a_strNew, a_strLab }, l_values);
 		}
 
-		static string read(ISdcCOMInterface a_sdc, string a_strItem)
-		{
-			string l_strData;
-			byte l_nResult;
-			a_sdc.readItem(a_strItem, out l_strData, out l_nResult);
-			Assert.Equal(0, l_nResult & 1);
-			return l_strData;
-		}
-
 		[Theory]
 		[InlineData(200, "702", "1", "23.5")]
 		[InlineData(100, "241", "4", "235.0")]
@@ -123,23 +114,23 @@ namespace IXRIRIO.Tests.DeviceDialogs
 					Assert.True(l_next.Enabled);
 					l_next.PerformClick();
 					Assert.True(shown("m_ctrlPage2Message"), "retracted");
-					Assert.Equal("1", read(l_sdc, "269"));
+					Assert.Equal("1", CModuleHost.read(l_sdc, "269"));
 					// output switching test
 					l_next.PerformClick();
 					((CheckBox)CDialogScript.control(f, "m_ctrlCheckBoxOperationLED")).Checked = true;
-					Assert.True(WinFormsPump.until(() => read(l_sdc, a_strOutput) == a_strOn, 10000), "output on");
+					Assert.True(WinFormsPump.until(() => CModuleHost.read(l_sdc, a_strOutput) == a_strOn, 10000), "output on");
 					Assert.True(CDialogScript.control(f, "m_ctrlPage3PictureDeviceYellow").Visible);
 					// live reading: the sensors in turn, the second one out of range
 					l_next.PerformClick();
 					Assert.True(WinFormsPump.until(() => CDialogScript.control(f, "m_ctrlValueSensor4").Text != "---", 10000), "sensors");
 					Assert.Equal(a_strSensor1, CDialogScript.control(f, "m_ctrlValueSensor1").Text);
 					Assert.Equal(System.Drawing.Color.Red, CDialogScript.control(f, "m_ctrlPanelSensor2").BackColor);
-					Assert.Equal("0", read(l_sdc, a_strOutput));
+					Assert.Equal("0", CModuleHost.read(l_sdc, a_strOutput));
 					l_next.PerformClick();
 					l_next.PerformClick();
 				});
 				Assert.Equal(DialogResult.OK, l_result);
-				Assert.Equal("0", read(l_sdc, "269"));
+				Assert.Equal("0", CModuleHost.read(l_sdc, "269"));
 				l_sdc.disconnectFromServer();
 			}
 		}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace IXRIRIO.Tests.ProductAuthorization
 {
@@ -67,6 +68,12 @@ namespace IXRIRIO.Tests.ProductAuthorization
 		{
 			FieldInfo l_field = a_form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 			return l_field == null ? null : (string)l_field.GetValue(a_form);
+		}
+
+		/// <summary>A step that checks a MessageBox's text and answers it.</summary>
+		public static Action<Form> answer(string a_strText, DialogResult a_result = DialogResult.OK)
+		{
+			return f => { Assert.Equal(a_strText, messageText(f)); f.DialogResult = a_result; };
 		}
 
 		public static Control control(Form a_form, string a_strName)

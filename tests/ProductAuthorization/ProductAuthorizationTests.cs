@@ -52,11 +52,7 @@ namespace IXRIRIO.Tests.ProductAuthorization
 
 		private static string text(string a_strId) => CProductAuthorizationManager.rm.getString(a_strId);
 
-		private static Action<Form> message(string a_strId, DialogResult a_answer) => f =>
-		{
-			Assert.Equal(text(a_strId), CDialogScript.messageText(f));
-			f.DialogResult = a_answer;
-		};
+		private static Action<Form> message(string a_strId, DialogResult a_answer) => CDialogScript.answer(text(a_strId), a_answer);
 
 		private static Action<Form> click(string a_strButton) => f => ((Button)CDialogScript.control(f, a_strButton)).PerformClick();
 
