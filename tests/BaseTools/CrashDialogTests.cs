@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using IXRIRIO.BaseTools;
+using IXRIRIO.Tests.Client;
 using Xunit;
 
 namespace IXRIRIO.Tests.BaseTools
@@ -85,11 +86,11 @@ namespace IXRIRIO.Tests.BaseTools
 
         // the mail thread shows the MAPI error in a message box
         Form box = null;
-        Assert.True(WinFormsPump.until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, 10000));
+        Assert.True(WinFormsPump.until(() => (box = PluginCall.open().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, 10000));
         string text = ProductAuthorization.CDialogScript.messageText(box);
         box.BeginInvoke((MethodInvoker)box.Close);
         Assert.Equal("No e-mail client is installed [0x80004005]", text);
-        WinFormsPump.until(() => !Application.OpenForms.Cast<Form>().Contains(box), 5000);
+        WinFormsPump.until(() => !PluginCall.open().Contains(box), 5000);
         form.Close();
       }
       foreach (string file in Directory.GetFiles(home, "Crash_*.txt").Except(before))

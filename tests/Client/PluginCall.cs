@@ -34,10 +34,12 @@ namespace IXRIRIO.Tests.Client
       return found;
     }
 
-    static Form[] open()
+    /// <summary>The open forms, read again while a dialog thread changes the list.</summary>
+    internal static Form[] open()
     {
-      try { return Application.OpenForms.Cast<Form>().ToArray(); }
-      catch (InvalidOperationException) { return new Form[0]; } // changed meanwhile by a dialog thread
+      while (true)
+        try { return Application.OpenForms.Cast<Form>().ToArray(); }
+        catch (InvalidOperationException) { }
     }
 
     /// <summary>Does the step on the form's thread without waiting (it may open a modal box).</summary>

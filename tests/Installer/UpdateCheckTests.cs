@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using IXRIRIO.SIT;
 using Microsoft.Win32;
 using UpdateServer;
+using IXRIRIO.Tests.Client;
 using Xunit;
 
 namespace IXRIRIO.Tests.Installer
@@ -62,7 +63,7 @@ namespace IXRIRIO.Tests.Installer
       for (int i = 0; i < 300 && dialog == null; ++i)
       {
         Thread.Sleep(100);
-        dialog = Application.OpenForms.OfType<CUpdateAvailableDialog>().FirstOrDefault(d => d.IsHandleCreated);
+        dialog = PluginCall.open().OfType<CUpdateAvailableDialog>().FirstOrDefault(d => d.IsHandleCreated);
       }
       Assert.NotNull(dialog);
       Assert.Equal(1, m_server.requests);

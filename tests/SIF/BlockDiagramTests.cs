@@ -5,6 +5,7 @@ using IXRIRIO.DeviceModule;
 using IXRIRIO.Examples.DeviceModuleHost;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.Tests.Server;
+using IXRIRIO.Tests.Client;
 using Xunit;
 
 namespace IXRIRIO.Tests.SIF
@@ -85,7 +86,7 @@ namespace IXRIRIO.Tests.SIF
           string edited = (double.Parse(before[1], CultureInfo.InvariantCulture) + 1.5).ToString("0.0", CultureInfo.InvariantCulture);
           window.BeginInvoke((MethodInvoker)diagram.Controls.OfType<Button>().Single().PerformClick);
           Form dialog = null;
-          SifHost.waitFor(() => (dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Name == "CEditValueDlg" && f.Visible)) != null, 20000, "the edit dialog does not open");
+          SifHost.waitFor(() => (dialog = PluginCall.open().LastOrDefault(f => f.Name == "CEditValueDlg" && f.Visible)) != null, 20000, "the edit dialog does not open");
           dialog.BeginInvoke((MethodInvoker)(() =>
           {
             dialog.Controls["m_ctrlTextBox"].Text = edited;

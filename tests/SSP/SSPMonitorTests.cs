@@ -8,6 +8,7 @@ using IXRIRIO.SdcProtocolAdapter_CS;
 using IXRIRIO.Tests.Server;
 using IXRIRIO.TurboDataSet;
 using Microsoft.Win32;
+using IXRIRIO.Tests.Client;
 using Xunit;
 
 namespace IXRIRIO.Tests.SSP
@@ -65,7 +66,7 @@ namespace IXRIRIO.Tests.SSP
 
     static T onFormThread<T>(string a_strForm, Func<Form, T> a_read)
     {
-      Form form = Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == a_strForm);
+      Form form = PluginCall.open().First(f => f.GetType().Name == a_strForm);
       return (T)form.Invoke(new Func<T>(() => a_read(form)));
     }
 
@@ -129,7 +130,7 @@ namespace IXRIRIO.Tests.SSP
       {
         ((IDisposable)module).Dispose();
       }
-      Assert.True(ServerProcess.WaitFor(() => !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Namespace == "IXRIRIO.SSPSCM_CS"), 10000), "windows closed");
+      Assert.True(ServerProcess.WaitFor(() => !PluginCall.open().Any(f => f.GetType().Namespace == "IXRIRIO.SSPSCM_CS"), 10000), "windows closed");
     }
   }
 }
