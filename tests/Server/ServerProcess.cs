@@ -25,7 +25,7 @@ namespace IXRIRIO.Tests.Server
       string args = "\"" + Path.Combine(OutDir, "SCS_CS.exe") + "\" /multi /port:" + Port + " /httpport:" + HttpPort
         + " " + string.Join(" ", a_extraArgs);
       Process = Process.Start(new ProcessStartInfo("mono", args) { UseShellExecute = false, WorkingDirectory = OutDir });
-      if (!WaitFor(() => IsListening(Port), 30000))
+      if (!WaitFor(() => IsListening(Port), 60000))
       {
         Dispose();
         throw new TimeoutException("SCS_CS does not listen on " + Port);
