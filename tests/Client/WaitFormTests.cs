@@ -38,7 +38,9 @@ namespace IXRIRIO.Tests.Client
         {
           DemoPluginTests.chooseServer(call, PluginCall.waitFor("CServerForm"), ((IPEndPoint)relay.LocalEndpoint).Port.ToString());
           Form wait = PluginCall.waitFor("CWaitForm", 10000);
-          Assert.Equal("Connecting to the communication server ...", PluginCall.control(wait, "m_ctrlStateLabel").Text);
+          // the form's timer puts the phase's text into the label on its first tick
+          Control state = PluginCall.control(wait, "m_ctrlStateLabel");
+          Assert.True(ServerProcess.WaitFor(() => state.Text == "Connecting to the communication server ...", 5000), state.Text);
 
           // the animation's frames follow each other: the control is redrawn at its frame rate
           Control animation = PluginCall.control(wait, "m_ctrlAnimateControl");
