@@ -81,15 +81,7 @@ namespace IXRIRIO.Tests.HART
         pa.readGroupCyclicRegister("C");
         string[] changed = new string[0], values = new string[0];
         byte[] results;
-        // the device thread may be between items when the queue is read: gather until all four came
-        var first = new System.Collections.Generic.SortedDictionary<string, string>();
-        Assert.True(ServerProcess.WaitFor(() =>
-        {
-          pa.readGroupCyclicChanged("C", out changed, out values, out results);
-          for (int i = 0; i < changed.Length; ++i) first[changed[i]] = values[i];
-          return first.Count == 4;
-        }, 20000), "first cyclic read");
-        Assert.Equal(new[] { "100", "0", "1", "120" }, first.Values);
+        Assert.Equal(new[] { "100", "0", "1", "120" }, ServerProcess.CyclicValues(pa, "C", 4, 20000));
         Assert.Equal(0, write(pa, "static_variables.2", "10"));
         Assert.True(ServerProcess.WaitFor(() => { pa.readGroupCyclicChanged("C", out changed, out values, out results); return changed.Contains("static_variables.2"); }, 20000), "changed");
         Assert.Equal("10", values[System.Array.IndexOf(changed, "static_variables.2")]);

@@ -131,15 +131,7 @@ namespace IXRIRIO.Tests.SSP
         // cyclic reads
         pa.addItemListToGroup("C", new[] { "1", "3" });
         pa.readGroupCyclicRegister("C");
-        string[] changed;
-        var cyclicValues = new System.Collections.Generic.SortedDictionary<string, string>();
-        Assert.True(ServerProcess.WaitFor(() =>
-        {
-          pa.readGroupCyclicChanged("C", out changed, out values, out results);
-          for (int i = 0; i < changed.Length; i++) cyclicValues[changed[i]] = values[i];
-          return cyclicValues.Count == 2;
-        }, 10000), "cyclic read");
-        Assert.Equal(new[] { "258", "7.25" }, cyclicValues.Values);
+        Assert.Equal(new[] { "258", "7.25" }, ServerProcess.CyclicValues(pa, "C", 2, 10000));
         pa.readGroupCyclicUnregister("C");
 
         // the device function "load factory settings"

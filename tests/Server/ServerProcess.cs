@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -80,6 +82,24 @@ namespace IXRIRIO.Tests.Server
         }
       }
       return false;
+    }
+
+    /// <summary>
+    /// The cyclic group's values in the order of their item names, gathered over reads until all of its
+    /// items have come (the device thread may be between items when the queue is read) or the time is up.
+    /// </summary>
+    public static string[] CyclicValues(CSdcProtocolAdapter a_pa, string a_strGroup, int a_nItems, int a_nTimeoutMs)
+    {
+      SortedDictionary<string, string> values = new SortedDictionary<string, string>();
+      WaitFor(() =>
+      {
+        string[] changed, data;
+        byte[] results;
+        a_pa.readGroupCyclicChanged(a_strGroup, out changed, out data, out results);
+        for (int i = 0; i < changed.Length; i++) values[changed[i]] = data[i];
+        return values.Count == a_nItems;
+      }, a_nTimeoutMs);
+      return values.Values.ToArray();
     }
 
     public static bool WaitFor(Func<bool> a_condition, int a_nTimeoutMs)
