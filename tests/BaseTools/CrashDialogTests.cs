@@ -79,7 +79,9 @@ namespace IXRIRIO.Tests.BaseTools
           if (emailForm == null)
             return;
           sendTimer.Stop();
-          ((Button)emailForm.Controls["m_ctrlSendButton"]).PerformClick();
+          Button send = (Button)emailForm.Controls["m_ctrlSendButton"];
+          emailForm.ActiveControl = send;   // as a click takes the focus: the caret is freed before the mail thread draws (see ChatSession.request)
+          send.PerformClick();
         };
         sendTimer.Start();
         ((Button)form.Controls["m_ctrlEMailButton"]).PerformClick();

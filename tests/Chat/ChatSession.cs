@@ -41,6 +41,10 @@ namespace IXRIRIO.Tests.Chat
       Form dlg = null;
       ServerProcess.WaitFor(() => (dlg = forms("CChatASDlg").Except(before).FirstOrDefault()) != null, 10000);
       Assert(dlg != null, "no chat window for " + a_strUser);
+      // Mono has one text caret for the whole process, unguarded between UI threads: while one chat
+      // window's thread frees it, another's paint draws with it. The focus leaves the text box, as a
+      // click on Send would take it.
+      on(dlg, () => dlg.ActiveControl = control(dlg, "m_ctrlSendButton"));
       return dlg;
     }
 
@@ -88,13 +92,11 @@ namespace IXRIRIO.Tests.Chat
         on(dlg, () =>
         {
           Control[] all = descendants(dlg).ToArray();
-          if (a_strFile == null)
-          {
-            all.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
-            return;
-          }
-          all.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = a_strFile;
-          all.OfType<Button>().Single(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+          if (a_strFile != null)
+            all.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = a_strFile;
+          Button button = all.OfType<Button>().Single(b => a_strFile == null ? b.Text == "Cancel" : b.Text == "Open" || b.Text == "Save");
+          dlg.ActiveControl = button;   // the click's focus frees the caret on this thread (see request)
+          button.PerformClick();
         });
       }) { IsBackground = true }.Start();
     }
