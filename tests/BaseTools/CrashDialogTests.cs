@@ -79,9 +79,7 @@ namespace IXRIRIO.Tests.BaseTools
           if (emailForm == null)
             return;
           sendTimer.Stop();
-          Button send = (Button)emailForm.Controls["m_ctrlSendButton"];
-          emailForm.ActiveControl = send;   // as a click takes the focus: the caret is freed before the mail thread draws (see ChatSession.request)
-          send.PerformClick();
+          PluginCall.click(emailForm, (Button)emailForm.Controls["m_ctrlSendButton"]);
         };
         sendTimer.Start();
         ((Button)form.Controls["m_ctrlEMailButton"]).PerformClick();

@@ -41,17 +41,14 @@ namespace IXRIRIO.Tests.Chat
       Form dlg = null;
       ServerProcess.WaitFor(() => (dlg = forms("CChatASDlg").Except(before).FirstOrDefault()) != null, 10000);
       Assert(dlg != null, "no chat window for " + a_strUser);
-      // Mono has one text caret for the whole process, unguarded between UI threads: while one chat
-      // window's thread frees it, another's paint draws with it. The focus leaves the text box, as a
-      // click on Send would take it.
+      // the focus leaves the text box, as a click on Send would take it (Mono's caret: PluginCall.click)
       on(dlg, () => dlg.ActiveControl = control(dlg, "m_ctrlSendButton"));
       return dlg;
     }
 
     public static Form[] forms(string a_strType)
     {
-      lock (Application.OpenForms)
-        return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == a_strType && !f.IsDisposed).ToArray();
+      return Client.PluginCall.open().Where(f => f.GetType().Name == a_strType && !f.IsDisposed).ToArray();
     }
 
     public static int windows()
@@ -94,9 +91,7 @@ namespace IXRIRIO.Tests.Chat
           Control[] all = descendants(dlg).ToArray();
           if (a_strFile != null)
             all.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = a_strFile;
-          Button button = all.OfType<Button>().Single(b => a_strFile == null ? b.Text == "Cancel" : b.Text == "Open" || b.Text == "Save");
-          dlg.ActiveControl = button;   // the click's focus frees the caret on this thread (see request)
-          button.PerformClick();
+          Client.PluginCall.click(dlg, all.OfType<Button>().Single(b => a_strFile == null ? b.Text == "Cancel" : b.Text == "Open" || b.Text == "Save"));
         });
       }) { IsBackground = true }.Start();
     }

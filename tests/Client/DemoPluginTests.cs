@@ -19,9 +19,7 @@ namespace IXRIRIO.Tests.Client
         ((RadioButton)PluginCall.control(f, "m_ctrlTCPIPRadioButton")).Checked = true;
         PluginCall.control(f, "m_ctrlServerAddressTextBox").Text = "127.0.0.1";
         PluginCall.control(f, "m_ctrlServerPortTextBox").Text = a_strPort;
-        Button ok = (Button)PluginCall.control(f, "m_ctrlOKButton");
-        f.ActiveControl = ok;   // as a click takes the focus: the caret is freed before the wait form's thread draws (see ChatSession.request)
-        ok.PerformClick();
+        PluginCall.click(f, (Button)PluginCall.control(f, "m_ctrlOKButton"));
       });
     }
 

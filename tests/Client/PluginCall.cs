@@ -34,12 +34,11 @@ namespace IXRIRIO.Tests.Client
       return found;
     }
 
-    /// <summary>The open forms, read again while a dialog thread changes the list.</summary>
+    /// <summary>The open forms, read under the lock that Mono adds and removes them under (dialog threads change the list).</summary>
     internal static Form[] open()
     {
-      while (true)
-        try { return Application.OpenForms.Cast<Form>().ToArray(); }
-        catch (InvalidOperationException) { }
+      lock (Application.OpenForms)
+        return Application.OpenForms.Cast<Form>().ToArray();
     }
 
     /// <summary>Does the step on the form's thread without waiting (it may open a modal box).</summary>
@@ -56,6 +55,17 @@ namespace IXRIRIO.Tests.Client
       on(box, f => f.DialogResult = DialogResult.OK);
       ServerProcess.WaitFor(() => !box.Visible, 5000);
       return text;
+    }
+
+    /// <summary>
+    /// Clicks the button on its form's thread, the focus first, as a click takes it. Mono has one text
+    /// caret for the whole process, unguarded between UI threads: a text box that keeps the focus frees
+    /// it later, while another thread's paint may draw with it.
+    /// </summary>
+    public static void click(Form a_form, Button a_button)
+    {
+      a_form.ActiveControl = a_button;
+      a_button.PerformClick();
     }
 
     public static Control control(Form a_form, string a_strName)
