@@ -1,7 +1,7 @@
 /*
  * The device-configuration host's part for the device modules (003), whose host program is native and
  * not here: it creates CBaseDeviceModule, sets the language, its title and the communication module
- * (the demo plug-in 006, connected to the server with DemoSCM), and then calls a module's function
+ * (the demo plug-in 006, connected to the server with DemoSCM, or the SSP plug-in 036), and then calls a module's function
  * through dispatchFunction or shows a module's view through the SIF_* calls. Where the host passes an
  * HDC, this passes the DC of a Graphics of a bitmap (saved as DeviceModuleHost.png); where the host
  * re-parents a view into its own window, that window is a Form of this example.
@@ -10,6 +10,8 @@
  *   MONO_IOMAP=all mono DeviceModuleHost.exe [/port:55000] [/lang:eng] sif <assembly> <SIF class> [value[=flags]]...
  *   MONO_IOMAP=all mono DeviceModuleHost.exe [/port:55000] [/lang:eng] wizard <version 100|200>
  * The last opens 056's function-test wizard, which nothing in the tree opens, with what the host gives a function.
+ * /ssp:EMULATOR<n>,<description>,<type> gives the module the SSP plug-in (036) on the device behind that
+ * emulator connection (stubs/SSPDevice) in place of the demo plug-in.
  * e.g.  ... call IXRIRIO.Zenvitec3730_4_CS_8.dll PreWriteCompare PreWriteCompare 3730-51 1
  */
 using System;
@@ -20,6 +22,7 @@ using System.Windows.Forms;
 using IXRIRIO.BRIRITIX;
 using IXRIRIO.DeviceModule;
 using IXRIRIO.SdcCOMInterface;
+using IXRIRIO.SdcSSPGUI_CS;
 using IXRIRIO.Zenvitec5757_7_CS;
 
 namespace IXRIRIO.Examples.DeviceModuleHost
@@ -30,24 +33,51 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 		public const int WM_UPDATE = 0x0400 + 1;
 		public const int WM_PRINT = 0x0400 + 2;
 
+		public const string TITLE = "DeviceModuleHost";
+
 		/// <summary>
-		/// the device module runtime as the host sets it up: language, title, and the demo plug-in
-		/// connected to the server on this machine and to its device
+		/// the device module runtime as the host sets it up: language, title, and the communication module
+		/// connected to the server on this machine and to its device (see connect)
 		/// </summary>
-		public static CBaseDeviceModule create(int a_nPort, string a_strLanguage, out ISdcCOMInterface a_sdc)
+		public static CBaseDeviceModule create(int a_nPort, string a_strLanguage, out ISdcCOMInterface a_sdc, string a_strSSP = null)
 		{
-			ISdcCOMInterface l_sdc = a_sdc = new CDEMOGUI_CS();
+			a_sdc = connect(a_nPort, a_strLanguage, a_strSSP);
+			return create(a_strLanguage, a_sdc);
+		}
+
+		/// <summary>the device module runtime with language, title and the communication module (none: offline)</summary>
+		public static CBaseDeviceModule create(string a_strLanguage, ISdcCOMInterface a_sdc)
+		{
+			CBaseDeviceModule l_module = new CBaseDeviceModule();
+			l_module.setLanguage(a_strLanguage);
+			l_module.setApplicationTitle(TITLE);
+			l_module.setCommunicationModule(a_sdc);
+			return l_module;
+		}
+
+		/// <summary>
+		/// the communication module connected to the server on this machine and to its device: the demo
+		/// plug-in (006) with DemoSCM, or with a_strSSP ("EMULATOR&lt;n&gt;,&lt;description&gt;,&lt;type&gt;") the SSP
+		/// plug-in (036) with that connection and the device parameters [description, 1, type, -1]
+		/// </summary>
+		public static ISdcCOMInterface connect(int a_nPort, string a_strLanguage, string a_strSSP)
+		{
+			ISdcCOMInterface l_sdc;
+			if (a_strSSP == null)
+				l_sdc = new CDEMOGUI_CS();
+			else
+			{
+				string[] l_ssp = a_strSSP.Split(',');
+				l_sdc = new CSdcSSPGUI_CS();
+				l_sdc.setConnection(l_ssp[0]);
+				l_sdc.setDeviceParams(new[] { l_ssp[1], "1", l_ssp[2], "-1" });
+			}
 			l_sdc.setLanguage(a_strLanguage);
 			l_sdc.setServerAddress("127.0.0.1");
 			l_sdc.setServerPort(a_nPort);
 			l_sdc.connectToServer(10000, 0, 0);
 			l_sdc.connectToDevice();
-
-			CBaseDeviceModule l_module = new CBaseDeviceModule();
-			l_module.setLanguage(a_strLanguage);
-			l_module.setApplicationTitle("DeviceModuleHost");
-			l_module.setCommunicationModule(l_sdc);
-			return l_module;
+			return l_sdc;
 		}
 
 		/// <summary>calls a module's function with the DC of a Graphics of the bitmap and the bitmap's area</summary>
@@ -156,11 +186,13 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 		{
 			int l_nPort = 55000;
 			string l_strLanguage = "eng";
+			string l_strSSP = null;
 			List<string> l_args = new List<string>();
 			foreach (string a in args)
 			{
 				if (a.StartsWith("/port:")) l_nPort = int.Parse(a.Substring(6));
 				else if (a.StartsWith("/lang:")) l_strLanguage = a.Substring(6);
+				else if (a.StartsWith("/ssp:")) l_strSSP = a.Substring(5);
 				else l_args.Add(a);
 			}
 			int l_nFirstValue = l_args.Count > 0 && l_args[0] == "call" ? 4 : l_args.Count > 0 && l_args[0] == "wizard" ? 2 : 3;
@@ -169,6 +201,7 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 				Console.WriteLine("DeviceModuleHost [/port:N] [/lang:eng] call <assembly> <method> <FunctionType> [value[=flags]]...");
 				Console.WriteLine("DeviceModuleHost [/port:N] [/lang:eng] sif <assembly> <SIF class> [value[=flags]]...");
 				Console.WriteLine("DeviceModuleHost [/port:N] [/lang:eng] wizard <version 100|200>");
+				Console.WriteLine("/ssp:EMULATOR<n>,<description>,<type>: the SSP plug-in on that device in place of the demo plug-in");
 				return 2;
 			}
 
@@ -185,7 +218,7 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 			}
 
 			ISdcCOMInterface l_sdc;
-			CBaseDeviceModule l_module = create(l_nPort, l_strLanguage, out l_sdc);
+			CBaseDeviceModule l_module = create(l_nPort, l_strLanguage, out l_sdc, l_strSSP);
 			if (l_args[0] == "call")
 			{
 				using (Bitmap l_bitmap = new Bitmap(400, 300))
@@ -201,7 +234,7 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 			else if (l_args[0] == "wizard")
 			{
 				using (CEasyCommunicationAdapter l_adapter = new CEasyCommunicationAdapter(l_sdc, l_strLanguage))
-				using (CWizardFunctionTest l_wizard = new CWizardFunctionTest(new CLanguage(l_strLanguage), l_adapter, new CApplicationTitle("DeviceModuleHost")))
+				using (CWizardFunctionTest l_wizard = new CWizardFunctionTest(new CLanguage(l_strLanguage), l_adapter, new CApplicationTitle(TITLE)))
 				{
 					l_wizard.nVersion = int.Parse(l_args[1]);
 					Console.WriteLine("function test: " + l_wizard.ShowDialog());
