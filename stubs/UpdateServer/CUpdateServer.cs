@@ -1,5 +1,6 @@
 // Stand-in for the update web server that the SIT online update check (039 COnlineUpdateCheck)
-// downloads its version table from: answers every GET with one file, on 127.0.0.1 at a free port.
+// downloads its version table from: answers every GET with one file, on 127.0.0.1 at the given or a free port.
+// Start: mono UpdateServer.exe <version table file> [port] (default a free port); it prints its URL.
 using System;
 using System.IO;
 using System.Net;
@@ -11,13 +12,14 @@ namespace UpdateServer
 {
   public class CUpdateServer : IDisposable
   {
-    private readonly TcpListener m_listener = new TcpListener(IPAddress.Loopback, 0);
+    private readonly TcpListener m_listener;
     private readonly string m_strFile;
     private int m_nRequests;
 
-    public CUpdateServer(string a_strFile)
+    public CUpdateServer(string a_strFile, int a_nPort = 0)
     {
       m_strFile = a_strFile;
+      m_listener = new TcpListener(IPAddress.Loopback, a_nPort);
       m_listener.Start();
       Thread thread = new Thread(serve);
       thread.IsBackground = true;
@@ -58,6 +60,13 @@ namespace UpdateServer
     public void Dispose()
     {
       m_listener.Stop();
+    }
+
+    public static void Main(string[] args)
+    {
+      CUpdateServer server = new CUpdateServer(args[0], args.Length > 1 ? int.Parse(args[1]) : 0);
+      Console.WriteLine("Update server stand-in on " + server.url);
+      Thread.Sleep(Timeout.Infinite);
     }
   }
 }
