@@ -1,69 +1,113 @@
 /*
  * The device-configuration host's part for the COM GUI components (034, 006, 036), whose host
- * program is not here: it creates the demo component directly (the host creates it by CLSID) and
- * calls what the host calls through ISdcCOMInterface: the server dialog, connect, write and read
- * an item, disconnect. Needs a running SCS_CS; in the dialog choose TCP/IP, 127.0.0.1 and the
- * server's port (other than 55000, which the dialog takes for the local server that it would
- * start itself). Run from out/ (the language files are read from the working directory):
+ * program is not here: it creates the demo component or the SSP plug-in directly (the host creates
+ * them by CLSID), sets what the host sets before the dialogs and calls what the host calls through
+ * ISdcCOMInterface: the component's dialogs in the host's order (the demo component: the server
+ * dialog; the SSP plug-in: the server dialog, the port dialog, the addressing wizard), then
+ * connect, write and read an item, disconnect. Needs a running SCS_CS; in the server dialog choose
+ * TCP/IP, 127.0.0.1 and the server's port (other than 55000, which the dialog takes for the local
+ * server that it would start itself). The SSP plug-in's device is the SSP device stand-in
+ * (stubs/SSPDevice, out/SSPDevice.exe <n>) behind the connection EMULATOR<n>.
+ * Run from out/ (the language files are read from the working directory):
  *   cd out && MONO_IOMAP=all mono ComHost.exe [item [value]]
+ *   cd out && MONO_IOMAP=all mono ComHost.exe ssp EMULATOR<n> [item [value]]
  */
 using System;
 using System.Runtime.InteropServices;
 using IXRIRIO.BRIRITIX;
 using IXRIRIO.SdcCOMInterface;
+using IXRIRIO.SdcSSPGUI_CS;
 
 namespace IXRIRIO.Examples.ComHost
 {
-	static class CProgram
+	public static class CProgram
 	{
-		static int Main(string[] args)
+		/// <summary>the demo component's dialog parameters by dialog ID: "1" shows the server dialog even where it could connect on its own</summary>
+		public static readonly string[][] DEMO_DIALOGS = { new[] { "1" } };
+
+		/// <summary>
+		/// the SSP plug-in's dialog parameters by dialog ID: the server dialog as above; the port dialog
+		/// none; the addressing wizard edits the address, detects with item 2 (the serial number of
+		/// SSPDevice.xml), reads one item (1) while the serial number is entered and writes none
+		/// </summary>
+		public static readonly string[][] SSP_DIALOGS = { new[] { "1" }, new string[0], new[] { "1", "2", "1", "1", "0" } };
+
+		/// <summary>
+		/// the SSP plug-in as the host sets it up before its dialogs: the language, the device parameters
+		/// of the stand-in's description (out/SSPDevice.xml, version 1, type 100, serial number not yet
+		/// known) and the connection
+		/// </summary>
+		public static ISdcCOMInterface createSSP(string a_strConnection)
 		{
-			string l_strItem = args.Length > 0 ? args[0] : "103";
-			string l_strValue = args.Length > 1 ? args[1] : "12.5";
-			ISdcCOMInterface l_sdc = new CDEMOGUI_CS();
+			ISdcCOMInterface l_sdc = new CSdcSSPGUI_CS();
+			l_sdc.setLanguage("eng");
+			// before the server dialog: the server loads the SCM with them ("Invalid device parameters." without)
+			l_sdc.setDeviceParams(new[] { "SSPDevice", "1", "100", "-1" });
+			l_sdc.setConnection(a_strConnection);
+			return l_sdc;
+		}
+
+		/// <summary>
+		/// the host's run: each dialog in the host's order with its parameters, then connect, write and
+		/// read the item, disconnect; returns the value read, or null where it failed
+		/// </summary>
+		public static string run(ISdcCOMInterface a_sdc, string[][] a_dialogs, string a_strItem, string a_strValue)
+		{
 			try
 			{
 				int l_nID;
 				string l_strName, l_strRet, l_strData, l_strError;
 				byte l_nResult, l_bConnected;
 
-				l_sdc.getFirstDialogID(out l_nID);
-				l_sdc.getDialogName(l_nID, out l_strName);
-				Console.WriteLine("Dialog " + l_nID + ": " + l_strName);
-				// "1": show the server dialog even where it could connect on its own
-				l_sdc.showDialog(l_nID, new string[] { "1" }, out l_strRet);
-				l_sdc.isServerConnected(out l_bConnected);
+				for (a_sdc.getFirstDialogID(out l_nID); l_nID != -1; a_sdc.getNextDialogID(out l_nID))
+				{
+					a_sdc.getDialogName(l_nID, out l_strName);
+					a_sdc.showDialog(l_nID, a_dialogs[l_nID], out l_strRet);
+					Console.WriteLine("Dialog " + l_nID + ": " + l_strName + (l_strRet != "" ? ": " + l_strRet : ""));
+				}
+				a_sdc.isServerConnected(out l_bConnected);
 				if (l_bConnected == 0)
 				{
 					Console.WriteLine("Not connected to the server.");
-					return 1;
+					return null;
 				}
 
-				l_sdc.connectToDevice();
-				l_sdc.writeSync(l_strItem, l_strValue, out l_nResult);
+				a_sdc.connectToDevice();
+				a_sdc.writeSync(a_strItem, a_strValue, out l_nResult);
 				if (l_nResult != 0)
 				{
-					l_sdc.getWriteError(l_strItem, l_nResult, out l_strError);
-					Console.WriteLine("Write " + l_strItem + ": " + l_strError);
+					a_sdc.getWriteError(a_strItem, l_nResult, out l_strError);
+					Console.WriteLine("Write " + a_strItem + ": " + l_strError);
 				}
-				l_sdc.readItem(l_strItem, out l_strData, out l_nResult);
+				a_sdc.readItem(a_strItem, out l_strData, out l_nResult);
 				if (l_nResult != 0)
 				{
-					l_sdc.getReadError(l_strItem, l_nResult, out l_strError);
-					Console.WriteLine("Read " + l_strItem + ": " + l_strError);
+					a_sdc.getReadError(a_strItem, l_nResult, out l_strError);
+					Console.WriteLine("Read " + a_strItem + ": " + l_strError);
 				}
-				Console.WriteLine(l_strItem + " = " + l_strData);
-				l_sdc.disconnectFromDevice();
-				l_sdc.disconnectFromServer();
-				return 0;
+				Console.WriteLine(a_strItem + " = " + l_strData);
+				a_sdc.disconnectFromDevice();
+				a_sdc.disconnectFromServer();
+				return l_strData;
 			}
 			catch (COMException)
 			{
 				string l_strError;
-				l_sdc.getLastError(out l_strError, 0);
+				a_sdc.getLastError(out l_strError, 0);
 				Console.WriteLine("Error: " + l_strError);
-				return 1;
+				return null;
 			}
+		}
+
+		static int Main(string[] args)
+		{
+			bool l_bSSP = args.Length > 1 && args[0] == "ssp";
+			int l_nItemArg = l_bSSP ? 2 : 0;
+			string l_strItem = args.Length > l_nItemArg ? args[l_nItemArg] : l_bSSP ? "3" : "103";
+			string l_strValue = args.Length > l_nItemArg + 1 ? args[l_nItemArg + 1] : "12.5";
+			if (l_bSSP)
+				return run(createSSP(args[1]), SSP_DIALOGS, l_strItem, l_strValue) != null ? 0 : 1;
+			return run(new CDEMOGUI_CS(), DEMO_DIALOGS, l_strItem, l_strValue) != null ? 0 : 1;
 		}
 	}
 }
