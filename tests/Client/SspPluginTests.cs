@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Divelements.WizardFramework;
+using IXRIRIO.Examples.ComHost;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.SdcSSPGUI_CS;
 using IXRIRIO.Tests.Server;
@@ -11,6 +12,60 @@ namespace IXRIRIO.Tests.Client
 {
   public class SspPluginTests
   {
+    static bool shows(Wizard a_wizard, string a_strPage)
+    {
+      return ServerProcess.WaitFor(() => a_wizard.SelectedPage.Name == a_strPage, 5000);
+    }
+
+    /// <summary>Presses the wizard's Next (on the last page Finish).</summary>
+    static void next(PluginCall a_call, Form a_form)
+    {
+      a_call.on(a_form, f => ((Button)PluginCall.control(f, "NextButton")).PerformClick());
+    }
+
+    /// <summary>Answers the wizard's first page: several devices on the line; on to the page that asks how to find the device.</summary>
+    static Wizard severalDevices(PluginCall a_call, Form a_form)
+    {
+      Wizard wizard = (Wizard)PluginCall.control(a_form, "m_ctrlAddressingWizard");
+      Assert.True(shows(wizard, "m_ctrlFirstWizardPage"));
+      a_call.on(a_form, f => ((RadioButton)PluginCall.control(f, "m_ctrlMoreRadioButton")).Checked = true);
+      next(a_call, a_form);
+      Assert.True(shows(wizard, "m_ctrlAutodetectWizardPage"));
+      return wizard;
+    }
+
+    [Fact]
+    public void ComHostWalksTheDialogsTheWizardDetectsTheDeviceAndTheWrittenValueIsReadBack()
+    {
+      string emulator, value = null;
+      using (ServerProcess server = new ServerProcess("/onlylocal"))
+      using (DeviceDialogs.CModuleHost.device(100, out emulator, null)) // serial number 1
+      {
+        ISdcCOMInterface sdc = CProgram.createSSP(emulator);
+        using (PluginCall call = new PluginCall(() => value = CProgram.run(sdc, CProgram.SSP_DIALOGS, "3", "12.5")))
+        {
+          DemoPluginTests.chooseServer(call, PluginCall.waitFor("CServerForm"), server.Port.ToString());
+          // the port dialog lists the ports the SCM finds (no emulator with its number): the host's connection stays
+          Form port = PluginCall.waitFor("CCOMConnectionForm");
+          call.on(port, f => PluginCall.click(f, (Button)PluginCall.control(f, "m_ctrlCancelButton")));
+
+          // several devices on the line: detect the one whose key is pressed
+          Form form = PluginCall.waitFor("CAddressingWizard");
+          Wizard wizard = severalDevices(call, form);
+          next(call, form);
+          Assert.True(shows(wizard, "m_ctrlDetectingWizardPage"));
+          Assert.True(ServerProcess.WaitFor(() => wizard.SelectedPage.AllowMoveNext, 10000));
+          Assert.Equal("1", PluginCall.control(form, "m_ctrlDetectedNumberLabel").Text);
+          next(call, form);
+          Assert.True(shows(wizard, "m_ctrlFinishWizardPage"));
+          Assert.Equal("The device with serial number 1 was detected and will be addressed.", ((FinishPage)wizard.SelectedPage).FinishText);
+          next(call, form);
+          call.end(60000);
+        }
+        Assert.Equal("12.5", value);
+      }
+    }
+
     [Fact]
     public void AddressingWizardWalksItsPagesAndSavesTheSerialNumberInTheDeviceParams()
     {
@@ -35,22 +90,16 @@ namespace IXRIRIO.Tests.Client
         using (PluginCall call = new PluginCall(() => sdc.showDialog(2, new[] { "1", "0", "1", "0", "0" }, out ret)))
         {
           Form form = PluginCall.waitFor("CAddressingWizard");
-          Wizard wizard = (Wizard)PluginCall.control(form, "m_ctrlAddressingWizard");
-          Func<string, bool> shows = page => ServerProcess.WaitFor(() => wizard.SelectedPage.Name == page, 5000);
-          Action next = () => call.on(form, f => ((Button)PluginCall.control(wizard.FindForm(), "NextButton")).PerformClick());
-          Assert.True(shows("m_ctrlFirstWizardPage"));
-          call.on(form, f => ((RadioButton)PluginCall.control(f, "m_ctrlMoreRadioButton")).Checked = true);
-          next();
-          Assert.True(shows("m_ctrlAutodetectWizardPage"));
+          Wizard wizard = severalDevices(call, form);
           call.on(form, f => ((RadioButton)PluginCall.control(f, "m_ctrlManualEnterRadioButton")).Checked = true);
-          next();
-          Assert.True(shows("m_ctrlManualEnterWizardPage"));
+          next(call, form);
+          Assert.True(shows(wizard, "m_ctrlManualEnterWizardPage"));
           Assert.Equal("4521", PluginCall.control(form, "m_ctrlSerialNumberTextBox").Text);
           call.on(form, f => PluginCall.control(f, "m_ctrlSerialNumberTextBox").Text = "3000000000");
-          next();
-          Assert.True(shows("m_ctrlFinishWizardPage"));
+          next(call, form);
+          Assert.True(shows(wizard, "m_ctrlFinishWizardPage"));
           Assert.Equal("The device with serial number 3000000000 will be addressed.", ((FinishPage)wizard.SelectedPage).FinishText);
-          next();
+          next(call, form);
           call.end();
         }
         Assert.Equal("Serial no. 3000000000", ret);
