@@ -8,7 +8,7 @@
 // with its command and the subcommand; a refusal with 00 and the error bits (01 no such parameter,
 // 02 illegal command, 08 write protected). Writes change the parameter memory, execute 40 loads
 // the factory values back. Another device's parameter memory and functions (execute subcommands,
-// answered without changing the memory) can be given instead.
+// answered without changing the memory) can be given instead, e.g. from a device file (load).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,6 +43,9 @@ namespace SSPDevice
     private readonly uint m_nSerialNr;
     private readonly Dictionary<byte, CParameter> m_parameters = new Dictionary<byte, CParameter>();
     private readonly List<byte> m_functions = new List<byte> { LOAD_FACTORY_SETTINGS };
+
+    /// <summary>Where the device reports each accepted write and execute (none: it reports nothing).</summary>
+    public TextWriter log;
 
     public CSSPDevice(int a_nEmulator, ushort a_nType, uint a_nSerialNr)
       : this(a_nEmulator, a_nType, a_nSerialNr, null)
@@ -165,6 +168,8 @@ namespace SSPDevice
             if (data.Length != parameter.value.Length)
               return reply(0, 0x02);
             parameter.value = data;
+            if (log != null)
+              log.WriteLine("write " + nSub.ToString("X2") + " " + hex(data));
             return reply(2, nSub);
           case 3:
             if (!m_functions.Contains(nSub))
@@ -172,6 +177,8 @@ namespace SSPDevice
             if (nSub == LOAD_FACTORY_SETTINGS)
               foreach (CParameter p in m_parameters.Values)
                 p.value = (byte[])p.factory.Clone();
+            if (log != null)
+              log.WriteLine("execute " + nSub.ToString("X2") + " " + hex(data));
             return reply(3, nSub);
           default:
             return reply(0, 0x02);
@@ -201,13 +208,49 @@ namespace SSPDevice
       m_listener.Stop();
     }
 
-    // SSPDevice.exe [n [type [serial]]]: the device behind EMULATOR<n> (defaults 0, 100, 12345678).
+    private static string hex(byte[] a_data)
+    {
+      return BitConverter.ToString(a_data).Replace("-", "");
+    }
+
+    /// <summary>
+    /// The parameter memory (subcommand, factory value) and functions of a device file: per line
+    /// "&lt;subcommand hex&gt; &lt;factory value, bytes in hex, Intel byte order&gt;" or "function &lt;subcommand hex&gt;";
+    /// anything after # is a comment.
+    /// </summary>
+    public static Dictionary<byte, byte[]> load(string a_strFile, out byte[] a_functions)
+    {
+      Dictionary<byte, byte[]> parameters = new Dictionary<byte, byte[]>();
+      List<byte> functions = new List<byte>();
+      foreach (string line in File.ReadAllLines(a_strFile))
+      {
+        string[] f = line.Split('#')[0].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+        if (f.Length == 0)
+          continue;
+        if (f[0] == "function")
+        {
+          functions.Add(Convert.ToByte(f[1], 16));
+          continue;
+        }
+        byte[] value = new byte[f[1].Length / 2];
+        for (int i = 0; i < value.Length; i++)
+          value[i] = Convert.ToByte(f[1].Substring(2 * i, 2), 16);
+        parameters[Convert.ToByte(f[0], 16)] = value;
+      }
+      a_functions = functions.ToArray();
+      return parameters;
+    }
+
+    // SSPDevice.exe [n [type [serial [device file]]]]: the device behind EMULATOR<n> (defaults 0, 100,
+    // 12345678, the parameters above); it prints each write and execute it accepts.
     public static void Main(string[] a_args)
     {
       int n = a_args.Length > 0 ? int.Parse(a_args[0]) : 0;
       ushort nType = a_args.Length > 1 ? ushort.Parse(a_args[1]) : (ushort)100;
       uint nSerialNr = a_args.Length > 2 ? uint.Parse(a_args[2]) : 12345678;
-      CSSPDevice device = new CSSPDevice(n, nType, nSerialNr);
+      byte[] functions = null;
+      CSSPDevice device = new CSSPDevice(n, nType, nSerialNr, a_args.Length > 3 ? load(a_args[3], out functions) : null, functions);
+      device.log = Console.Out;
       Console.WriteLine("SSP device type " + nType + ", serial number " + nSerialNr + ": EMULATOR" + n + " on 127.0.0.1:" + device.port);
       Thread.Sleep(Timeout.Infinite);
     }

@@ -1,9 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using IXRIRIO.DeviceModule;
+using IXRIRIO.Examples.DeviceModuleHost;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.Tests.BaseTools;
 using IXRIRIO.Tests.ProductAuthorization;
@@ -15,8 +14,8 @@ namespace IXRIRIO.Tests.DeviceDialogs
 {
 	/// <summary>
 	/// The 373x start-up wizard (048) as the host calls it, against a 3730 positioner on the SSP device
-	/// stand-in (description Zenvitec373X.xml) through the server: the device's last initialization ended
-	/// well (state 400), so the one it is given now reports that at once.
+	/// stand-in (device file Zenvitec373X.txt, description Zenvitec373X.xml) through the server: the
+	/// device's last initialization ended well (state 400), so the one it is given now reports that at once.
 	/// </summary>
 	public class Zenvitec373XIBATests
 	{
@@ -25,26 +24,12 @@ namespace IXRIRIO.Tests.DeviceDialogs
 		[Fact]
 		public void WizardWalksItsPagesShowsTheSummaryAndInitializesThePositioner()
 		{
-			var l_memory = new Dictionary<byte, byte[]>
-			{
-				{ 0x01, Encoding.ASCII.GetBytes("301550000") }, // 3730-3, firmware 1.55
-				{ 0x02, new byte[] { 1 } },                     // solenoid valve fitted
-				{ 0x03, new byte[] { 1 } },                     // pneumatic connection left
-				{ 0x04, new byte[] { 0 } },                     // not initialized
-				{ 0x05, new byte[] { 0 } },                     // fail-safe switch on ATC
-				{ 0x06, new byte[] { 7 } },                     // operating mode: actuator error
-				{ 0x07, BitConverter.GetBytes((short)400) },    // initialization state: ended well
-				{ 0x10, BitConverter.GetBytes(1000) },          // cycle limit
-			};
-			for (byte b = 0x08; b <= 0x0F; b++)
-				l_memory[b] = new byte[b == 0x0A ? 4 : 1];      // configuration
-			byte[] l_functions = { 0x36, 0x60, 0x61, 0x62, 0x63, 0x64, 0x65, 0x66, 0x67, 0x68, 0x69 };
-			string l_strEmulator;
-			using (CSSPDevice l_device = CModuleHost.device(TYPE, out l_strEmulator, l_memory, l_functions))
+			string l_strSSP;
+			using (CSSPDevice l_device = CModuleHost.device(TYPE, "Zenvitec373X", out l_strSSP))
 			using (ServerProcess l_server = new ServerProcess("/onlylocal"))
 			{
-				ISdcCOMInterface l_sdc = CModuleHost.connect(l_server.Port, l_strEmulator, "Zenvitec373X", TYPE);
-				CBaseDeviceModule l_module = CModuleHost.create(l_sdc);
+				ISdcCOMInterface l_sdc;
+				CBaseDeviceModule l_module = CDeviceModuleHost.create(l_server.Port, "eng", out l_sdc, l_strSSP);
 				string[] l_values = Enumerable.Repeat("", 11).ToArray();
 				uint[] l_flags = Enumerable.Repeat((uint)ParameterStateFlags.Visible, 11).ToArray();
 				int l_nResult = -1;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using IXRIRIO.DeviceModule;
+using IXRIRIO.Examples.DeviceModuleHost;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.SdcSSPGUI_CS;
 using IXRIRIO.Tests.ProductAuthorization;
@@ -28,7 +29,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 			Func<string, Action<Form>> message = text => CDialogScript.answer(text);
 			CDialogScript.run(() =>
 			{
-				l_dlg = new CEditPasswordDlg("eng", null, null, new CApplicationTitle(CModuleHost.TITLE));
+				l_dlg = new CEditPasswordDlg("eng", null, null, new CApplicationTitle(CDeviceModuleHost.TITLE));
 				l_dlg.name = "Code 36";
 				l_dlg.setRange(100, 200);
 				l_result = l_dlg.ShowDialog();
@@ -50,7 +51,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 			// the host: offline, its SSP plug-in set to the server on this computer
 			ISdcCOMInterface l_sdc = new CSdcSSPGUI_CS();
 			l_sdc.setServerPort(a_nServerPort);
-			CBaseDeviceModule l_module = CModuleHost.create(l_sdc);
+			CBaseDeviceModule l_module = CDeviceModuleHost.create("eng", l_sdc);
 			// online flag, firmware, IUD and key items, then the lists of firmware numbers (none)
 			string[] l_values = { a_strOnline, "1", "2", "3", "0", "0", "0" };
 			int l_nResult = -1;

@@ -1,8 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using IXRIRIO.DeviceModule;
+using IXRIRIO.Examples.DeviceModuleHost;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.Tests.BaseTools;
 using IXRIRIO.Tests.ProductAuthorization;
@@ -17,7 +17,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 	/// The 5757-7 module (056): its post-edit hooks as the host calls them, and its function-test wizard,
 	/// which nothing in the tree opens: created here as a host would, with what dispatchFunction gives a
 	/// function (language, an easy-communication adapter over the host's plug-in, title), against a
-	/// 5757-7 on the SSP device stand-in (description Zenvitec5757_7.xml) through the server.
+	/// 5757-7 on the SSP device stand-in (device file Zenvitec5757_7.txt, description Zenvitec5757_7.xml) through the server.
 	/// </summary>
 	public class Zenvitec5757_7Tests
 	{
@@ -26,7 +26,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 
 		static uint[] postEdit(string a_strHook, string[] a_values, uint[] a_flags)
 		{
-			Assert.Equal(1, CModuleHost.create(null).dispatchFunction(CModuleHost.module("IXRIRIO.Zenvitec5757_7_CS.dll"), a_strHook, a_values, a_flags,
+			Assert.Equal(1, CDeviceModuleHost.create("eng", null).dispatchFunction(CModuleHost.module("IXRIRIO.Zenvitec5757_7_CS.dll"), a_strHook, a_values, a_flags,
 				IntPtr.Zero, 0, 0, 0, 0, (int)FunctionTypes.PostEdit));
 			return a_flags;
 		}
@@ -76,28 +76,16 @@ namespace IXRIRIO.Tests.DeviceDialogs
 		[InlineData(100, "241", "4", "235.0")]
 		public void FunctionTestWizardMovesToBothEndsSwitchesAnOutputAndReadsTheSensors(int a_nVersion, string a_strOutput, string a_strOn, string a_strSensor1)
 		{
-			var l_memory = new Dictionary<byte, byte[]>
-			{
-				{ 0x20, new byte[] { 0 } },                          // trigger
-				{ 0x21, new byte[] { 1 } },                          // retracted
-				{ 0x22, new byte[] { 1 } },                          // extended
-				{ 0x31, BitConverter.GetBytes((short)235) },         // sensors
-				{ 0x32, BitConverter.GetBytes((short)3000) },
-				{ 0x33, BitConverter.GetBytes((short)0) },
-				{ 0x34, BitConverter.GetBytes((short)1000) },
-			};
-			for (byte b = 0x24; b <= 0x2B; b++)
-				l_memory[b] = new byte[] { 0 };                      // outputs
-			string l_strEmulator;
-			using (CSSPDevice l_device = CModuleHost.device(TYPE, out l_strEmulator, l_memory))
+			string l_strSSP;
+			using (CSSPDevice l_device = CModuleHost.device(TYPE, "Zenvitec5757_7", out l_strSSP))
 			using (ServerProcess l_server = new ServerProcess("/onlylocal"))
 			{
-				ISdcCOMInterface l_sdc = CModuleHost.connect(l_server.Port, l_strEmulator, "Zenvitec5757_7", TYPE);
+				ISdcCOMInterface l_sdc = CDeviceModuleHost.connect(l_server.Port, "eng", l_strSSP);
 				DialogResult l_result = DialogResult.None;
 				CDialogScript.run(() =>
 				{
 					using (CEasyCommunicationAdapter l_adapter = new CEasyCommunicationAdapter(l_sdc, "eng"))
-					using (CWizardFunctionTest l_wizard = new CWizardFunctionTest(new CLanguage("eng"), l_adapter, new CApplicationTitle(CModuleHost.TITLE)))
+					using (CWizardFunctionTest l_wizard = new CWizardFunctionTest(new CLanguage("eng"), l_adapter, new CApplicationTitle(CDeviceModuleHost.TITLE)))
 					{
 						l_wizard.nVersion = a_nVersion;
 						l_result = l_wizard.ShowDialog();
