@@ -168,8 +168,7 @@ namespace SSPDevice
             if (data.Length != parameter.value.Length)
               return reply(0, 0x02);
             parameter.value = data;
-            if (log != null)
-              log.WriteLine("write " + nSub.ToString("X2") + " " + hex(data));
+            report("write", nSub, data);
             return reply(2, nSub);
           case 3:
             if (!m_functions.Contains(nSub))
@@ -177,8 +176,7 @@ namespace SSPDevice
             if (nSub == LOAD_FACTORY_SETTINGS)
               foreach (CParameter p in m_parameters.Values)
                 p.value = (byte[])p.factory.Clone();
-            if (log != null)
-              log.WriteLine("execute " + nSub.ToString("X2") + " " + hex(data));
+            report("execute", nSub, data);
             return reply(3, nSub);
           default:
             return reply(0, 0x02);
@@ -208,9 +206,11 @@ namespace SSPDevice
       m_listener.Stop();
     }
 
-    private static string hex(byte[] a_data)
+    // an accepted write or execute, its subcommand and data in hex as in a device file
+    private void report(string a_strCommand, byte a_nSub, byte[] a_data)
     {
-      return BitConverter.ToString(a_data).Replace("-", "");
+      if (log != null)
+        log.WriteLine((a_strCommand + " " + a_nSub.ToString("X2") + " " + BitConverter.ToString(a_data).Replace("-", "")).TrimEnd());
     }
 
     /// <summary>
