@@ -10,6 +10,7 @@
  *   MONO_IOMAP=all mono DeviceModuleHost.exe [/port:55000] [/lang:eng] sif <assembly> <SIF class> [value[=flags]]...
  *   MONO_IOMAP=all mono DeviceModuleHost.exe [/port:55000] [/lang:eng] wizard <version 100|200>
  * The last opens 056's function-test wizard, which nothing in the tree opens, with what the host gives a function.
+ * The view window's Save and Load keep the view's data in a .tro project file.
  * /ssp:EMULATOR<n>,<description>,<type> gives the module the SSP plug-in (036) on the device behind that
  * emulator connection (stubs/SSPDevice) in place of the demo plug-in.
  * e.g.  ... call IXRIRIO.Zenvitec3730_4_CS_8.dll PreWriteCompare PreWriteCompare 3730-51 1
@@ -23,6 +24,7 @@ using IXRIRIO.BRIRITIX;
 using IXRIRIO.DeviceModule;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.SdcSSPGUI_CS;
+using IXRIRIO.TroFileManager;
 using IXRIRIO.Zenvitec5757_7_CS;
 
 namespace IXRIRIO.Examples.DeviceModuleHost
@@ -116,7 +118,8 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 
 		/// <summary>
 		/// The host's window a view is shown in: the view is re-parented into it and sized to it; its
-		/// WM_UPDATE makes the host fetch the view's values, its WM_PRINT a print.
+		/// WM_UPDATE makes the host fetch the view's values, its WM_PRINT a print. Save and Load keep the
+		/// view's data in a .tro project file.
 		/// </summary>
 		public class CHostWindow : Form
 		{
@@ -137,7 +140,38 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 				Menu = new MainMenu(new MenuItem[] {
 					new MenuItem("Read", (s, e) => module.SIF_Read(sif, values, flags, progress)),
 					new MenuItem("Write", (s, e) => module.SIF_Write(sif, values, flags, progress)),
-					new MenuItem("Print", (s, e) => CDeviceModuleHost.print(module, sif, printout)) });
+					new MenuItem("Print", (s, e) => CDeviceModuleHost.print(module, sif, printout)),
+					new MenuItem("Save...", (s, e) => askFile(new SaveFileDialog(), save)),
+					new MenuItem("Load...", (s, e) => askFile(new OpenFileDialog(), load)) });
+			}
+
+			/// <summary>the view's data into a .tro project file, offline</summary>
+			public void save(string a_strPath)
+			{
+				CTroFile l_file = new CTroFile();
+				module.SIF_SetOperatingMode(sif, 0);
+				module.SIF_WriteToFile(sif, l_file);
+				l_file.writeToFile(a_strPath);
+			}
+
+			/// <summary>the data of a .tro project file into the view, offline</summary>
+			public void load(string a_strPath)
+			{
+				CTroFile l_file = new CTroFile();
+				l_file.readFromFile(a_strPath);
+				module.SIF_SetOperatingMode(sif, 0);
+				module.SIF_ReadFromFile(sif, l_file);
+			}
+
+			// the project file the user chooses in the dialog
+			void askFile(FileDialog a_dialog, Action<string> a_action)
+			{
+				using (a_dialog)
+				{
+					a_dialog.Filter = "Project files (*.tro)|*.tro";
+					if (a_dialog.ShowDialog(this) == DialogResult.OK)
+						a_action(a_dialog.FileName);
+				}
 			}
 
 			/// <summary>creates the view in this window and shows it, online, with the values read from the device</summary>

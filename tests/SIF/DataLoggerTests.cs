@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using IXRIRIO.CalvoTo;
-using IXRIRIO.TroFileManager;
 using IXRIRIO.TurboDataSet;
 using Xunit;
 
@@ -71,16 +70,12 @@ namespace IXRIRIO.Tests.SIF
               new[] { shown[0][2 * k], shown[0][2 * k + 1], shown[1][2 * k], shown[1][2 * k + 1], shown[2][2 * k], shown[2][2 * k + 1], shown[3][2 * k], shown[3][2 * k + 1] },
               new DoubleTolerance());
 
-          // offline, into a .tro file and back into the emptied view
+          // the host's Save into a .tro file, its Load back into the emptied view
           int sif = host.window.sif;
-          CTroFile file = new CTroFile();
-          host.on(() => { host.module.SIF_SetOperatingMode(sif, 0); host.module.SIF_WriteToFile(sif, file); });
-          file.writeToFile(path);
-          CTroFile read = new CTroFile();
-          read.readFromFile(path);
+          host.on(() => host.window.save(path));
           host.on(() => host.module.SIF_Reinitialize(sif));
           Assert.All(points(host), g => Assert.Empty(g));
-          host.on(() => host.module.SIF_ReadFromFile(sif, read));
+          host.on(() => host.window.load(path));
           double[][] fromFile = points(host);
           for (int g = 0; g < 4; g++)
             Assert.Equal(shown[g], fromFile[g], new DoubleTolerance());
