@@ -10,7 +10,9 @@
  *   MONO_IOMAP=all mono DeviceModuleHost.exe [/port:55000] [/lang:eng] sif <assembly> <SIF class> [value[=flags]]...
  *   MONO_IOMAP=all mono DeviceModuleHost.exe [/port:55000] [/lang:eng] wizard <version 100|200>
  * The last opens 056's function-test wizard, which nothing in the tree opens, with what the host gives a function.
- * The view window's Save and Load keep the view's data in a .tro project file.
+ * For 061's block diagram (sif ... CBlockDiagramSIF <folder> <layout file> <table>) the host also puts the device
+ * values of the fields' items into the view and writes edited fields back. The view window's Save and Load keep
+ * the view's data in a .tro project file.
  * /ssp:EMULATOR<n>,<description>,<type> gives the module the SSP plug-in (036) on the device behind that
  * emulator connection (stubs/SSPDevice) in place of the demo plug-in.
  * e.g.  ... call IXRIRIO.Zenvitec3730_4_CS_8.dll PreWriteCompare PreWriteCompare 3730-51 1
@@ -25,6 +27,7 @@ using IXRIRIO.DeviceModule;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.SdcSSPGUI_CS;
 using IXRIRIO.TroFileManager;
+using IXRIRIO.TurboDataSet;
 using IXRIRIO.Zenvitec5757_7_CS;
 
 namespace IXRIRIO.Examples.DeviceModuleHost
@@ -138,11 +141,23 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 				Text = "DeviceModuleHost";
 				Size = new Size(640, 480);
 				Menu = new MainMenu(new MenuItem[] {
-					new MenuItem("Read", (s, e) => module.SIF_Read(sif, values, flags, progress)),
+					new MenuItem("Read", (s, e) => read()),
 					new MenuItem("Write", (s, e) => module.SIF_Write(sif, values, flags, progress)),
 					new MenuItem("Print", (s, e) => CDeviceModuleHost.print(module, sif, printout)),
 					new MenuItem("Save...", (s, e) => askFile(new SaveFileDialog(), save)),
 					new MenuItem("Load...", (s, e) => askFile(new OpenFileDialog(), load)) });
+			}
+
+			/// <summary>reads the view's values from the device</summary>
+			public virtual void read()
+			{
+				module.SIF_Read(sif, values, flags, progress);
+			}
+
+			/// <summary>fetches the view's values when it asks for an update</summary>
+			protected virtual void update()
+			{
+				module.SIF_UpdateFromSIF(sif, values, flags);
 			}
 
 			/// <summary>the view's data into a .tro project file, offline</summary>
@@ -180,7 +195,7 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 				sif = module.SIF_Create(a_strAssembly, a_strSIF, Handle, WM_UPDATE, WM_PRINT, values, flags);
 				module.SIF_SetOperatingMode(sif, 1);
 				module.SIF_Show(sif);
-				module.SIF_Read(sif, values, flags, progress);
+				read();
 			}
 
 			// the host's progress display
@@ -193,7 +208,7 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 			{
 				if (m.Msg == WM_UPDATE && m.WParam.ToInt32() == sif)
 				{
-					module.SIF_UpdateFromSIF(sif, values, flags);
+					update();
 					updates++;
 				}
 				else if (m.Msg == WM_PRINT && m.WParam.ToInt32() == sif)
@@ -212,6 +227,62 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 					sif = -1;
 				}
 				base.OnFormClosed(e);
+			}
+		}
+
+		/// <summary>
+		/// The host's part for 061's block diagram (CBlockDiagramSIF; values: folder, layout file, table): the
+		/// view names its value fields after the device items in the Name column of the layout table's VALUE
+		/// rows. The host puts the picture (none: a blank one) and each field's item and value into the view,
+		/// and when the view asks for an update it fetches the fields' values and writes them to the device.
+		/// </summary>
+		public class CBlockDiagramHost : CHostWindow
+		{
+			readonly ISdcCOMInterface m_sdc;
+			readonly List<string> m_strItems = new List<string>();
+
+			public CBlockDiagramHost(CBaseDeviceModule a_module, string[] a_strValues, uint[] a_nFlags, ISdcCOMInterface a_sdc)
+				: base(a_module, a_strValues, a_nFlags)
+			{
+				m_sdc = a_sdc;
+				CTurboDataSet l_layout = new CTurboDataSet();
+				l_layout.readXml(System.IO.Path.Combine(a_strValues[0], a_strValues[1]));
+				CTurboDataTable l_table = l_layout.getTable(a_strValues[2]);
+				for (int i = 0; i < l_table.rowCount; i++)
+					if (l_table.getItem("Type", i).ToUpperInvariant() == "VALUE")
+						m_strItems.Add(l_table.getItem("Name", i));
+			}
+
+			public override void read()
+			{
+				base.read();
+				List<string> l_values = new List<string> { "" };
+				foreach (string l_strItem in m_strItems)
+				{
+					string l_strData;
+					byte l_nResult;
+					m_sdc.readItem(l_strItem, out l_strData, out l_nResult);
+					l_values.Add(l_strItem);
+					l_values.Add(l_strData);
+				}
+				module.SIF_UpdateToSIF(sif, l_values.ToArray(), new uint[l_values.Count]);
+			}
+
+			protected override void update()
+			{
+				List<string> l_values = new List<string>();
+				foreach (string l_strItem in m_strItems)
+				{
+					l_values.Add(l_strItem);
+					l_values.Add("");
+				}
+				string[] l_strValues = l_values.ToArray();
+				module.SIF_UpdateFromSIF(sif, l_strValues, new uint[l_strValues.Length]);
+				for (int i = 0; i < l_strValues.Length; i += 2)
+				{
+					byte l_nResult;
+					m_sdc.writeSync(l_strValues[i], l_strValues[i + 1], out l_nResult);
+				}
 			}
 		}
 
@@ -276,7 +347,7 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 			}
 			else
 			{
-				using (CHostWindow l_window = new CHostWindow(l_module, l_strValues, l_nFlags))
+				using (CHostWindow l_window = l_args[2] == "CBlockDiagramSIF" ? new CBlockDiagramHost(l_module, l_strValues, l_nFlags, l_sdc) : new CHostWindow(l_module, l_strValues, l_nFlags))
 				{
 					l_window.Show();
 					l_window.showSIF(l_args[1], l_args[2]);
