@@ -85,6 +85,20 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 			return l_sdc;
 		}
 
+		/// <summary>
+		/// opens 056's function-test wizard of the given version as the host would, with what it gives a
+		/// function: the language, an easy-communication adapter over its communication module, the title
+		/// </summary>
+		public static DialogResult wizard(ISdcCOMInterface a_sdc, string a_strLanguage, int a_nVersion)
+		{
+			using (CEasyCommunicationAdapter l_adapter = new CEasyCommunicationAdapter(a_sdc, a_strLanguage))
+			using (CWizardFunctionTest l_wizard = new CWizardFunctionTest(new CLanguage(a_strLanguage), l_adapter, new CApplicationTitle(TITLE)))
+			{
+				l_wizard.nVersion = a_nVersion;
+				return l_wizard.ShowDialog();
+			}
+		}
+
 		/// <summary>calls a module's function with the DC of a Graphics of the bitmap and the bitmap's area</summary>
 		public static int call(CBaseDeviceModule a_module, string a_strAssembly, string a_strMethod, FunctionTypes a_type, string[] a_strValues, uint[] a_nFlags, Bitmap a_bitmap)
 		{
@@ -338,12 +352,7 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 			}
 			else if (l_args[0] == "wizard")
 			{
-				using (CEasyCommunicationAdapter l_adapter = new CEasyCommunicationAdapter(l_sdc, l_strLanguage))
-				using (CWizardFunctionTest l_wizard = new CWizardFunctionTest(new CLanguage(l_strLanguage), l_adapter, new CApplicationTitle(TITLE)))
-				{
-					l_wizard.nVersion = int.Parse(l_args[1]);
-					Console.WriteLine("function test: " + l_wizard.ShowDialog());
-				}
+				Console.WriteLine("function test: " + wizard(l_sdc, l_strLanguage, int.Parse(l_args[1])));
 			}
 			else
 			{

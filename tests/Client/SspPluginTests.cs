@@ -39,7 +39,7 @@ namespace IXRIRIO.Tests.Client
     {
       string emulator, value = null;
       using (ServerProcess server = new ServerProcess("/onlylocal"))
-      using (DeviceDialogs.CModuleHost.device(100, out emulator, null)) // serial number 1
+      using (DeviceDialogs.CModuleHost.device(n => new SSPDevice.CSSPDevice(n, 100, 1), out emulator)) // serial number 1
       {
         ISdcCOMInterface sdc = CProgram.createSSP(emulator);
         using (PluginCall call = new PluginCall(() => value = CProgram.run(sdc, CProgram.SSP_DIALOGS, "3", "12.5")))

@@ -30,6 +30,21 @@ namespace IXRIRIO.Tests.DeviceDialogs
 			return l_strData;
 		}
 
+		/// <summary>The device created behind the first free emulator connection, and that connection (EMULATOR&lt;n&gt;).</summary>
+		public static CSSPDevice device(Func<int, CSSPDevice> a_create, out string a_strEmulator)
+		{
+			for (int n = 0; ; n++)
+			{
+				try
+				{
+					CSSPDevice l_device = a_create(n);
+					a_strEmulator = "EMULATOR" + n;
+					return l_device;
+				}
+				catch (SocketException) { if (n == 99) throw; }
+			}
+		}
+
 		/// <summary>
 		/// An SSP device with the parameter memory and functions of its device file (stubs/SSPDevice, in out/:
 		/// &lt;description&gt;.txt), as the test changes them, behind the first free emulator connection, and the
@@ -41,16 +56,10 @@ namespace IXRIRIO.Tests.DeviceDialogs
 			Dictionary<byte, byte[]> l_parameters = CSSPDevice.load(Path.Combine(ServerProcess.OutDir, a_strDescription + ".txt"), out l_functions);
 			if (a_change != null)
 				a_change(l_parameters);
-			for (int n = 0; ; n++)
-			{
-				try
-				{
-					CSSPDevice l_device = new CSSPDevice(n, a_nType, 1, l_parameters, l_functions);
-					a_strSSP = "EMULATOR" + n + "," + a_strDescription + "," + a_nType;
-					return l_device;
-				}
-				catch (SocketException) { if (n == 99) throw; }
-			}
+			string l_strEmulator;
+			CSSPDevice l_device = device(n => new CSSPDevice(n, a_nType, 1, l_parameters, l_functions), out l_strEmulator);
+			a_strSSP = l_strEmulator + "," + a_strDescription + "," + a_nType;
+			return l_device;
 		}
 	}
 }

@@ -7,7 +7,6 @@ using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.Tests.BaseTools;
 using IXRIRIO.Tests.ProductAuthorization;
 using IXRIRIO.Tests.Server;
-using IXRIRIO.Zenvitec5757_7_CS;
 using SSPDevice;
 using Xunit;
 
@@ -82,15 +81,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 			{
 				ISdcCOMInterface l_sdc = CDeviceModuleHost.connect(l_server.Port, "eng", l_strSSP);
 				DialogResult l_result = DialogResult.None;
-				CDialogScript.run(() =>
-				{
-					using (CEasyCommunicationAdapter l_adapter = new CEasyCommunicationAdapter(l_sdc, "eng"))
-					using (CWizardFunctionTest l_wizard = new CWizardFunctionTest(new CLanguage("eng"), l_adapter, new CApplicationTitle(CDeviceModuleHost.TITLE)))
-					{
-						l_wizard.nVersion = a_nVersion;
-						l_result = l_wizard.ShowDialog();
-					}
-				},
+				CDialogScript.run(() => l_result = CDeviceModuleHost.wizard(l_sdc, "eng", a_nVersion),
 				f =>
 				{
 					Button l_next = (Button)CDialogScript.control(f, "NextButton");
