@@ -1376,7 +1376,7 @@ namespace IXRIRIO.SdcCOMInterface
 									// The server executable is launched through the shell; a start
 									// failure becomes CNoAnswerException, which the loop's catch
 									// records before trying again while time remains.
-									ProcessStartInfo oStart = new ProcessStartInfo("SCS_CS.EXE", "/s /selfterminate /onlylocal");
+									ProcessStartInfo oStart = new ProcessStartInfo("SCS_CS.exe", "/s /selfterminate /onlylocal");
 									oStart.UseShellExecute = true;
 									Process.Start(oStart);
 								}
@@ -1479,6 +1479,7 @@ namespace IXRIRIO.SdcCOMInterface
 			oKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\IXRIRIO AG\SCS_CS", false);
 			if (oKey != null) {
 				object dummy = oKey.GetValue("alive");
+				oKey.Close();
 				if (dummy != null) {
 					lLastUpdateTime = long.Parse(dummy.ToString());
 				}

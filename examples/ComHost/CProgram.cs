@@ -4,9 +4,10 @@
  * them by CLSID), sets what the host sets before the dialogs and calls what the host calls through
  * ISdcCOMInterface: the component's dialogs in the host's order (the demo component: the server
  * dialog; the SSP plug-in: the server dialog, the port dialog, the addressing wizard), then
- * connect, write and read an item, disconnect. Needs a running SCS_CS; in the server dialog choose
- * TCP/IP, 127.0.0.1 and the server's port (other than 55000, which the dialog takes for the local
- * server that it would start itself). The SSP plug-in's device is the SSP device stand-in
+ * connect, write and read an item, disconnect. The server dialog's default, Local server, connects to
+ * the SCS_CS on port 55000 (README "Start"); with none running it starts
+ * "SCS_CS.exe /s /selfterminate /onlylocal" in the tray, which ends with its last client. TCP/IP,
+ * 127.0.0.1 and another port reach a server on that port. The SSP plug-in's device is the SSP device stand-in
  * (stubs/SSPDevice, out/SSPDevice.exe <n>) behind the connection EMULATOR<n>.
  * Run from out/ (the language files are read from the working directory):
  *   cd out && MONO_IOMAP=all mono ComHost.exe [item [value]]

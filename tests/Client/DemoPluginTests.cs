@@ -1,8 +1,13 @@
 using System;
+using System.Diagnostics;
 using System.Globalization;
+using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using IXRIRIO.BRIRITIX;
+using IXRIRIO.Examples.ComHost;
 using IXRIRIO.SdcCOMInterface;
 using IXRIRIO.Tests.Server;
 using Xunit;
@@ -21,6 +26,49 @@ namespace IXRIRIO.Tests.Client
         PluginCall.control(f, "m_ctrlServerPortTextBox").Text = a_strPort;
         PluginCall.click(f, (Button)PluginCall.control(f, "m_ctrlOKButton"));
       });
+    }
+
+    /// <summary>The SCS_CS servers on this machine (Mono lists them as mono; their command line names the assembly).</summary>
+    static Process[] servers()
+    {
+      return Process.GetProcesses().Where(p => Regex.IsMatch(commandLine(p), @"^\S*mono\S* .*SCS_CS\.exe")).ToArray();
+    }
+
+    static string commandLine(Process a_process)
+    {
+      try { return File.ReadAllText("/proc/" + a_process.Id + "/cmdline").Replace('\0', ' ').Trim(); } catch (IOException) { return ""; }
+    }
+
+    [Fact]
+    public void ComHostsLocalServerStartsTheServerWhenNoneRunsReadsThroughItAndTheServerEndsWithItsClient()
+    {
+      // the dialog finds the local server by its process name machine-wide
+      Assert.True(ServerProcess.WaitFor(() => servers().Length == 0, 20000), "another SCS_CS runs");
+      string value = null;
+      Process[] started = new Process[0];
+      string[] lines = null;
+      try
+      {
+        using (PluginCall call = new PluginCall(() => value = CProgram.run(new CDEMOGUI_CS(), CProgram.DEMO_DIALOGS, "103", "6.5")))
+        {
+          // the dialog's default: Local server, connect automatically
+          call.on(PluginCall.waitFor("CServerForm"), f =>
+          {
+            ((RadioButton)PluginCall.control(f, "m_ctrlLocalRadioButton")).Checked = true;
+            PluginCall.click(f, (Button)PluginCall.control(f, "m_ctrlOKButton"));
+          });
+          ServerProcess.WaitFor(() => (lines = (started = servers()).Select(commandLine).ToArray()).Length > 0, 20000);
+          call.end(30000);
+        }
+        Assert.EndsWith(" SCS_CS.exe /s /selfterminate /onlylocal", Assert.Single(lines));
+        Assert.Equal(6.5, double.Parse(value.Replace(',', '.'), CultureInfo.InvariantCulture));
+        Assert.True(ServerProcess.WaitFor(() => started[0].HasExited, 20000), "the started server still runs after its client left");
+      }
+      finally
+      {
+        foreach (Process p in started.Where(p => !p.HasExited))
+          p.Kill();
+      }
     }
 
     [Fact]

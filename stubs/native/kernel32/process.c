@@ -37,8 +37,9 @@ static void close_free(struct k32_handle *handle)
     free(handle);
 }
 
-/* The executable's file name; a process without one (a kernel thread) gets "[comm]", as Windows
-   names its system processes in brackets. */
+/* The executable's file name (for a program Mono runs, its assembly's, as Windows lists it); a
+   process without one (a kernel thread) gets "[comm]", as Windows names its system processes in
+   brackets. */
 static void read_entry(int pid, PROCESSENTRY32 *pe)
 {
     char path[64], buf[1024], *name;
@@ -73,7 +74,20 @@ static void read_entry(int pid, PROCESSENTRY32 *pe)
     if (n > 0) {
         buf[512 + n] = 0;
         name = strrchr(buf + 512, '/');
-        snprintf(pe->szExeFile, sizeof pe->szExeFile, "%.259s", name ? name + 1 : buf + 512);
+        name = name ? name + 1 : buf + 512;
+        snprintf(path, sizeof path, "/proc/%d/cmdline", pid);
+        if ((strcmp(name, "mono") == 0 || strncmp(name, "mono-", 5) == 0) && (f = fopen(path, "r")) != NULL) {
+            /* a program Mono runs: the assembly, its first argument after the runtime's options */
+            n = fread(buf, 1, 511, f);
+            fclose(f);
+            buf[n] = 0;
+            for (char *arg = buf + strlen(buf) + 1; arg < buf + n; arg += strlen(arg) + 1)
+                if (arg[0] != '-') {
+                    name = strrchr(arg, '/') ? strrchr(arg, '/') + 1 : arg;
+                    break;
+                }
+        }
+        snprintf(pe->szExeFile, sizeof pe->szExeFile, "%.259s", name);
     } else if (open) {
         snprintf(pe->szExeFile, sizeof pe->szExeFile, "[%.257s]", open + 1);
     }
