@@ -7,7 +7,8 @@
  * connect, write and read an item, disconnect. Needs a running SCS_CS; in the server dialog choose
  * TCP/IP, 127.0.0.1 and the server's port (other than 55000, which the dialog takes for the local
  * server that it would start itself). The SSP plug-in's device is the SSP device stand-in
- * (stubs/SSPDevice, out/SSPDevice.exe <n>) behind the connection EMULATOR<n>.
+ * (stubs/SSPDevice, out/SSPDevice.exe <n>) behind the connection EMULATOR<n>; the port dialog lists
+ * EMULATOR0..EMULATOR9 (choose the stand-in's or Detect it, then OK).
  * Run from out/ (the language files are read from the working directory):
  *   cd out && MONO_IOMAP=all mono ComHost.exe [item [value]]
  *   cd out && MONO_IOMAP=all mono ComHost.exe ssp EMULATOR<n> [item [value]]

@@ -9,6 +9,9 @@
 // 02 illegal command, 08 write protected). Writes change the parameter memory, execute 40 loads
 // the factory values back. Another device's parameter memory and functions (execute subcommands,
 // answered without changing the memory) can be given instead, e.g. from a device file (load).
+// At its start it registers what the emulator program's installation registers (HKLM\SOFTWARE\IXRIRIO AG\SDE)
+// and makes the serial-port map that Windows keeps (HKLM\HARDWARE\DEVICEMAP\SERIALCOMM, empty: no COM ports
+// here; values there stay), so that the SSP module lists the connections EMULATOR0..EMULATOR9.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +19,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Microsoft.Win32;
 
 namespace SSPDevice
 {
@@ -75,6 +79,8 @@ namespace SSPDevice
 
       m_listener = new TcpListener(IPAddress.Loopback, BASE_PORT + a_nEmulator);
       m_listener.Start();
+      Registry.LocalMachine.CreateSubKey(@"SOFTWARE\IXRIRIO AG\SDE").Close();
+      Registry.LocalMachine.CreateSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM").Close();
       Thread thread = new Thread(accept);
       thread.IsBackground = true;
       thread.Start();

@@ -45,9 +45,13 @@ namespace IXRIRIO.Tests.Client
         using (PluginCall call = new PluginCall(() => value = CProgram.run(sdc, CProgram.SSP_DIALOGS, "3", "12.5")))
         {
           DemoPluginTests.chooseServer(call, PluginCall.waitFor("CServerForm"), server.Port.ToString());
-          // the port dialog lists the ports the SCM finds (no emulator with its number): the host's connection stays
+          // the port dialog lists the ports the SCM finds (the stand-in's emulator program, no COM ports); Detect finds
+          // the stand-in, OK takes it (the dialog closes once the search has ended)
           Form port = PluginCall.waitFor("CCOMConnectionForm");
-          call.on(port, f => PluginCall.click(f, (Button)PluginCall.control(f, "m_ctrlCancelButton")));
+          Assert.Equal(Enumerable.Range(0, 10).Select(i => "EMULATOR" + i), ((ComboBox)PluginCall.control(port, "m_ctrlCOMComboBox")).Items.Cast<string>());
+          call.on(port, f => PluginCall.click(f, (Button)PluginCall.control(f, "m_ctrlDetectButton")));
+          Assert.True(ServerProcess.WaitFor(() => PluginCall.control(port, "m_ctrlDetectLabel").Text == "Device found at " + emulator + ".", 30000));
+          Assert.True(ServerProcess.WaitFor(() => { call.on(port, f => PluginCall.click(f, (Button)PluginCall.control(f, "m_ctrlOKButton"))); return ServerProcess.WaitFor(() => !port.Visible, 1000); }, 10000));
 
           // several devices on the line: detect the one whose key is pressed
           Form form = PluginCall.waitFor("CAddressingWizard");

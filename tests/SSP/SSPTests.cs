@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.Sockets;
 using IXRIRIO.CommunicationUtils;
@@ -60,10 +61,15 @@ namespace IXRIRIO.Tests.SSP
     public void PortDetectionListsTheConnections(bool a_bPortsInRegistry)
     {
       string expected = string.Concat(Enumerable.Range(0, 256).Select(i => i + " USB" + i + " ")) + "EMULATOR";
+      // the map and the emulator program's key as found (the stand-in makes them), put back at the end
+      RegistryKey key = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
+      Dictionary<string, object> ports = key == null ? null : key.GetValueNames().ToDictionary(n => n, n => key.GetValue(n));
+      bool emulators = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\IXRIRIO AG\SDE") != null;
+      Registry.LocalMachine.DeleteSubKeyTree(@"HARDWARE\DEVICEMAP\SERIALCOMM", false);
       if (a_bPortsInRegistry)
       {
         // COM ports from the registry's device map, emulators when the emulator program is installed; no FTDI device
-        RegistryKey key = Registry.LocalMachine.CreateSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
+        key = Registry.LocalMachine.CreateSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
         key.SetValue(@"\Device\Serial1", "COM3");
         key.SetValue(@"\Device\Serial0", "COM1");
         key.Close();
@@ -83,7 +89,15 @@ namespace IXRIRIO.Tests.SSP
       finally
       {
         Registry.LocalMachine.DeleteSubKeyTree(@"HARDWARE\DEVICEMAP\SERIALCOMM", false);
-        Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\IXRIRIO AG\SDE", false);
+        if (ports != null)
+        {
+          key = Registry.LocalMachine.CreateSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
+          foreach (KeyValuePair<string, object> p in ports)
+            key.SetValue(p.Key, p.Value);
+          key.Close();
+        }
+        if (!emulators)
+          Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\IXRIRIO AG\SDE", false);
       }
     }
 
