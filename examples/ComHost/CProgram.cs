@@ -8,7 +8,8 @@
  * the SCS_CS on port 55000 (README "Start"); with none running it starts
  * "SCS_CS.exe /s /selfterminate /onlylocal" in the tray, which ends with its last client. TCP/IP,
  * 127.0.0.1 and another port reach a server on that port. The SSP plug-in's device is the SSP device stand-in
- * (stubs/SSPDevice, out/SSPDevice.exe <n>) behind the connection EMULATOR<n>.
+ * (stubs/SSPDevice, out/SSPDevice.exe <n>) behind the connection EMULATOR<n>; the port dialog lists
+ * EMULATOR0..EMULATOR9 (choose the stand-in's or Detect it, then OK).
  * Run from out/ (the language files are read from the working directory):
  *   cd out && MONO_IOMAP=all mono ComHost.exe [item [value]]
  *   cd out && MONO_IOMAP=all mono ComHost.exe ssp EMULATOR<n> [item [value]]
