@@ -8,14 +8,22 @@
  * TCP/IP, 127.0.0.1 and the server's port (other than 55000, which the dialog takes for the local
  * server that it would start itself). The SSP plug-in's device is the SSP device stand-in
  * (stubs/SSPDevice, out/SSPDevice.exe <n>) behind the connection EMULATOR<n>.
+ * With addressing it does the BRIRITIX_CS component's part for 027's addressing dialog instead
+ * (that component is not here): presets the station address, key and phone number given (a phone
+ * number selects phone access), shows the dialog and prints its three values after OK; no server.
  * Run from out/ (the language files are read from the working directory):
  *   cd out && MONO_IOMAP=all mono ComHost.exe [item [value]]
  *   cd out && MONO_IOMAP=all mono ComHost.exe ssp EMULATOR<n> [item [value]]
+ *   cd out && MONO_IOMAP=all mono ComHost.exe addressing [station [key [phone]]]
  */
 using System;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using IXRIRIO.BRIRITIX;
+using IXRIRIO.BRIRITIX_CS;
+using IXRIRIO.ResourceManager;
 using IXRIRIO.SdcCOMInterface;
+using IXRIRIO.SdcProtocolAdapter_CS;
 using IXRIRIO.SdcSSPGUI_CS;
 
 namespace IXRIRIO.Examples.ComHost
@@ -99,8 +107,32 @@ namespace IXRIRIO.Examples.ComHost
 			}
 		}
 
+		/// <summary>
+		/// the component's part for 027's addressing dialog: the protocol adapter and the texts in its
+		/// language, the values given (addressing [station [key [phone]]]) preset, the dialog shown;
+		/// returns the values after OK as printed, or null after Cancel
+		/// </summary>
+		public static string addressing(string[] a_args)
+		{
+			CLanguageResourceManager l_rm = new CLanguageResourceManager("BRIRITIX_CS_Languages.xml");
+			l_rm.setLanguage("eng");
+			CAddressingForm l_form = new CAddressingForm(new CSdcProtocolAdapter(), l_rm);
+			if (a_args.Length > 1)
+				l_form.stationAddress = int.Parse(a_args[1]);
+			if (a_args.Length > 2)
+				l_form.key = int.Parse(a_args[2]);
+			l_form.phone = a_args.Length > 3 ? a_args[3] : "";
+			string l_strRet = null;
+			if (l_form.ShowDialog() == DialogResult.OK)
+				l_strRet = "stationAddress = " + l_form.stationAddress + ", key = " + l_form.key + ", phone = \"" + l_form.phone + "\"";
+			Console.WriteLine(l_strRet ?? "Addressing cancelled.");
+			return l_strRet;
+		}
+
 		static int Main(string[] args)
 		{
+			if (args.Length > 0 && args[0] == "addressing")
+				return addressing(args) != null ? 0 : 1;
 			bool l_bSSP = args.Length > 1 && args[0] == "ssp";
 			int l_nItemArg = l_bSSP ? 2 : 0;
 			string l_strItem = args.Length > l_nItemArg ? args[l_nItemArg] : l_bSSP ? "3" : "103";
