@@ -1,24 +1,31 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using IXRIRIO.Tests.Server;
+using Microsoft.Win32;
 
 namespace IXRIRIO.Tests.Client
 {
   /// <summary>
   /// Runs a call to a GUI plug-in, as its host would, on a thread of its own while the test answers
-  /// the dialogs it opens, each on the dialog's own thread. Disposing closes what is still open, so
-  /// nothing stays behind.
+  /// the dialogs it opens, each on the dialog's own thread. Disposing closes what is still open and
+  /// puts back the server dialog's remembered choice (034 keeps it for the user), so nothing stays behind.
   /// </summary>
   sealed class PluginCall : IDisposable
   {
+    const string SERVER_CHOICE = @"SOFTWARE\IXRIRIO AG\SdcCOMInterface";
     readonly Thread m_thread;
+    readonly Dictionary<string, object> m_serverChoice = new Dictionary<string, object>();
     Exception m_error;
 
     public PluginCall(Action a_call)
     {
+      using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SERVER_CHOICE))
+        foreach (string name in key == null ? new string[0] : key.GetValueNames())
+          m_serverChoice[name] = key.GetValue(name);
       Directory.SetCurrentDirectory(ServerProcess.OutDir); // the language files are read from the working directory
       m_thread = new Thread(() => { try { a_call(); } catch (Exception ex) { m_error = ex; } });
       m_thread.IsBackground = true;
@@ -84,11 +91,19 @@ namespace IXRIRIO.Tests.Client
 
     public void Dispose()
     {
-      if (!m_thread.IsAlive)
-        return;
-      foreach (Form f in open().AsEnumerable().Reverse())
-        try { f.BeginInvoke((MethodInvoker)(() => f.DialogResult = DialogResult.Cancel)); } catch (InvalidOperationException) { }
-      m_thread.Join(10000);
+      if (m_thread.IsAlive)
+      {
+        foreach (Form f in open().AsEnumerable().Reverse())
+          try { f.BeginInvoke((MethodInvoker)(() => f.DialogResult = DialogResult.Cancel)); } catch (InvalidOperationException) { }
+        m_thread.Join(10000);
+      }
+      using (RegistryKey key = Registry.CurrentUser.CreateSubKey(SERVER_CHOICE))
+      {
+        foreach (string name in key.GetValueNames().Except(m_serverChoice.Keys))
+          key.DeleteValue(name);
+        foreach (KeyValuePair<string, object> value in m_serverChoice)
+          key.SetValue(value.Key, value.Value);
+      }
     }
   }
 }
