@@ -152,7 +152,7 @@ namespace IXRIRIO.Examples.DeviceModuleHost
 				module = a_module;
 				values = a_strValues;
 				flags = a_nFlags;
-				Text = "DeviceModuleHost";
+				Text = TITLE;
 				Size = new Size(640, 480);
 				Menu = new MainMenu(new MenuItem[] {
 					new MenuItem("Read", (s, e) => read()),
