@@ -25,11 +25,11 @@ namespace IXRIRIO.allSbcModules
                 case "Byte" : rt = 1; break;
                 case "Int16" : rt = 2; break;
                 case "Int32" : rt = 4; break;
-                case "String" : rt = ((String)m_object).Length; break;
+                case "String" : rt = Encoding.UTF8.GetByteCount( (String)m_object ); break;
                 case "Byte[]" : rt = ((byte[])m_object).Length; break;
-                case "Int16[]" : rt = ((Int16[])m_object).Length; break;
-                case "Int32[]" : rt = ((Int32[])m_object).Length; break;
-                case "String[]" : foreach ( String rs in (String[])m_object ) if ( rs != null ) rt += rs.Length;
+                case "Int16[]" : rt = ((Int16[])m_object).Length * 2; break;
+                case "Int32[]" : rt = ((Int32[])m_object).Length * 4; break;
+                case "String[]" : foreach ( String rs in (String[])m_object ) rt += 4 + ( rs != null ? Encoding.UTF8.GetByteCount( rs ) : 0 );
                     break;
                 default : throw new Exception( "Unbekannter Datentyp" );
             }
