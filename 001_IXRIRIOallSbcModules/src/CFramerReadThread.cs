@@ -172,6 +172,7 @@ namespace IXRIRIO.allSbcModules
             catch (Exception e)
             {
                 System.Diagnostics.Trace.WriteLine("CFramerReadThread:" + e.ToString() + " verlassen.");
+                m_Framer.closeAllAsync();
             }
             return 0;
         }
