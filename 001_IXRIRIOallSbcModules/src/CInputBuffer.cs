@@ -88,7 +88,8 @@ namespace IXRIRIO.allSbcModules {
                     && m_Queue.Count == 0) {    //und es gibt keinen anderen
                     return;
                 }
-                if (m_currentDataCollection != null && m_ackManager != null) {
+                if (m_currentDataCollection != null && m_ackManager != null
+                    && m_nCurrentPos < m_currentDataCollection.Count) {
                     m_ackManager.readPackage(m_nStream);
                 }
                 m_currentDataCollection = null;
@@ -134,8 +135,10 @@ namespace IXRIRIO.allSbcModules {
         }
 
         public int getObjectCountInFrame() {
-            checkNextBlock();
-            return m_currentDataCollection.Count;
+            lock (this) {
+                checkNextBlock();
+                return m_currentDataCollection.Count;
+            }
         }
 
     }
