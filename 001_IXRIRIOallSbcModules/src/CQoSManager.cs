@@ -55,6 +55,10 @@ namespace IXRIRIO.allSbcModules {
                     m_StreamDesc.Add(a_nStream, desc);
                 }
                 m_bOpend[a_nStream] = true;
+            } catch (ArgumentOutOfRangeException) {
+                throw;
+            } catch (IndexOutOfRangeException) {
+                throw;
             } catch {
                 throw new CStreamAlreadyOpenException(this);
             }
@@ -83,6 +87,13 @@ namespace IXRIRIO.allSbcModules {
             }
             m_bCanSend[a_nStream] = false;
             m_bSending = true;
+            lock (m_StreamDesc) {
+                if (m_StreamDesc.ContainsKey(a_nStream)) {
+                    TStreamDesc d = (TStreamDesc)m_StreamDesc[a_nStream];
+                    d.times.Add(DateTime.Now);
+                    d.sizes.Add(a_nSize);
+                }
+            }
 
         }
         public void dataSended(int a_nStream) {
@@ -110,6 +121,7 @@ namespace IXRIRIO.allSbcModules {
                 erg[i] = 0;
             }
 
+            lock (m_StreamDesc) {
             foreach (DictionaryEntry de in m_StreamDesc) {
                 desc = (TStreamDesc)de.Value;
                 i = (int)de.Key;
@@ -124,6 +136,7 @@ namespace IXRIRIO.allSbcModules {
                 }
                 erg[i] = erg[i] / desc.nPriority;
             }
+            }
             return erg;
         }
 
@@ -133,6 +146,7 @@ namespace IXRIRIO.allSbcModules {
             int minStat;
             int j;
             bool existWaitingStream;
+            bool starved;
             while (!m_bTerminate) {
                 m_SendingEvent.WaitOne(100, false);
                 if (m_bSending == false) {
@@ -144,7 +158,8 @@ namespace IXRIRIO.allSbcModules {
                     stat = makeStatistic();
                     minStream = -1;
                     minStat = int.MaxValue;
-                    for (j = 0; j < stat.Length; j++) {
+                    starved = false;
+                    for (j = 0; j < stat.Length && !starved; j++) {
                         if (m_bOpend[j]) {
                             existWaitingStream = false;
                             lock (m_waitingStreams) {
@@ -153,6 +168,7 @@ namespace IXRIRIO.allSbcModules {
                                         existWaitingStream = true;
                                         if ((DateTime.Now - ws.waitBegin).TotalMilliseconds > 2000) {
                                             minStream = j;
+                                            starved = true;
                                             break;
                                         }
                                     }
