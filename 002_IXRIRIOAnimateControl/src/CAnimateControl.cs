@@ -30,6 +30,16 @@ namespace IXRIRIO.AnimateControl
             m_ctrlVideoTimer.Interval = 30;
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_ctrlVideoTimer.Stop();
+                m_ctrlVideoTimer.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         // This method paints the image.
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -68,7 +78,7 @@ namespace IXRIRIO.AnimateControl
         public void setData(byte[] a_Data)
         {
             stop();
-            m_Bitmaps.Clear();
+            clearBitmaps();
 
             MemoryStream memStream = new MemoryStream(a_Data);
 
@@ -80,7 +90,10 @@ namespace IXRIRIO.AnimateControl
                 byte[] buffer = binReader.ReadBytes(length);
 
                 MemoryStream memStream2 = new MemoryStream(buffer);
-                Image image = Image.FromStream(memStream2);
+                Image source2 = Image.FromStream(memStream2);
+                Bitmap image = new Bitmap(source2);
+                image.SetResolution(source2.HorizontalResolution, source2.VerticalResolution);
+                source2.Dispose();
                 m_Bitmaps.Add(image);
                 memStream2.Close();
             }
@@ -93,13 +106,25 @@ namespace IXRIRIO.AnimateControl
             this.Refresh();
         }
 
+        private void clearBitmaps()
+        {
+            foreach (Image image in m_Bitmaps)
+            {
+                image.Dispose();
+            }
+            m_Bitmaps.Clear();
+            m_nCurrentPicNr = 0;
+        }
+
         // Opens a file and loads the Image objects it holds.
         private void openFile(string a_strFilename)
         {
             stop();
-            m_Bitmaps.Clear();
+            clearBitmaps();
 
             FileStream fileStream = File.OpenRead(a_strFilename);
+            try
+            {
 
             BinaryReader binReader = new BinaryReader(fileStream);
 
@@ -109,13 +134,20 @@ namespace IXRIRIO.AnimateControl
                 byte[] buffer = binReader.ReadBytes(length);
 
                 MemoryStream memStream = new MemoryStream(buffer);
-                Image image = Image.FromStream(memStream);
+                Image source = Image.FromStream(memStream);
+                Bitmap image = new Bitmap(source);
+                image.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+                source.Dispose();
                 m_Bitmaps.Add(image);
                 memStream.Close();
             }
 
             binReader.Close();
+            }
+            finally
+            {
             fileStream.Close();
+            }
 
             m_nCurrentPicNr = 0;
 
