@@ -353,6 +353,8 @@ namespace IXRIRIO.DeviceModule
         a_nRight = (int)((float)a_nRight * skalierung_x); 
       }
 
+      try
+      {
         // bereitet die Parameter für den Aufruf der Methode vor
         for (int i = 0; i < parameterInfos.Length; i++)
         {
@@ -462,6 +464,21 @@ namespace IXRIRIO.DeviceModule
               throw new NotSupportedException("Der Parameter " + parameterInfos[i].Name + " vom Typ " + parameterInfos[i].ParameterType.Name + " der Methode " + a_strMethodName + " im Assembly " + a_strAssemblyName + " wird nicht unterstützt.");
           }
         }
+      }
+      catch
+      {
+        if (dc != null)
+        {
+          dc.Dispose();
+          if (vo.cx != 0)
+            SetWindowExtEx(a_DCHandle, vo.cx, vo.cy, out vo);
+          if (so.cx != 0)
+            SetViewportExtEx(a_DCHandle, so.cx, so.cy, out so);
+        }
+        if (caEasyCommunication != null)
+          caEasyCommunication.Dispose();
+        throw;
+      }
 
 
         // wenn kein Flag übergeben wurde, dann ist das flag auch nicht vorhanden
@@ -512,8 +529,9 @@ namespace IXRIRIO.DeviceModule
           }
 
           // wirft die Exception mit den gesammelten Informationen weiter
-          string strException = "Exception:" + e.InnerException.Message + "\r\n\r\nFile:" + a_strAssemblyName + "\r\n" + a_strMethodName + "(\r\n" + strdebug + ")";
-          throw new Exception(strException, e.InnerException);
+          Exception inner = e.InnerException != null ? e.InnerException : e;
+          string strException = "Exception:" + inner.Message + "\r\n\r\nFile:" + a_strAssemblyName + "\r\n" + a_strMethodName + "(\r\n" + strdebug + ")";
+          throw new Exception(strException, inner);
         }
         finally
         {
@@ -577,6 +595,7 @@ namespace IXRIRIO.DeviceModule
         {
           // eine erzeugte Assembly (Reflection.Emit) hat keine Datei, ihre Location wirft
           if (!assembly.IsDynamic)
+            if (assembly.Location.Length > 0)
             parameters.ReferencedAssemblies.Add(assembly.Location);
         }
       
@@ -634,7 +653,16 @@ namespace IXRIRIO.DeviceModule
           aParameterDataList.Add(pd);
         }
       }
-      sifWrapper.create(a_strDLLName,a_strSIFName,m_strApplicationTitle,aParameterDataList);
+      try
+      {
+        sifWrapper.create(a_strDLLName,a_strSIFName,m_strApplicationTitle,aParameterDataList);
+      }
+      catch
+      {
+        m_SIFs.Remove(sifWrapper.handle);
+        sifWrapper.Dispose();
+        throw;
+      }
       for(int i=0;i<aParameterDataList.Count;i++)
       {
         a_strValue[i] = aParameterDataList[i].Value;
