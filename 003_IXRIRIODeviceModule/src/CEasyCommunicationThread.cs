@@ -213,12 +213,16 @@ namespace IXRIRIO.DeviceModule
 						System.Threading.Thread.Sleep(20);
                         if (a_parentThread.isTerminating)
                         {
-                            return;
+                            break;
                         }
 					}
 					if(m_invokeForm.IsHandleCreated)
 					{
 						m_invokeForm.Invoke(readResult, new object[]{this, new CReadItemEventArg(m_strItem, m_strData)});
+					}
+					else
+					{
+						throw new InvalidOperationException("Invoke form is not available.");
 					}
 				  }
 				  else
@@ -308,12 +312,16 @@ namespace IXRIRIO.DeviceModule
 						System.Threading.Thread.Sleep(20);
                         if (a_parentThread.isTerminating)
                         {
-                            return;
+                            break;
                         }
 					}
 					if(m_invokeForm.IsHandleCreated)
 					{
 						m_invokeForm.Invoke(writeResult, new object[]{this, new CWriteItemEventArg(m_strItem)});
+					}
+					else
+					{
+						throw new InvalidOperationException("Invoke form is not available.");
 					}
 				  }
 				  else
@@ -415,7 +423,8 @@ namespace IXRIRIO.DeviceModule
 
                 if(m_bTerminate) break;
 				CEasyCommunicationCommand command;
-				lock(this) { command = (CEasyCommunicationCommand)m_CommandQueue.Dequeue();}
+				lock(this) { command = m_CommandQueue.Count > 0 ? (CEasyCommunicationCommand)m_CommandQueue.Dequeue() : null;}
+				if(command == null) continue;
 
                 if(m_bAbortAll)
                 {
@@ -434,10 +443,15 @@ namespace IXRIRIO.DeviceModule
 
                             if(m_bAbortAll)
                             {
-                                m_bAbortAll = false;
-                                m_bSyncDone = true;
+                                break;
                             }
                        }
+                        if(m_bAbortAll)
+                        {
+                            m_bAbortAll = false;
+                            m_bSyncDone = true;
+                            continue;
+                        }
                     }
 
 
