@@ -109,7 +109,7 @@ namespace IXRIRIO.DeviceModule
             }
             set
             {
-                this.m_strValue = value.ToString();
+                this.m_strValue = string.Format(CultureInfo.InvariantCulture, "0x{0:X2}{1:X2}{2:X2}{3:X2}", value.A, value.B, value.G, value.R);
             }
         }
 
