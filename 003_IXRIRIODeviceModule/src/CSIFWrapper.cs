@@ -57,6 +57,7 @@ namespace IXRIRIO.DeviceModule
                 }
                 catch
                 {
+                    throw;
                 }
                 if (assemblyFromDLL == null)
                 {
@@ -325,12 +326,15 @@ namespace IXRIRIO.DeviceModule
 
         public void Dispose()
         {
-            this.m_SIF.Dispose();
+            if (this.m_SIF != null)
+            {
+                this.m_SIF.Dispose();
+            }
         }
 
         internal bool checkModified()
         {
-            return this.m_SIF.checkModified();
+            return (this.m_SIF != null) && this.m_SIF.checkModified();
         }
 
         [StructLayout(LayoutKind.Sequential)]
