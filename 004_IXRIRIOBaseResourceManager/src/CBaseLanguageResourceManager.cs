@@ -320,6 +320,7 @@ namespace IXRIRIO.BaseResourceManager
         /// <returns></returns>
         public string getString(string a_strDesc, string a_strLanguage)
         {
+            if (m_mainTable == null) return "<ID:" + a_strDesc + ">";
             string[] values = m_mainTable.findRow("ID", a_strDesc);
             if (values == null)
             {
@@ -327,7 +328,7 @@ namespace IXRIRIO.BaseResourceManager
             }
             if (!m_mainTable.containsColumn(a_strLanguage))
             {
-                return "<NOT FOUND Language:" + language + ">";
+                return "<NOT FOUND Language:" + a_strLanguage + ">";
             }
             int index = m_mainTable.indexOfColumn(a_strLanguage);
             if (index >= values.Length)
@@ -411,6 +412,7 @@ namespace IXRIRIO.BaseResourceManager
         public CultureInfo[] getAvailableLanguages()
         {
             System.Collections.ArrayList al = new System.Collections.ArrayList();
+            if (m_mainTable == null) return new CultureInfo[0];
             for (int i = 0; i < m_mainTable.getColumnCount(); i++)
             {
                 string strName = m_mainTable.getColumnName(i);
@@ -480,7 +482,7 @@ namespace IXRIRIO.BaseResourceManager
         /// </summary>
         private void translateField(string a_strFieldName, string a_strPropertyPath, object a_object)
         {
-            if (a_strPropertyPath == null) return;
+            if (a_strPropertyPath == null || a_object == null) return;
             //Splitte
             Type type = a_object.GetType();
 
@@ -506,6 +508,7 @@ namespace IXRIRIO.BaseResourceManager
                     {
                         parentObject = ((PropertyInfo)info).GetValue(parentObject, index);
                     }
+                    if (parentObject == null) return;
                     parent = parentObject.GetType();
                 }
                 //Check if we can find parameter information
@@ -591,6 +594,7 @@ namespace IXRIRIO.BaseResourceManager
         /// <returns></returns>
         public System.Collections.Generic.ICollection<System.Collections.Generic.KeyValuePair<string, string>> getEntryCollection(string a_strDesc)
         {
+            if (m_mainTable == null) return null;
             string[] values = m_mainTable.findRow("ID", a_strDesc);
             if (values == null)
             {
