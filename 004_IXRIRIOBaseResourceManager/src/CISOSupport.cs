@@ -33,7 +33,7 @@ namespace IXRIRIO.BaseResourceManager
                 if (m_DisplayNameHashTable.ContainsKey(ci.DisplayName)) continue;
                 if (m_ShortDisplayNameHashTable.ContainsKey(shortName(ci.DisplayName))) continue;
                 if (m_EnglishNameHashTable.ContainsKey(ci.EnglishName)) continue;
-                if (m_ShortDisplayNameHashTable.ContainsKey(shortName(ci.EnglishName))) continue;
+                if (m_ShortEnglishNameHashTable.ContainsKey(shortName(ci.EnglishName))) continue;
                 if (m_NativeNameHashTable.ContainsKey(ci.NativeName)) continue;
 
                 m_DisplayNameHashTable.Add(ci.DisplayName, ci);
