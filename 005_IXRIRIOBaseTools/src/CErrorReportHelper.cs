@@ -164,8 +164,8 @@ namespace IXRIRIO.BaseTools
 				// OpenSubKey returns null when the key is absent, and GetValue returns null for a
 				// missing value; either way the dereference throws and the catch drops this line
 				// from the report.
-				l_key = Registry.LocalMachine.OpenSubKey( "SOFTWARE\\Microsoft\\Internet Explorer" );
-				info += "IE Version: " + l_key.GetValue( "Version" ).ToString() + "\r\n\r\n";
+				using ( l_key = Registry.LocalMachine.OpenSubKey( "SOFTWARE\\Microsoft\\Internet Explorer" ) )
+					info += "IE Version: " + l_key.GetValue( "Version" ).ToString() + "\r\n\r\n";
 			}
 			catch
 			{
@@ -286,15 +286,16 @@ namespace IXRIRIO.BaseTools
 			Dictionary<string, string> propertyValues = new Dictionary<string, string>();
 
 			// Query text such as "Select * from Win32_VideoController".
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher( "Select * from Win32" + a_win32.ToString() );
-			ManagementObjectCollection collection = searcher.Get();
-
-			foreach ( ManagementObject queryObj in collection )
+			using ( ManagementObjectSearcher searcher = new ManagementObjectSearcher( "Select * from Win32" + a_win32.ToString() ) )
+			using ( ManagementObjectCollection collection = searcher.Get() )
 			{
-				foreach ( PropertyData pd in queryObj.Properties )
+				foreach ( ManagementObject queryObj in collection )
 				{
-					if ( pd.Value != null && !propertyValues.ContainsKey( pd.Name ) )
-						propertyValues.Add( pd.Name, pd.Value.ToString() );
+					foreach ( PropertyData pd in queryObj.Properties )
+					{
+						if ( pd.Value != null && !propertyValues.ContainsKey( pd.Name ) )
+							propertyValues.Add( pd.Name, pd.Value.ToString() );
+					}
 				}
 			}
 
@@ -363,10 +364,10 @@ namespace IXRIRIO.BaseTools
 		public static string generateScreenShotFile()
 		{
 			// generate a screen shot
-			Bitmap l_bmp;
-			Graphics l_gfx;
-			IntPtr l_desktopDC;
-			IntPtr l_dstDC;
+			Bitmap l_bmp = null;
+			Graphics l_gfx = null;
+			IntPtr l_desktopDC = IntPtr.Zero;
+			IntPtr l_dstDC = IntPtr.Zero;
 			
 			try
 			{
@@ -379,7 +380,9 @@ namespace IXRIRIO.BaseTools
 				// Both device contexts are handed back before the file is written, since the
 				// Graphics object can't be used while its HDC is held.
 				l_gfx.ReleaseHdc( l_dstDC );
+				l_dstDC = IntPtr.Zero;
 				ReleaseDC( IntPtr.Zero, l_desktopDC );
+				l_desktopDC = IntPtr.Zero;
 
 				// save it
 				
@@ -394,6 +397,17 @@ namespace IXRIRIO.BaseTools
 				// Callers get null instead of an exception, so a failed capture can't break report
 				// generation.
 				return null;
+			}
+			finally
+			{
+				if ( l_dstDC != IntPtr.Zero )
+					l_gfx.ReleaseHdc( l_dstDC );
+				if ( l_desktopDC != IntPtr.Zero )
+					ReleaseDC( IntPtr.Zero, l_desktopDC );
+				if ( l_gfx != null )
+					l_gfx.Dispose();
+				if ( l_bmp != null )
+					l_bmp.Dispose();
 			}
 		}
 		#endregion // screenshot
