@@ -55,8 +55,8 @@ namespace IXRIRIO.BaseTools
 				stackframeIndex++;
 				frame = trace.GetFrame( stackframeIndex );
 				mi = frame.GetMethod();
-				dc = mi.ReflectedType.FullName; 
-			} while ( dc.StartsWith( "System" ) || dc.EndsWith( "CTraceLogToForm" ));
+				dc = mi.ReflectedType != null ? mi.ReflectedType.FullName : ""; 
+			} while ( stackframeIndex < trace.FrameCount - 1 && ( dc.StartsWith( "System" ) || dc.EndsWith( "CTraceLogToForm" ) ));
 
 			sb.Append( System.DateTime.Now.ToString( "HH:mm:ss:fff" ) );
 			sb.Append( ": " );
