@@ -47,6 +47,7 @@ namespace IXRIRIO.BaseTools {
 
         private void init(Exception a_Exception)
         {
+            m_ePrevPriority = Thread.CurrentThread.Priority;
             Thread.CurrentThread.Priority = ThreadPriority.Highest;
             //
 			// Erforderlich für die Windows Form-Designerunerstützung.
@@ -253,6 +254,10 @@ namespace IXRIRIO.BaseTools {
 
         private String m_strScreenshoot;
 
+        private ThreadPriority m_ePrevPriority;
+
+        private Thread m_MailThread;
+
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Thread subthread = new Thread(new ThreadStart(webStart));
@@ -266,11 +271,20 @@ namespace IXRIRIO.BaseTools {
             p.StartInfo.Arguments = "";
             p.StartInfo.UseShellExecute = true;
             p.StartInfo.RedirectStandardOutput = false;
-            p.Start();
+            try
+            {
+                p.Start();
+            }
+            catch (Exception)
+            {
+            }
         }
 
         private void CUnhandeldExceptionForm_Closed(object sender, EventArgs e)
         {
+            Thread.CurrentThread.Priority = m_ePrevPriority;
+            if (m_MailThread != null && m_MailThread.IsAlive)
+                m_MailThread.Join();
             if (File.Exists(m_strScreenshoot))
             {
                 try
@@ -295,6 +309,7 @@ namespace IXRIRIO.BaseTools {
                 TopMost = false;
                 Thread subthread = new Thread(new ThreadStart(sendMailThread));
                 subthread.SetApartmentState(ApartmentState.STA);
+                m_MailThread = subthread;
                 subthread.Start();
             }
         }
