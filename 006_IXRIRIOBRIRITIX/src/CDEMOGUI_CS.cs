@@ -245,9 +245,9 @@ namespace IXRIRIO.BRIRITIX
 		public override void getDialogName(int a_nDialogID, out string a_strDialogName)
 		{
             a_strDialogName = "-";
-            // Only dialog 0 has a name; IDs above 0 keep "-", while 0 and negative IDs both read
+            // Only dialog 0 has a name; every other ID keeps "-", while 0 reads
             // resource key "0".
-            if (a_nDialogID > 0)
+            if (a_nDialogID != 0)
                 return;
 
             a_strDialogName = m_rm.getString("0");
