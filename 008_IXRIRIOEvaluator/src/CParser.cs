@@ -11,7 +11,7 @@ namespace IXRIRIO.Evaluator
   public class CParser
   {
     private static char[] DIVIDERS = new char[] { '+', '-', '*', '/', '(', ')', '<', '>'
-      , '\n', '\t', ' ', '!', '&', '|' };
+      , '\n', '\t', ' ', '!', '&', '|', '=' };
 
     /// <summary>
     /// Parsing term for evaluating
@@ -247,7 +247,8 @@ namespace IXRIRIO.Evaluator
       while (a_operatorStack.Count > 0)
       {
         TOperators t2 = a_operatorStack.Peek();
-        if (getPrivelege(op) <= getPrivelege(t2))
+        if (getPrivelege(op) <= getPrivelege(t2) && op != TOperators.UnMinus
+            && op != TOperators.UnPlus && op != TOperators.Not)
           a_retQueue.Enqueue(new CExecutionItem(a_operatorStack.Pop()));
         else
           break;
@@ -282,7 +283,7 @@ namespace IXRIRIO.Evaluator
           return new CExecutionItem(TItemType.itDate, getDate(strSrc, ref pos));
 
         default:
-          if (Char.IsNumber(strSrc[pos]))
+          if (Char.IsDigit(strSrc[pos]))
             return new CExecutionItem(TItemType.itDigit, getNumber(strSrc, ref pos));
           break;
       }
@@ -420,6 +421,7 @@ namespace IXRIRIO.Evaluator
     {
       int start = ++pos;
       bool isNotString = true;
+      char quote = '\"';
       int level = 1;
       List<string> t_List = new List<string>();
       while (strSrc.Length > pos && !(strSrc[pos] == ')' && level == 1 && isNotString))
@@ -427,7 +429,14 @@ namespace IXRIRIO.Evaluator
         switch (strSrc[pos])
         {
           case '\"':
-            isNotString = !isNotString;
+          case '\'':
+            if (isNotString)
+            {
+              quote = strSrc[pos];
+              isNotString = false;
+            }
+            else if (strSrc[pos] == quote)
+              isNotString = true;
             break;
 
           case '(':
