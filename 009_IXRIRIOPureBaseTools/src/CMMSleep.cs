@@ -56,6 +56,7 @@ namespace IXRIRIO.PureBaseTools
                 tEvent.WaitOne();
                 timeKillEvent(uTimerID);
             }
+            tEvent.Close();
 
             // wait the remaining time
             while (tPC.endus() < a_nUs)
