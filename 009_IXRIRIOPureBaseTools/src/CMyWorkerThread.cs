@@ -124,11 +124,12 @@ namespace IXRIRIO.PureBaseTools
         
         virtual public void waitForTerminate()
         {
-            if (m_thread == null)
+            Thread t = m_thread;
+            if (t == null)
             {
                 return;
             }
-            m_thread.Join();
+            t.Join();
             m_thread = null;
         }
 
