@@ -106,18 +106,34 @@ namespace IXRIRIO.PureBaseTools
         {
         }
 
+        private static long readCounter()
+        {
+            long nValue;
+
+            if (m_bPerformanceCounter)
+            {
+                QueryPerformanceCounter(out nValue);
+            }
+            else
+            {
+                nValue = (uint)System.Environment.TickCount;
+            }
+
+            return nValue;
+        }
+
         public void start()
         {
             m_nEndMSOffset = 0;
             m_nEndUSOffset = 0;
             m_nEndNSOffset = 0;
-            QueryPerformanceCounter(out m_nStart);
+            m_nStart = readCounter();
             m_nEndMSOffset = endms();
-            QueryPerformanceCounter(out m_nStart);
+            m_nStart = readCounter();
             m_nEndUSOffset = endus();
-            QueryPerformanceCounter(out m_nStart);
+            m_nStart = readCounter();
             m_nEndNSOffset = endns();
-            QueryPerformanceCounter(out m_nStart);
+            m_nStart = readCounter();
         }
         
         public long endms()
