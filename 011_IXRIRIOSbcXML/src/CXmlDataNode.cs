@@ -129,7 +129,7 @@ namespace IXRIRIO.SbcXML {
       m_strCommands[(int)eCmd.UNREGISTER_MONITOR_FUNCTION] = "unregisterMonitorFunction";
       m_strCommands[(int)eCmd.SET_NOTIFICATION_METHOD    ] = "setNotificationMethod";
       m_strCommands[(int)eCmd.TEST_NOTIFICATION          ] = "testNotification";
-      m_strCommands[(int)eCmd.GET_MONITOR_FUNCTION       ] = "getMonitorFunction=";
+      m_strCommands[(int)eCmd.GET_MONITOR_FUNCTION       ] = "getMonitorFunction";
       m_strCommands[(int)eCmd.GET_MONITOR_FUNCTION_COUNT ] = "getMonitorFunctionCount";
       m_strCommands[(int)eCmd.GET_MONITOR_FUNCTIONS      ] = "getMonitorFunctions";
       m_strCommands[(int)eCmd.GET_NOTIFICATION_METHOD    ] = "getNotificationMethod";
