@@ -49,7 +49,7 @@ namespace IXRIRIO.ChatAS_CS
 		[STAThread]
 		private void dlgThread()
 		{	try
-			{	if (m_dlg == null)
+			{	if (m_dlg == null || m_dlg.IsDisposed)
 				{	m_dlg = new CChatASDlg(m_strLanguage);
 				}
 				m_dlg.userName = m_strUserName;
@@ -66,13 +66,14 @@ namespace IXRIRIO.ChatAS_CS
 			}
 			catch (Exception e)
 			{	m_threadException = e;
+				m_bStarted = false;
 				m_bThreadStaring = false;
 			}
 		}
 
 		public void stopService()
 		{	lock(this)
-			{	if (!m_bStarted)
+			{	if (!m_bStarted && m_threadException == null)
 					throw new CChatNotStartedException(this);
 				m_dlg.removeAllConnections();
 				m_bStarted = false;
@@ -86,7 +87,7 @@ namespace IXRIRIO.ChatAS_CS
 		}
 
 		public void removeConnection(IfSbc a_IfSbc)
-		{	if (!m_bStarted)
+		{	if (!m_bStarted && m_threadException == null)
 				throw new CChatNotStartedException(this);
 			m_dlg.removeConnection(a_IfSbc);
 		}
