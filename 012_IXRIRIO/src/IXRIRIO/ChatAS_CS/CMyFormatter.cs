@@ -37,7 +37,7 @@ namespace IXRIRIO.ChatAS_CS
 				MemoryStream memoryStream =  new MemoryStream();
 				m_formatter.Serialize(memoryStream, a_Object);
 				memoryStream.Close();
-				a_sbc.writeBYTEArrayToSendBuffer(memoryStream.GetBuffer(), "SOAP-ObjectData");
+				a_sbc.writeBYTEArrayToSendBuffer(memoryStream.ToArray(), "SOAP-ObjectData");
 			}
 		}
 
