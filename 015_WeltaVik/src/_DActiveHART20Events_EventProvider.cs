@@ -85,7 +85,7 @@ namespace WeltaVik
             {
                 // The count is taken before any removal. The loop always breaks right after its
                 // single RemoveAt, so the shifted list is never indexed again.
-                int tmpCount = this.m_aEventSinkHelpers.Count;
+                int tmpCount = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmpIndex = 0;
                 for (
                 ; (tmpIndex < tmpCount); 
@@ -147,7 +147,7 @@ namespace WeltaVik
         {
             lock(this)
             {
-                int tmpCount = this.m_aEventSinkHelpers.Count;
+                int tmpCount = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmpIndex = 0;
                 for (
                 ; (tmpIndex < tmpCount); 
@@ -200,7 +200,7 @@ namespace WeltaVik
         {
             lock(this)
             {
-                int tmpCount = this.m_aEventSinkHelpers.Count;
+                int tmpCount = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmpIndex = 0;
                 for (
                 ; (tmpIndex < tmpCount); 
@@ -256,7 +256,7 @@ namespace WeltaVik
         {
             lock(this)
             {
-                int tmpCount = this.m_aEventSinkHelpers.Count;
+                int tmpCount = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmpIndex = 0;
                 for (
                 ; (tmpIndex < tmpCount); 
@@ -310,7 +310,7 @@ namespace WeltaVik
         {
             lock(this)
             {
-                int tmpCount = this.m_aEventSinkHelpers.Count;
+                int tmpCount = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int tmpIndex = 0;
                 for (
                 ; (tmpIndex < tmpCount); 
