@@ -58,6 +58,11 @@ namespace IXRIRIO.CommunicationTools
                 {
                     m_acceptThread.stopThread();
                     m_acceptThread.waitForTerminate();
+                    CFramer queuedConn;
+                    while ((queuedConn = m_acceptThread.getServerConnection()) != null)
+                    {
+                        queuedConn.closeAll();
+                    }
                     m_acceptThread = null;
                 }
             }
