@@ -113,11 +113,20 @@ namespace IXRIRIO.CommunicationTools
                         continue;
                     }
                     // http://127.0.0.1/97d88fa2a20645968f43dd8d0738db4e
-                    string[] parts = httpHeader.Split(' ');
-                    string call = parts[1];
+                    Guid sessionGuid;
+                    try
+                    {
+                        string[] parts = httpHeader.Split(' ');
+                        string call = parts[1];
 
-                    int sessionGuidStart = call.LastIndexOf('/');
-                    Guid sessionGuid = new Guid(call.Substring(sessionGuidStart + 1, 32));
+                        int sessionGuidStart = call.LastIndexOf('/');
+                        sessionGuid = new Guid(call.Substring(sessionGuidStart + 1, 32));
+                    }
+                    catch
+                    {
+                        client.close();
+                        continue;
+                    }
                     checkClosedHTTPFramers();
                     if (m_HTTPFramers.ContainsKey(sessionGuid))
                     {
