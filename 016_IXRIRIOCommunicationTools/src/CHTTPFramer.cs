@@ -89,14 +89,17 @@ namespace IXRIRIO.CommunicationTools
 
         public void setNewConnection(IfSc a_newConnection)
         {
-            if (m_thread == null)
+            lock (this)
             {
-                return;
+                if (m_thread == null)
+                {
+                    return;
+                }
+                m_ixririoConnectionSync.AcquireWriterLock(-1);
+                m_ixririoConnection = a_newConnection;
+                ((CHTTPServerThread)m_thread).setNewConnection(a_newConnection);
+                m_ixririoConnectionSync.ReleaseWriterLock();
             }
-            m_ixririoConnectionSync.AcquireWriterLock(-1);
-            m_ixririoConnection = a_newConnection;
-            ((CHTTPServerThread)m_thread).setNewConnection(a_newConnection);
-            m_ixririoConnectionSync.ReleaseWriterLock();
         }
 
         private bool isConnectedInternal()
