@@ -34,14 +34,12 @@ namespace IXRIRIO.CommunicationTools
                     switch (m_Status)
                     {
                         case TServerStatus.canSendAfterNODataReceived:
-                            sendResponse(m_dataToSend);
-                            m_dataToSend = null;
+                            sendResponse(Interlocked.Exchange(ref m_dataToSend, null));
                             break;
                         case TServerStatus.canSendAfterDataReceived:
                             if (m_dataToSend != null)
                             {
-                                sendResponse(m_dataToSend);
-                                m_dataToSend = null;
+                                sendResponse(Interlocked.Exchange(ref m_dataToSend, null));
                             }
                             else
                             {
@@ -150,7 +148,24 @@ namespace IXRIRIO.CommunicationTools
             {
                 // http://127.0.0.1/97d88fa2a20645968f43dd8d0738db4e
                 int sessionGuidStart = headerParser.URI.LastIndexOf('/');
-                m_sessionGuid = new Guid(headerParser.URI.Substring(sessionGuidStart + 1, 32));
+                try
+                {
+                    m_sessionGuid = new Guid(headerParser.URI.Substring(sessionGuidStart + 1, 32));
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Trace.WriteLine(ex.ToString());
+                    m_ixririoConnectionSync.AcquireReaderLock(-1);
+                    try
+                    {
+                        m_ixririoConnection.close();
+                    }
+                    finally
+                    {
+                        m_ixririoConnectionSync.ReleaseReaderLock();
+                    }
+                    return null;
+                }
             }
 
             pureRequestData = null;
