@@ -111,7 +111,7 @@ namespace IXRIRIO.HTTPUtils
                         }
                         else
                         {
-                            strA2 = "POST:" + a_ServerHeaderParser.digestURI;
+                            strA2 = (a_ServerHeaderParser.HTTPCommand == CHTTPUtils.HTTPCommands.HEADER ? "HEAD" : a_ServerHeaderParser.HTTPCommand.ToString()) + ":" + a_ServerHeaderParser.digestURI;
                         }
                         if (a_ServerHeaderParser.digestQOP.ToLowerInvariant() == "auth-int")
                         {
