@@ -22,7 +22,7 @@ namespace IXRIRIO.HTTPUtils
                     break;
                 case HTTPCommands.HEADER:
                     if (m_nContentLength != 0) throw new System.Exception("Content kann nicht mit HEADER übertragen werden!");
-                    strCommand = "HEADER ";
+                    strCommand = "HEAD ";
                     break;
                 case HTTPCommands.POST:
                     if (m_nContentLength == 0) throw new System.Exception("Mit POST muss ein Content übertragen werden!");
