@@ -36,10 +36,11 @@ namespace IXRIRIO.HTTPUtils
         {
             int nPos = a_strHeader[0].IndexOf(" ");
             int nPos2 = a_strHeader[0].IndexOf(" ", nPos+1);
+            if (nPos2 < 0) nPos2 = a_strHeader[0].Length;
 
             string strCommand = a_strHeader[0].Substring(0, nPos);
             string strCode = a_strHeader[0].Substring(nPos + 1, nPos2-nPos-1);
-            m_strCodeReason = a_strHeader[0].Substring(nPos2+1);
+            m_strCodeReason = nPos2 < a_strHeader[0].Length ? a_strHeader[0].Substring(nPos2+1) : "";
 
             // try to parse code
             m_nCode = Int32.Parse(strCode);
