@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Collections.Generic;
 
 using IXRIRIO.HTTPUtils.Exceptions;
 
@@ -124,7 +125,7 @@ namespace IXRIRIO.HTTPUtils
                 bFound = true;
                 m_HTTPCommand = HTTPCommands.POST;
             }
-            if (strLine1.Substring(0, 6).ToUpperInvariant() == "HEADER")
+            if (strLine1.Substring(0, 4).ToUpperInvariant() == "HEAD")
             {
                 bFound = true;
                 m_HTTPCommand = HTTPCommands.HEADER;
@@ -290,8 +291,31 @@ namespace IXRIRIO.HTTPUtils
             while (nPos < a_strUri.Length && (nPos = a_strUri.IndexOf("%", nPos)) != -1)
             {
                 int n = nPos;
-                a_strUri = a_strUri.Substring(0, nPos) + Uri.HexUnescape(a_strUri, ref n) + a_strUri.Substring(n);
-                nPos ++;
+                List<byte> aBytes = new List<byte>();
+                while (n < a_strUri.Length && Uri.IsHexEncoding(a_strUri, n))
+                {
+                    aBytes.Add((byte)Uri.HexUnescape(a_strUri, ref n));
+                }
+                string strDecoded;
+                if (aBytes.Count == 0)
+                    strDecoded = Uri.HexUnescape(a_strUri, ref n).ToString();
+                else
+                {
+                    try
+                    {
+                        strDecoded = new UTF8Encoding(false, true).GetString(aBytes.ToArray());
+                    }
+                    catch (ArgumentException)
+                    {
+                        // not UTF-8: one char per byte as before
+                        StringBuilder sb = new StringBuilder();
+                        foreach (byte b in aBytes)
+                            sb.Append((char)b);
+                        strDecoded = sb.ToString();
+                    }
+                }
+                a_strUri = a_strUri.Substring(0, nPos) + strDecoded + a_strUri.Substring(n);
+                nPos += strDecoded.Length;
             }
             a_strUri = a_strUri.Replace('\u00A0', ' ');
             return a_strUri;
