@@ -142,6 +142,7 @@ namespace IXRIRIO.sbcTcp
                                     m_nSpeedLimit = (int)objSpeedLimit;
                                 }
                             }
+                            rk.Close();
                         }
 
                         if (m_strLogPath != "")
@@ -295,7 +296,16 @@ namespace IXRIRIO.sbcTcp
                     try
                     {
                         IPHostEntry hostEntry = Dns.GetHostEntry(host);
-                        m_clientThread.address = new IPEndPoint(hostEntry.AddressList[0], port);
+                        IPAddress hostIp = hostEntry.AddressList[0];
+                        foreach (IPAddress a in hostEntry.AddressList)
+                        {
+                            if (a.AddressFamily == AddressFamily.InterNetwork)
+                            {
+                                hostIp = a;
+                                break;
+                            }
+                        }
+                        m_clientThread.address = new IPEndPoint(hostIp, port);
                     }
                     catch (Exception)
                     {
@@ -365,6 +375,13 @@ namespace IXRIRIO.sbcTcp
                             lock (this)
                             {
                                 m_clientSocket.Shutdown(SocketShutdown.Both);
+                                m_clientSocket.Close();
+                            }
+                        }
+                        else
+                        {
+                            lock (this)
+                            {
                                 m_clientSocket.Close();
                             }
                         }
@@ -440,6 +457,7 @@ namespace IXRIRIO.sbcTcp
 
                 if (m_clientSocket == null)
                 {
+                    Monitor.Exit(this);
                     return false;
                 }
 
@@ -709,6 +727,7 @@ namespace IXRIRIO.sbcTcp
 
                     close();
                     m_bConnectionLost = true;
+                    if (!a_bThrowExceptions) return null;
                     throw new CConnectionLostException(this);
                 }
                 finally
@@ -772,21 +791,25 @@ namespace IXRIRIO.sbcTcp
                     m_clientSocket.Send(a_Buffer);
 
                     if (m_LogStreamWriter != null)
+                    lock (this)
                     {
-                        StringBuilder sb = new StringBuilder();
-                        sb.Append("Send    (" + CPerformanceCounter.getAbsoluteMS() + "): ");
-                        foreach(byte b in a_Buffer)
+                        if (m_LogStreamWriter != null)
                         {
-                            string str = b.ToString("X");
-                            if (str.Length < 2)
+                            StringBuilder sb = new StringBuilder();
+                            sb.Append("Send    (" + CPerformanceCounter.getAbsoluteMS() + "): ");
+                            foreach(byte b in a_Buffer)
                             {
-                                str = "0" + str;
+                                string str = b.ToString("X");
+                                if (str.Length < 2)
+                                {
+                                    str = "0" + str;
+                                }
+                                sb.Append(str);
+                                sb.Append(" ");
                             }
-                            sb.Append(str);
-                            sb.Append(" ");
+                            m_LogStreamWriter.WriteLine(sb.ToString());
+                            m_LogStreamWriter.Flush();
                         }
-                        m_LogStreamWriter.WriteLine(sb.ToString());
-                        m_LogStreamWriter.Flush();
                     }
                 }
                 catch
