@@ -58,6 +58,11 @@ namespace IXRIRIO.sbcTcp
                     m_main.clientSocket.Close();
                     m_main.clientSocket = new Socket(AddressFamily.InterNetwork,SocketType.Stream,ProtocolType.Tcp);
                     m_main.clientSocket.Blocking = true;
+                    if (m_bTerminate)
+                    {
+                        m_main.clientSocket.Close();
+                        return 0;
+                    }
 
                     // ansonsten, Verbindung hat nicht funktioniert, kleiner Moment Pause,
                     // sonst blockiert das mehrmalige Connecten die CPU
