@@ -96,7 +96,8 @@ namespace IXRIRIO.sbcTcp
         public override void stopThread()
         {
             base.stopThread();
-            m_main.serverSocket.Close();
+            if (m_main.serverSocket != null)
+                m_main.serverSocket.Close();
         }
     }
 
