@@ -26,7 +26,7 @@ namespace IXRIRIO.TurboDataSet {
       a_strFilename = a_strFilename.Substring(a_strFilename.LastIndexOf("\\") + 1);
       a_strFilename = a_strFilename.Substring(0, a_strFilename.LastIndexOf("."));
       a_strFilename = a_strFilename.Replace(" ", "_");
-      OleDbConnection oleDbConn = new OleDbConnection(strDBConnection);
+      using (OleDbConnection oleDbConn = new OleDbConnection(strDBConnection)) {
       oleDbConn.Open();
 
       // Get the Tables in the Database
@@ -51,6 +51,7 @@ namespace IXRIRIO.TurboDataSet {
       }
       oleDbConn.Close();
       convertDataSetToTurboDataSet(resultSet);
+      }
     }
 
     private 
@@ -156,8 +157,9 @@ namespace IXRIRIO.TurboDataSet {
             }
 
       if(!bFoundCache) {
-        StreamReader sr = new StreamReader(a_strFilename, Encoding.UTF8);
-        parseDoc(sr);
+        using (StreamReader sr = new StreamReader(a_strFilename, Encoding.UTF8)) {
+          parseDoc(sr);
+        }
         
         if(a_bCache) {
           FileStream fs = File.OpenRead(a_strFilename);
@@ -233,7 +235,9 @@ namespace IXRIRIO.TurboDataSet {
       if (File.Exists(a_strFilename)) {
         File.Delete(a_strFilename);
       }
-      writeBinary(File.Create(a_strFilename, 65536));
+      using (FileStream fs = File.Create(a_strFilename, 65536)) {
+        writeBinary(fs);
+      }
     }
 
     [ComVisible(false)]
@@ -318,7 +322,15 @@ namespace IXRIRIO.TurboDataSet {
       a_table.sortIndex = nPrevSortIndex;
     }
     public void readBinary(string a_strFilename) {
-      readBinary(File.OpenRead(a_strFilename));
+      FileStream fs = File.OpenRead(a_strFilename);
+      try {
+        readBinary(fs);
+      } catch {
+        fs.Close();
+        if (m_tempFileStream == fs)
+          m_tempFileStream = null;
+        throw;
+      }
     }
     [ComVisible(false)]
     public void readBinary(Stream a_Stream) {
@@ -510,7 +522,7 @@ namespace IXRIRIO.TurboDataSet {
             } else {
               int nCode;
               try {
-                nCode = Convert.ToInt16(a_strCode.Substring(nPos2+2, 4), 16);
+                nCode = Convert.ToUInt16(a_strCode.Substring(nPos2+2, 4), 16);
               } catch  {
                 m_sb.Append(a_strCode.Substring(nPos, nPos2-nPos+1));
                 nPos += nPos2-nPos+1;
@@ -594,7 +606,7 @@ namespace IXRIRIO.TurboDataSet {
             m_strName = decodeXMLName(tag.Substring(0, tag.Length-1).Trim());
             break; // kann das vorkommen ?!
           case 1: {
-              string strTableName = decodeXMLName(decodeXMLName(tag.Substring(0, tag.Length-1).Trim()));
+              string strTableName = decodeXMLName(tag.Substring(0, tag.Length-1).Trim());
             if(m_tables.ContainsKey(strTableName)) {
               table = m_tables[strTableName];
             } else {
@@ -620,7 +632,7 @@ namespace IXRIRIO.TurboDataSet {
         } else {
           switch(depth) {
           case 1: {
-              string strTableName = decodeXMLName(decodeXMLName(tag));
+              string strTableName = decodeXMLName(tag);
               if(m_tables.ContainsKey(strTableName)) {
                 table = m_tables[strTableName];
               } else {
@@ -670,6 +682,10 @@ namespace IXRIRIO.TurboDataSet {
         // Texteile übertragen
         str += a_strXMLString.Substring(pos, nPos-pos);
         int nEnd = a_strXMLString.IndexOf(';', nPos);
+        if (nEnd<0) {
+          str += a_strXMLString.Substring(nPos);
+          break;
+        }
         string str2 = a_strXMLString.Substring(nPos, nEnd-nPos);
         if (str2=="&amp") {
           str += "&";
@@ -677,6 +693,21 @@ namespace IXRIRIO.TurboDataSet {
           str += "<";
         } else if(str2=="&gt") {
           str += ">";
+        } else if(str2=="&quot") {
+          str += "\"";
+        } else if(str2=="&apos") {
+          str += "'";
+        } else if(str2.StartsWith("&#", StringComparison.Ordinal)) {
+          try {
+            if(str2.StartsWith("&#x", StringComparison.Ordinal))
+              str += char.ConvertFromUtf32(Convert.ToInt32(str2.Substring(3), 16));
+            else
+              str += char.ConvertFromUtf32(Convert.ToInt32(str2.Substring(2)));
+          } catch {
+            str += str2 + ";";
+          }
+        } else {
+          str += str2 + ";";
         }
         pos = nEnd+1;
       }
