@@ -416,12 +416,12 @@ namespace IXRIRIO.TurboDataSet
         Int32 nI2 = m_rows.Count - 1;
         Int32 nI;
         String value;
-        Int32 a_strSearchItemValue = 0;
+        UInt32 a_strSearchItemValue = 0;
         if (m_bNumericSort)
         {
           try
           {
-            a_strSearchItemValue = Int32.Parse(a_strSearchItem);
+            a_strSearchItemValue = UInt32.Parse(a_strSearchItem);
           }
           catch (Exception)
           {
@@ -444,7 +444,7 @@ namespace IXRIRIO.TurboDataSet
               nI1 = nI + 1;
             }
           }
-          else if (a_strSearchItemValue.CompareTo(Int32.Parse(value)) < 0)
+          else if (a_strSearchItemValue.CompareTo(UInt32.Parse(value)) < 0)
           {
             nI2 = nI - 1;
           }
@@ -589,12 +589,12 @@ namespace IXRIRIO.TurboDataSet
         Int32 nI2 = m_rows.Count - 1;
         Int32 nI;
         String value;
-        Int32 a_strSearchItemValue = 0;
+        UInt32 a_strSearchItemValue = 0;
         if (m_bNumericSort)
         {
           try
           {
-            a_strSearchItemValue = Int32.Parse(a_strSearchItem);
+            a_strSearchItemValue = UInt32.Parse(a_strSearchItem);
           }
           catch (Exception)
           {
@@ -617,7 +617,7 @@ namespace IXRIRIO.TurboDataSet
               nI1 = nI + 1;
             }
           }
-          else if (a_strSearchItemValue.CompareTo(Int32.Parse(value)) < 0)
+          else if (a_strSearchItemValue.CompareTo(UInt32.Parse(value)) < 0)
           {
             nI2 = nI - 1;
           }
@@ -668,7 +668,7 @@ namespace IXRIRIO.TurboDataSet
       }
       if (!m_bNumericSort)
       {
-        return strX.CompareTo(strY);
+        return String.Compare(strX ?? "", strY ?? "");
       }
       if (strX == "")
       {
@@ -678,7 +678,7 @@ namespace IXRIRIO.TurboDataSet
       {
         strY = "0";
       }
-      return Int32.Parse(strX).CompareTo(Int32.Parse(strY));
+      return UInt32.Parse(strX).CompareTo(UInt32.Parse(strY));
     }
 
 
