@@ -52,6 +52,7 @@ namespace IXRIRIO.HARTSCM2_CS {
             {
 
                 oldPos = m_nPos;
+                bool oldRestart = m_bRestart;
                 nCountMax = Math.Min(4, m_ItemEntryArray.Count - m_nPos);
 
                 if(nCountMax < 2)
@@ -66,6 +67,7 @@ namespace IXRIRIO.HARTSCM2_CS {
                 }
 
                 m_nPos = oldPos;
+                m_bRestart = oldRestart;
             }
 
 			return pItems;
