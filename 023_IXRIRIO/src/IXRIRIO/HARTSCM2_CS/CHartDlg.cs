@@ -64,6 +64,7 @@ namespace IXRIRIO.HARTSCM2_CS {
             if (disposing) {
                 if (components != null)
                     components.Dispose();
+                m_PollingEvent.Close();
             }
             base.Dispose(disposing);
         }
@@ -154,6 +155,7 @@ namespace IXRIRIO.HARTSCM2_CS {
             // replies at i = 0, 1 and 2 lead to the exception on the third.
             while(i <= m_ctrlHART.cNoRetries) {
                 a_nResult   = 0x00;
+                m_PollingEvent.Reset();
                 m_ctrlHART.cDoCommand   = a_nCommand;
                 m_nPollingCommand       = a_nCommand;
                 while(true) {
@@ -161,6 +163,7 @@ namespace IXRIRIO.HARTSCM2_CS {
                     // the poll with 0x03 even while a command is outstanding.
                     if(m_ctrlHART.cComState == 0) {
                         a_nResult   = 0x03;
+                        m_nPollingCommand   = -1;
                         return;
                     }
                     dwResult    = MsgWaitForMultipleObjects(1, new IntPtr[] {m_PollingEvent.Handle}, false, 250, 0x04FF);
