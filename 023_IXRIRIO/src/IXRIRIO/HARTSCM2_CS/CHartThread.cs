@@ -747,6 +747,7 @@ namespace IXRIRIO.HARTSCM2_CS
                 break;
 
             case 18:    // Write Descriptor, Date, Tag
+                m_HARTDlg.hart.xReqLen = 0;
                 m_HARTDlg.doPolling(13, out a_nResult);
                 if (a_nResult != 0)
                     return;
@@ -822,6 +823,7 @@ namespace IXRIRIO.HARTSCM2_CS
                 break;
 
             case 38:    // Configure changed flag
+                m_HARTDlg.hart.xReqLen = 0;
             break;
 
             case 59:    // Number of response preambles
