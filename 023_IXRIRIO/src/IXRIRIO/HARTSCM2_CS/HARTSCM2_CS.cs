@@ -41,7 +41,9 @@ namespace IXRIRIO.HARTSCM2_CS {
                 if (value != null && value is int && (int)value > 0)
                 {
                     m_hartThread.setMonitor(true);
+                    m_bHartMonitor = true;
                 }
+                key.Close();
             }
         }
 
