@@ -38,6 +38,7 @@ namespace IXRIRIO.HARTSCM2_CS
         private AutoResetEvent m_ThreadStateNothing = new AutoResetEvent(false);
         private CGetLastErrorException m_lastError;
         private TThreadState m_threadState;
+        private readonly object m_stateLock = new object();
         private CHartThread m_hartThread;
         private CCyclicQueue m_CyclicQueue = new CCyclicQueue();
 
@@ -64,7 +65,7 @@ namespace IXRIRIO.HARTSCM2_CS
 
                     case TThreadState.writeAsync:
                         this.writeAsyncInternal();
-                        lock (this)
+                        lock (this.m_stateLock)
                         {
                             this.m_threadState = TThreadState.nothing;
                         }
@@ -74,7 +75,7 @@ namespace IXRIRIO.HARTSCM2_CS
 
                     case TThreadState.readAsync:
                         this.readAsyncInternal();
-                        lock (this)
+                        lock (this.m_stateLock)
                         {
                             this.m_threadState = TThreadState.nothing;
                         }
@@ -106,7 +107,7 @@ namespace IXRIRIO.HARTSCM2_CS
             while (true)
             {
                 bool bDoLoop;
-                lock (this)
+                lock (this.m_stateLock)
                 {
                     bDoLoop = this.m_threadState == TThreadState.nothing;
                 }
@@ -135,7 +136,7 @@ namespace IXRIRIO.HARTSCM2_CS
 
             this.m_items.Sort(new CItemEntry());
 
-            lock (this)
+            lock (this.m_stateLock)
             {
                 this.m_threadState = TThreadState.readAsync;
             }
@@ -156,7 +157,7 @@ namespace IXRIRIO.HARTSCM2_CS
             while (true)
             {
                 bool bDoLoop;
-                lock (this)
+                lock (this.m_stateLock)
                 {
                     bDoLoop = this.m_threadState == TThreadState.nothing;
                 }
@@ -184,7 +185,7 @@ namespace IXRIRIO.HARTSCM2_CS
                 nIndex++;
             }
 
-            lock (this)
+            lock (this.m_stateLock)
             {
                 this.m_threadState = TThreadState.writeAsync;
             }
@@ -236,12 +237,12 @@ namespace IXRIRIO.HARTSCM2_CS
 
         public string getLastItemError(string a_strItem, string a_strLanguage)
         {
-            if (!this.m_itemErrors.ContainsKey(a_strItem))
+            var lastError = (CGetLastErrorException) this.m_itemErrors[a_strItem];
+            if (lastError == null)
             {
                 return null;
             }
 
-            var lastError = (CGetLastErrorException) this.m_itemErrors[a_strItem];
             return lastError.ToString(a_strLanguage);
         }
 
@@ -441,9 +442,9 @@ namespace IXRIRIO.HARTSCM2_CS
                                         {
                                             string[] test = strData.Split(':');
                                             entry.strData = test[0];
-                                            entry1.strData = test[1];
-                                            entry2.strData = test[2];
-                                            entry3.strData = test[3];
+                                            entry1.strData = test.Length > 1 ? test[1] : "";
+                                            entry2.strData = test.Length > 2 ? test[2] : "";
+                                            entry3.strData = test.Length > 3 ? test[3] : "";
                                         }
 
                                         if (entry.nResult == 1)
@@ -560,7 +561,7 @@ namespace IXRIRIO.HARTSCM2_CS
 
                     if (nResult == 1)
                     {
-                        this.setLastError(this.m_hartThread.getLastError(), strItem);
+                        this.setLastError(this.m_hartThread.getLastError(), nSpeedUpCount > 0 ? items32[0] : strItem);
                         if (nSpeedUpCount > 0)
                         {
                             for (int i = 1; i < nSpeedUpCount; i++)
@@ -596,7 +597,7 @@ namespace IXRIRIO.HARTSCM2_CS
                 }
                 catch (CGetLastErrorException ex)
                 {
-                    this.setLastError(ex, strItem);
+                    this.setLastError(ex, nSpeedUpCount > 0 ? items32[0] : strItem);
                     this.m_CyclicQueue.setResult("", 1, (int) CPerformanceCounter.getAbsoluteMS());
 
                     if (nSpeedUpCount > 0)
@@ -608,6 +609,8 @@ namespace IXRIRIO.HARTSCM2_CS
                             this.m_CyclicQueue.setResult("", 1, (int) CPerformanceCounter.getAbsoluteMS());
                         }
                     }
+
+                    this.m_CyclicQueue.moveNext();
                 }
 
                 this.m_resultEvent.Set();
