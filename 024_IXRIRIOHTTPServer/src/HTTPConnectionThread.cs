@@ -154,6 +154,9 @@ namespace IXRIRIO.HTTPServer
                         if (m_bTerminate)
                             break;
 
+                        if ((s == null) && (lines.Count == 0))
+                            break;
+
                         m_state = THttpThreadState.Processing;
 
                         CHTTPServerHeaderParser CurrentHeader = new CHTTPServerHeaderParser();
