@@ -239,7 +239,7 @@ namespace IXRIRIO.CalvoTo
 					strFormat=strFormat+"."+new String('0',a_nAdd-(nQuotient));
 				}
 			}
-			return a_fValue.ToString(strFormat);
+			return a_fValue.ToString(strFormat, System.Globalization.CultureInfo.InvariantCulture);
 		}
 		protected void calculateScale(int a_nMaxValues,double[] a_fScales)
 		{
