@@ -53,6 +53,7 @@ namespace IXRIRIO.CalvoTo
 			rectStrX.Width = rectStrX.Width - (a_LayoutManager.dist1.X * 2);
 			rectStrX.X += a_LayoutManager.dist1.X;
 			a_LayoutManager.currentStringExGDI.drawString( m_strComment, a_LayoutManager.normalFont, SystemColors.WindowText, rectStrX, sf );
+			sf.Dispose();
 		}
 
 		public bool calculateRect( CLayoutManager a_Layoutmanager )
