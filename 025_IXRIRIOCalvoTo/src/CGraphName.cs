@@ -69,6 +69,7 @@ namespace IXRIRIO.CalvoTo
                 rectText.Width = 0;
 
             a_LayoutManager.currentStringExGDI.drawString(m_strName, a_LayoutManager.largeFont, System.Drawing.SystemColors.ControlText, rectText, sf);
+            sf.Dispose();
         }
         //==============================================================================
         /// <summary>
