@@ -372,16 +372,17 @@ namespace IXRIRIO.CalvoTo
         private void m_ctrlColorLabel_Click(object sender, System.EventArgs e)
         {
             // create the color selection dialog
-            ColorChooserForm dlg = new ColorChooserForm(true, m_rm.getLanguage());
-
-            // initialize the dialog
-            dlg.Color = m_ctrlColorPanel.BackColor;
-
-            // show the dialog and act upon user selection
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (ColorChooserForm dlg = new ColorChooserForm(true, m_rm.getLanguage()))
             {
-                // get the selected color
-                m_ctrlColorPanel.BackColor = dlg.Color;
+                // initialize the dialog
+                dlg.Color = m_ctrlColorPanel.BackColor;
+
+                // show the dialog and act upon user selection
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    // get the selected color
+                    m_ctrlColorPanel.BackColor = dlg.Color;
+                }
             }
         }
 
