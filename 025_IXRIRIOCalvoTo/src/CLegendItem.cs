@@ -140,6 +140,7 @@ namespace IXRIRIO.CalvoTo
                 l_color,
                 l_rect,
                 sf);
+            sf.Dispose();
 
             Pen l_pen = m_graph.createPen(a_bPreview, a_LayoutManager);
 
