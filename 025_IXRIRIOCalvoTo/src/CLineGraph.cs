@@ -281,6 +281,7 @@ namespace IXRIRIO.CalvoTo
             if (diffX == 0)
             {
                 diffX = float.Epsilon; //das gibt in etwa einen unendlich grossen Wert
+                lineSectionIsVisisble = true; //senkrechte Strecke, deren Umriss das Rechteck schneidet
             }
             float diffY = a_p2.Y - a_p1.Y;
             float m = diffY / diffX;
@@ -299,7 +300,8 @@ namespace IXRIRIO.CalvoTo
                 {
                     if (m == 0)
                     {
-                        m = float.Epsilon;
+                        lineSectionIsVisisble = true; //waagrechte Strecke, deren Umriss das Rechteck schneidet
+                        break;
                     }
                     float mLot = -1 / m;
                     float nLot = p.Y - mLot * p.X;
