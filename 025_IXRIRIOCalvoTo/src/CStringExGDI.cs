@@ -52,8 +52,9 @@ namespace IXRIRIO.CalvoTo
         /// <returns>Höhe</returns>
         public float getStringHeight(string a_strString, Font a_font, float a_fWidth)
         {
-            StringFormat sf = new StringFormat();
-            float height = m_graphics.MeasureString(a_strString, a_font, new SizeF(a_fWidth, float.MaxValue), sf).Height;
+            float height;
+            using (StringFormat sf = new StringFormat())
+                height = m_graphics.MeasureString(a_strString, a_font, new SizeF(a_fWidth, float.MaxValue), sf).Height;
 
             return height;
         }
