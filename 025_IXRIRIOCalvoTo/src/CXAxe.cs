@@ -136,9 +136,10 @@ namespace IXRIRIO.CalvoTo
 			foreach(double fScale in scales)
 			{
 				int nPos=(int)(convertValueXToScreenX(fScale)+0.5f);
-				a_graphics.DrawLine(penAxis,nPos,middle-a_LayoutManager.arrowSize.Y/2,nPos,middle+a_LayoutManager.arrowSize.X/2);
+				a_graphics.DrawLine(penAxis,nPos,middle-a_LayoutManager.arrowSize.Y/2,nPos,middle+a_LayoutManager.arrowSize.Y/2);
 			}
 			penAxis.Dispose();
+			StF.Dispose();
 		}
 
 		public override float middle
