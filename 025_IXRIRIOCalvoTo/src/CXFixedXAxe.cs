@@ -105,7 +105,7 @@ namespace IXRIRIO.CalvoTo
 						if (neededWidth > rect.Width)
 						{
 							//merken vor, lassen bis passt
-							extW += rect.Width;
+							extW += w;
 						}
 						else
 						{
@@ -142,9 +142,10 @@ namespace IXRIRIO.CalvoTo
 			{
 				double d = (double)dd;
 				int x = (int)(convertValueXToScreenX(d) + 0.5f);
-				a_graphics.DrawLine(pn, x, middle - a_LayoutManager.arrowSize.Y / 2, (int)(x), middle + a_LayoutManager.arrowSize.X / 2);
+				a_graphics.DrawLine(pn, x, middle - a_LayoutManager.arrowSize.Y / 2, (int)(x), middle + a_LayoutManager.arrowSize.Y / 2);
 			}
 			pn.Dispose();
+			sfmt.Dispose();
 		}
 
 		public override string getNumberString(double a_fValue)
