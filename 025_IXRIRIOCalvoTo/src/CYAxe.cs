@@ -129,6 +129,8 @@ namespace IXRIRIO.CalvoTo
 			}
 			RectangleF rectName=new RectangleF(m_rect.Left,m_rect.Top,m_rect.Width,m_fInnerTop-a_LayoutManager.arrowSize.Y-m_rect.Top);
 			a_LayoutManager.currentStringExGDI.drawString(getNameString(),a_LayoutManager.normalFont,m_color,rectName,stringFormat);
+			penAxis.Dispose();
+			stringFormat.Dispose();
 		}
 
 		public void calculateWidth(int a_nNr,CLayoutManager a_layoutManager)
