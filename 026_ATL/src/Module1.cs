@@ -1698,8 +1698,8 @@ internal partial class Module1
 
     internal unsafe static uint GetRandomDelay(CRegKomWrapper* e, uint dwMin, uint dwMax)
     {
-        srand((uint)GetCurrentTime64(null));
-        uint p = (uint)(rand() % 100 * (int)dwMax) / 100u + dwMin;
+        srand((uint)GetCurrentTime64(null) ^ (uint)rand());
+        uint p = (uint)(rand() % 100) * (dwMax - dwMin) / 100u + dwMin;
         return p;
     }
 
