@@ -26,10 +26,10 @@ namespace IXRIRIO.ManagedControlPaint
 		{
 			Bitmap l_bitmap = new Bitmap(1, 1);
 			float l_factor = a_Graphics.DpiX/l_bitmap.HorizontalResolution;
-			if (l_factor < 1.0f)
+			if (l_factor < 1.0f || float.IsInfinity(l_factor))
 				l_factor = 1.0f;
 			l_bitmap.Dispose();
-			return (int)l_factor*2;
+			return (int)(l_factor*2);
 		}
 		
 		public static void DrawBorder3DRaised(Graphics a_Graphics, int a_nX, int a_nY, int a_nWidth, int a_nHeight, int nWidth)
