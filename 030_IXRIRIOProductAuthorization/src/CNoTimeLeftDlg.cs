@@ -127,6 +127,7 @@ namespace IXRIRIO.ProductAuthorization
 			{
 				DialogResult = DialogResult.OK;
 			}
+			aDlg.Dispose();
 		}
 	}
 }
