@@ -116,6 +116,11 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 				{
 					if (m_Members_Hash.ContainsKey(a_Items[i].ToString()))
 						throw new IXRIRIO.CommunicationUtils.Exceptions.CDuplicateGroupMemberException(this); //ItemName.
+					for (int j = 0; j < i; j++)
+					{
+						if (a_Items[j].ToString() == a_Items[i].ToString())
+							throw new IXRIRIO.CommunicationUtils.Exceptions.CDuplicateGroupMemberException(this); //ItemName.
+					}
 				}
 
 				//Add new entries.
@@ -218,6 +223,8 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 
 		public override bool Equals(object obj)
 		{  
+			if (obj is CGroup)
+				return m_strName.Equals(obj.ToString());
 			return m_strName.Equals(obj);
 		} 
 
