@@ -121,7 +121,15 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 					{
 						value = value.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 						value = value.Replace(",", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
-						m_Variables[i.ToString()] = Convert.ToDouble(value);
+						try
+						{
+							m_Variables[i.ToString()] = Convert.ToDouble(value);
+						}
+						catch (Exception)
+						{
+							bError = true;
+							break;
+						}
 					}
 					else
 					{
