@@ -166,6 +166,10 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 				XmlElement	node;
 
 				type = typeNode(xml, a_strType);
+				if (type == null)
+				{
+					return false;
+				}
 				type = languageNode(type);
 				// Subject:
 				node = (XmlElement)type["Subject"];
