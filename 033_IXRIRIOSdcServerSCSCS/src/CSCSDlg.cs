@@ -921,7 +921,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 				{
 					if(e.Params[i].Length >= 5 && e.Params[i].Substring(0,5) == "$HWND")
 					{
-						string strCaption = e.Params[i].Substring(6);
+						string strCaption = e.Params[i].Length > 6 ? e.Params[i].Substring(6) : "";
 						hWnd_TempService = new Form();
 						hWnd_TempService.SuspendLayout();
 						hWnd_TempService.Visible = true;
@@ -1554,6 +1554,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 					MessageBoxIcon.Warning) != DialogResult.OK)
 				{
 					e.Cancel = true;
+					m_bShutDown = false;
 
 					// other timer re-start
 					m_ctrlSelfTerminateTimer.Enabled = true;
