@@ -132,6 +132,8 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 			string strRWPassword2 = "";
 			string strReadOnlyPassword = "";
 			string strReadOnlyPassword2 = "";
+			int nNewPort = -1;
+			int nNewPasswordRadio = -1;
 
 			MemoryStream ms = new MemoryStream();
 			StreamWriter sw = new StreamWriter(ms);
@@ -162,20 +164,20 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 							}
 							else
 							{
-								m_MainDlg.port = nPort;
+								nNewPort = nPort;
 							}
 							break;
 						case "PASSWORDRADIO":
 							switch (strValue.ToUpper())
 							{
 								case "NOPASSWORD":
-									m_MainDlg.passwordRadio = 0;
+									nNewPasswordRadio = 0;
 									break;
 								case "RWPASSWORD":
-									m_MainDlg.passwordRadio = 1;
+									nNewPasswordRadio = 1;
 									break;
 								case "READONLYPASSWORD":
-									m_MainDlg.passwordRadio = 2;
+									nNewPasswordRadio = 2;
 									break;
 							}
 							break;
@@ -203,6 +205,10 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 				}
 				m_MainDlg.rwPassword = strRWPassword;
 				m_MainDlg.readOnlyPassword = strReadOnlyPassword;
+				if (nNewPort > 0)
+					m_MainDlg.port = nNewPort;
+				if (nNewPasswordRadio >= 0)
+					m_MainDlg.passwordRadio = nNewPasswordRadio;
 			}
 			catch (Exception e)
 			{
