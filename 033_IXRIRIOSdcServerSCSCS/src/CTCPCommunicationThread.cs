@@ -431,6 +431,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
             RegistryKey key;
             key    = Registry.CurrentUser.CreateSubKey("SOFTWARE\\IXRIRIO AG\\SCS_CS");
 			key.SetValue("alive", DateTime.Now.Ticks );
+			key.Close();
         }
 
         protected override int workerMain()
@@ -709,6 +710,11 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 			{
 				//standard exception catcher
                 m_logging.addLogLine( "Exception: " + ex.ToString("eng"),
+                    "TCPThread", 0, this);
+			}
+            catch (Exception ex)
+			{
+                m_logging.addLogLine( "Exception: " + ex.Message,
                     "TCPThread", 0, this);
 			}
 
@@ -1106,6 +1112,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 			key.SetValue( "connection", m_strConnection );
 			key.SetValue( "communication", m_CommunicationParams );
 			key.SetValue( "device", m_DeviceParams );
+			key.Close();
 		}
 
 		private void loadRegistry()
@@ -1118,6 +1125,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 			m_strConnection = (String)key.GetValue( "connection", null );
 			m_CommunicationParams = (String[])key.GetValue( "communication", null );
 			m_DeviceParams = (String[])key.GetValue( "device", null );
+			key.Close();
 		}
 
 		public int loadAdditionalService( String a_strCoClass, String[] a_strParams )
