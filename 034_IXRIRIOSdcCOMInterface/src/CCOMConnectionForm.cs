@@ -47,6 +47,7 @@ namespace IXRIRIO.SdcCOMInterface
 		private System.Windows.Forms.Label m_ctrlBaudRateLabel;
 		private string[] m_strConnectionsDisplayName;
 		private int m_nShowCount;
+		private string m_strPreselectedConnection;
 
 		public CCOMConnectionForm(IXRIRIO.BaseInterfaces.IfProtocolAdapter a_Protocoladapter, IXRIRIO.ResourceManager.CLanguageResourceManager a_rm, string[] a_strConnections, string[] a_strConnectionDisplayNames, int a_nShowCount, bool a_bDetectAvailable,string[] a_strBaudRates,int a_nBaudRateIndex)
 		{
@@ -107,7 +108,8 @@ namespace IXRIRIO.SdcCOMInterface
 
 			// Preselects the adapter's current connection; a connection not found in the array
 			// gives an empty text.
-			m_ctrlCOMComboBox.Text = getDisplayName(m_Protocoladapter.getConnection());
+			m_strPreselectedConnection = m_Protocoladapter.getConnection();
+			m_ctrlCOMComboBox.Text = getDisplayName(m_strPreselectedConnection);
 
 			//Wenn keine Verbindung zum Server existiert, dann automatische Detection ausschalten.
 			if (m_Protocoladapter.isServerConnected() == false)
@@ -144,11 +146,21 @@ namespace IXRIRIO.SdcCOMInterface
 			int nCount = 0;
 			foreach(string str in m_strConnectionsDisplayName)
 			{
+				if (nCount >= m_nShowCount)
+				{
+					break;
+				}
 				if (a_strConnectionDisplayName == str)
 				{
 					return m_strConnections[nCount];
 				}
 				nCount++;
+			}
+
+			// The preselected current connection stays valid even when it is not listed.
+			if (a_strConnectionDisplayName != "" && a_strConnectionDisplayName == getDisplayName(m_strPreselectedConnection))
+			{
+				return m_strPreselectedConnection;
 			}
 
 			return string.Empty;
@@ -435,6 +447,17 @@ namespace IXRIRIO.SdcCOMInterface
 			}
 			catch (Exception)
 			{
+				try
+				{
+					m_Protocoladapter.setConnection(strOldConnection);
+					if (bConnected == true)
+					{
+						m_Protocoladapter.connectToDevice();
+					}
+				}
+				catch
+				{
+				}
 			}
 
 			// The index stays -1 when no port answered, when cancel stopped the loop before a hit,
