@@ -133,8 +133,9 @@ namespace IXRIRIO.SdcCOMInterface
 		 *	@brief:	See @link ISdcCOMInterface.getProtocol @endlink 
 		*/
 		public virtual void getProtocol(out int a_nProtocol) {
-			// m_lastError is only written here on failure; it is not reset before the call.
+			// m_lastError is reset before the call and written here on failure.
 			try {
+				m_lastError = null;
 				a_nProtocol = m_ProtocolAdapter.getProtocol();
 			} catch (Exception ex) {
 				m_lastError = ex;
@@ -686,7 +687,8 @@ namespace IXRIRIO.SdcCOMInterface
 			try {
 				// Order is adapter, then resource manager, then the field: if the adapter rejects
 				// the language, neither the dialog strings nor m_strLanguage change. m_lastError
-				// is not reset on success here.
+				// is reset before the call.
+				m_lastError = null;
 				m_ProtocolAdapter.setLanguage(a_strLanguage);
 				m_rm.setLanguage(a_strLanguage);
 				m_strLanguage = a_strLanguage;
@@ -1614,54 +1616,66 @@ namespace IXRIRIO.SdcCOMInterface
 			// key; CreateSubKey creates it when missing, so loading also creates the key. A
 			// missing value returns the default, and a present one is cast to int with any
 			// non-zero number counting as true, matching saveBoolParam's 1 or 0.
-			RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName);
-			if (oKey.GetValue(a_strKeyName) == null)
-				return a_bDefault;
-			if ((int)oKey.GetValue(a_strKeyName) != 0)
-				return true;
-			return false;
+			using (RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName))
+			{
+				if (oKey.GetValue(a_strKeyName) == null)
+					return a_bDefault;
+				if ((int)oKey.GetValue(a_strKeyName) != 0)
+					return true;
+				return false;
+			}
 		}
 
 		protected string loadStringParam(string a_strName, string a_strKeyName, string a_strDefault)
 		{
-			RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName);
-			if (oKey.GetValue(a_strKeyName) == null)
-				return a_strDefault;
-			// The stored value must be a string; a value of another registry type makes the cast
-			// throw.
-			return (string)oKey.GetValue(a_strKeyName);
+			using (RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName))
+			{
+				if (oKey.GetValue(a_strKeyName) == null)
+					return a_strDefault;
+				// The stored value must be a string; a value of another registry type makes the cast
+				// throw.
+				return (string)oKey.GetValue(a_strKeyName);
+			}
 		}
 
 		protected int loadIntParam(string a_strName, string a_strKeyName, int a_nDefault)
 		{
-			RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName);
-			if (oKey.GetValue(a_strKeyName) == null)
-				return a_nDefault;
-			// The stored value must be an integer (DWORD); a string value makes the cast throw.
-			return (int)oKey.GetValue(a_strKeyName);
+			using (RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName))
+			{
+				if (oKey.GetValue(a_strKeyName) == null)
+					return a_nDefault;
+				// The stored value must be an integer (DWORD); a string value makes the cast throw.
+				return (int)oKey.GetValue(a_strKeyName);
+			}
 		}
 
 		protected void saveBoolParam(string a_strName, string a_strKeyName, bool a_bValue)
 		{
-			RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName);
-			int nValue = 0;
-			if (a_bValue == true)
-				nValue = 1;
-			// Stored as an int so loadBoolParam's int cast can read it back.
-			oKey.SetValue(a_strKeyName, nValue);
+			using (RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName))
+			{
+				int nValue = 0;
+				if (a_bValue == true)
+					nValue = 1;
+				// Stored as an int so loadBoolParam's int cast can read it back.
+				oKey.SetValue(a_strKeyName, nValue);
+			}
 		}
 
 		protected void saveStringParam(string a_strName, string a_strKeyName, string a_strValue)
 		{
-			RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName);
-			oKey.SetValue(a_strKeyName, a_strValue);
+			using (RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName))
+			{
+				oKey.SetValue(a_strKeyName, a_strValue);
+			}
 		}
 
 		protected void saveIntParam(string a_strName, string a_strKeyName, int a_nValue)
 		{
-			RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName);
-			// SetValue with an int writes a DWORD, the type loadIntParam expects.
-			oKey.SetValue(a_strKeyName, a_nValue);
+			using (RegistryKey oKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\IXRIRIO AG\" + a_strName))
+			{
+				// SetValue with an int writes a DWORD, the type loadIntParam expects.
+				oKey.SetValue(a_strKeyName, a_nValue);
+			}
 		}
 
 	}
