@@ -30,8 +30,11 @@ namespace IXRIRIO.SdcProtocolAdapter_CS {
 
     public override void writeBuffer() {
       System.Threading.Interlocked.Increment(ref m_nLocked);
-      base.writeBuffer();
-      System.Threading.Interlocked.Decrement(ref m_nLocked);
+      try {
+        base.writeBuffer();
+      } finally {
+        System.Threading.Interlocked.Decrement(ref m_nLocked);
+      }
       m_lastCommunication = System.DateTime.Now;
     }
     volatile bool m_bTerminate = false;
