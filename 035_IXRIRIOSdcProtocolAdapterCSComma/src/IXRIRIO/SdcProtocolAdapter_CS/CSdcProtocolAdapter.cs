@@ -453,7 +453,14 @@ namespace IXRIRIO.SdcProtocolAdapter_CS
                 {
                     strDLLName = strDLLName.Substring(0, strDLLName.Length - 4); 
                 }
-                assembly = Assembly.Load(strDLLName); 
+                try
+                {
+                    assembly = Assembly.Load(strDLLName);
+                }
+                catch (IOException)
+                {
+                    assembly = null;
+                }
 
                 if (assembly == null)
                 {
