@@ -133,14 +133,19 @@ namespace SIT_DTM
                 throw new ArgumentException("Keypathes not allowed.");
             }
 
+            try
+            {
             l_registryKey_null = a_key.OpenSubKey(a_strSubkey, true);
 
             if (l_registryKey_null == null)
             {
                 l_registryKey_null = a_key.CreateSubKey(a_strSubkey);
             }
-
+            }
+            finally
+            {
             a_key.Close(); // close the open key
+            }
             return l_registryKey_null;
         }
     }
