@@ -58,6 +58,7 @@ namespace IXRIRIO.SIT
 				{
 					if (webException.Response != null)
 					{
+						webException.Response.Close();
 						return aRetVaule;
 					}
 					
@@ -66,6 +67,11 @@ namespace IXRIRIO.SIT
 				catch(Exception )
 				{
 					return null;
+				}
+				finally
+				{
+					if (webResponse != null)
+						webResponse.Close();
 				}
 			}
 			catch(Exception )
