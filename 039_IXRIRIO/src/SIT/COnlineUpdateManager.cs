@@ -71,16 +71,17 @@ namespace IXRIRIO.SIT
 					{
 						string strDate = oDate.ToString();
 						DateTime lastCheckForUpdate;
+						bool bParsed;
 						if (strDate.IndexOf(".") > 0)
 						{
-							lastCheckForUpdate = DateTime.Parse(oDate.ToString());
+							bParsed = DateTime.TryParse(strDate, out lastCheckForUpdate);
 						}
 						else
 						{
-							lastCheckForUpdate = DateTime.Parse(oDate.ToString(), CultureInfo.InvariantCulture);
+							bParsed = DateTime.TryParse(strDate, CultureInfo.InvariantCulture, DateTimeStyles.None, out lastCheckForUpdate);
 						}
 						
-						if ((DateTime.Today - lastCheckForUpdate).TotalDays < m_nDays)
+						if (bParsed && (DateTime.Today - lastCheckForUpdate).TotalDays < m_nDays)
 						{
 							key.Close();
 							return;
