@@ -196,6 +196,13 @@ namespace IXRIRIO.SIT
 
 		protected static bool canResolveDepedencys(CModuleDescriptionCollection a_Modules, CModuleDescription a_Module, string a_strProjectName)
 		{
+			if (!Object.ReferenceEquals(m_canResolveDepModules, a_Modules) || m_canResolveDepProject != a_strProjectName)
+			{
+				m_canResolveDepHash.Clear();
+				m_canResolveDepModules = a_Modules;
+				m_canResolveDepProject = a_strProjectName;
+			}
+
 			if (m_canResolveDepHash.ContainsKey(a_Module.name))
 				return (bool)m_canResolveDepHash[a_Module.name];
 
@@ -205,6 +212,8 @@ namespace IXRIRIO.SIT
 		}
 
 		private static Hashtable m_canResolveDepHash		= new Hashtable();
+		private static CModuleDescriptionCollection m_canResolveDepModules	= null;
+		private static string m_canResolveDepProject		= null;
 		
 		private static bool canResolveDepedencysInternal(CModuleDescriptionCollection a_Modules, CModuleDescription a_Module, string a_strProjectName)
 		{
