@@ -145,6 +145,7 @@ namespace IXRIRIO.SSPSCM_CS
         public static extern FT_STATUS FT_GetEventStatus(IntPtr ftHandle, out UInt32 dwEventDWord);
 
 
+        [StructLayout(LayoutKind.Sequential)]
         public class ft_program_data: IDisposable
         {
             public UInt32 Signature1;
