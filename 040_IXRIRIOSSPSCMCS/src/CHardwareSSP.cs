@@ -27,7 +27,7 @@ namespace IXRIRIO.SSPSCM_CS
 
 		internal override void openConnectionInternal()
 		{
-			if(m_tcpClient!=null && m_tcpClient.Connected)
+			if(m_tcpClient!=null)
 			{
 				closeConnectionInternal();
 			}
@@ -42,6 +42,7 @@ namespace IXRIRIO.SSPSCM_CS
 			}
 			catch(System.Net.Sockets.SocketException)
 			{
+				m_tcpClient.Close();
 				m_tcpClient=null;
 				throw new IXRIRIO.CommunicationUtils.Exceptions.CUnableToOpenComException(this);
 			}
@@ -105,6 +106,8 @@ namespace IXRIRIO.SSPSCM_CS
 		{
 			int nDataSize=m_binaryReader.ReadInt32();
 			byte[] nData=m_binaryReader.ReadBytes(nDataSize);
+			if(nData.Length<nDataSize)
+				throw new System.IO.EndOfStreamException();
 			for(int i=0; i<nDataSize; ++i)
 			{
 				m_receiveQueue.Enqueue(nData[i]);
