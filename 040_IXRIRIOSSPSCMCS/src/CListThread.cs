@@ -108,11 +108,14 @@ namespace IXRIRIO.SSPSCM_CS
         {
             if (a_strItem != null)
             {
-                if (this.m_ItemErrorHashTable.ContainsKey(a_strItem))
+                lock (this.m_ItemErrorHashTable.SyncRoot)
                 {
-                    this.m_ItemErrorHashTable.Remove(a_strItem);
+                    if (this.m_ItemErrorHashTable.ContainsKey(a_strItem))
+                    {
+                        this.m_ItemErrorHashTable.Remove(a_strItem);
+                    }
+                    this.m_ItemErrorHashTable.Add(a_strItem, ex);
                 }
-                this.m_ItemErrorHashTable.Add(a_strItem, ex);
             }
             this.m_lastError = ex;
         }
@@ -213,6 +216,12 @@ namespace IXRIRIO.SSPSCM_CS
             pResult.Value = 0;
             pResult.error = true;
             pResult.asyncNotReady = true;
+
+            // wait until a previous command has finished using the buffers
+            while (this.m_nCommand != TCommand.CommandIdle)
+            {
+                m_ThreadIdleEvent.WaitOne(200, false);
+            }
 
             // reset internal buffers for list reading
             this.m_ItemArray.Clear();
@@ -329,6 +338,12 @@ namespace IXRIRIO.SSPSCM_CS
             pResult.asyncNotReady = true;
 
             int ItemCount = a_strItems.Length;
+
+            // wait until a previous command has finished using the buffers
+            while (this.m_nCommand != TCommand.CommandIdle)
+            {
+                m_ThreadIdleEvent.WaitOne(200, false);
+            }
 
             // reset internal buffers for list writing
             this.m_ItemArray.Clear();
