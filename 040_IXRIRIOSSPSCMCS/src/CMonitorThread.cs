@@ -219,7 +219,9 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_SendData = a_SendData;
 				m_CommandEvent.Set();
-				m_CommandReadyEvent.WaitOne();
+				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
+				{
+				}
 			}
 		}
 
@@ -229,7 +231,9 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_ReceivedData = a_ReceivedData;
 				m_CommandEvent.Set();
-				m_CommandReadyEvent.WaitOne();
+				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
+				{
+				}
 			}
 		}
 
@@ -239,7 +243,9 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_NoiseData = a_NoiseData;
 				m_CommandEvent.Set();
-				m_CommandReadyEvent.WaitOne();
+				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
+				{
+				}
 			}
 		}
 
@@ -249,7 +255,9 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_nTimeoutTime = a_nTime;
 				m_CommandEvent.Set();
-				m_CommandReadyEvent.WaitOne();
+				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
+				{
+				}
 			}
 		}
 
@@ -267,7 +275,9 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_strRow = a_strRow;
 				m_CommandEvent.Set();
-				m_CommandReadyEvent.WaitOne();
+				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
+				{
+				}
 			}
 		}
 
@@ -285,7 +295,9 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_nReadItem = a_nItem;
 				m_CommandEvent.Set();
-				m_CommandReadyEvent.WaitOne();
+				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
+				{
+				}
 			}
 		}
 
@@ -303,7 +315,9 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_nWriteItem = a_nItem;
 				m_CommandEvent.Set();
-				m_CommandReadyEvent.WaitOne();
+				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
+				{
+				}
 			}
 		}
 
@@ -313,7 +327,9 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_QueueMonitor = a_QueueMonitor;
 				m_CommandEvent.Set();
-				m_CommandReadyEvent.WaitOne();
+				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
+				{
+				}
 			}
 		}
 
