@@ -404,7 +404,8 @@ namespace IXRIRIO.SSPSCM_CS
 			for(int n=0;n<m_pTable.Count;n++)
 				insertItemToCache(n);
 
-            m_nIsDeviceConnectedCacheLineIndex = ((TtableItem)m_pTable[convertItemToSSPItem(nTestIDLeseberechtigt)]).cacheLine;
+            int nTestIndex = convertItemToSSPItem(nTestIDLeseberechtigt);
+            m_nIsDeviceConnectedCacheLineIndex = (nTestIndex < 0) ? -1 : ((TtableItem)m_pTable[nTestIndex]).cacheLine;
 
             if (m_MonitorThread != null)
             {
@@ -781,9 +782,9 @@ namespace IXRIRIO.SSPSCM_CS
             a_strData = a_strData.Replace("LITTLE-ENDIAN", "MOTOROLA");
             a_strData = a_strData.Replace("LITTLEENDIAN", "MOTOROLA");
 
-            a_strData = a_strData.Replace("SHORT", "INT16");
-            a_strData = a_strData.Replace("SHORTINT", "INT16");
             a_strData = a_strData.Replace("SHORTINTEGER", "INT16");
+            a_strData = a_strData.Replace("SHORTINT", "INT16");
+            a_strData = a_strData.Replace("SHORT", "INT16");
             a_strData = a_strData.Replace("INTEGER16", "INT16");
 
             a_strData = a_strData.Replace("INTEGER32", "INT32");
@@ -1602,13 +1603,13 @@ namespace IXRIRIO.SSPSCM_CS
 					case (int) eTypes.ePackedAscII:
 					{
 						//Den Eingangspuffer  in einen Byte-Puffer kopieren
-						byte[] _pByteBuffer = new byte[nBufLen];
+						byte[] _pByteBuffer = new byte[nBufLen - nPos];
 
-						Array.Copy(pBuffer, nPos, _pByteBuffer, 0, nBufLen);
+						Array.Copy(pBuffer, nPos, _pByteBuffer, 0, nBufLen - nPos);
 		
 						// Packed ASCII to ASCII
 						string strRetRes;
-						strRetRes = pickPackedASCII(_pByteBuffer, nBufLen);
+						strRetRes = pickPackedASCII(_pByteBuffer, _pByteBuffer.Length);
 		
 						int maxlen = (nTypeSize / 3) * 4;
 						if (maxlen == 0)
@@ -1696,7 +1697,7 @@ namespace IXRIRIO.SSPSCM_CS
 			int nSrcLen = a_strSrc.Length;
 			int nDstOffset=a_nOffset;
 			int nSrcPos = 0;
-			for(int n = 0; n < a_nSize; n++)
+			for(int n = 0; n + 2 < a_nSize; n += 3)
 			{
 				if(nSrcLen==0)
 					break;
