@@ -710,6 +710,7 @@ namespace IXRIRIO.SSPSCM_CS
 				Brushes.Black,
 				new Rectangle(90, 45, 50, nHeight),
 				format);
+			format.Dispose();
 			a_graphics.DrawLine(Pens.Black, 80, 50, 90, 50);
 			a_graphics.DrawLine(Pens.Black, 80, 45, 80, 55);
 			a_graphics.DrawLine(Pens.Black, 140, 50, 150, 50);
@@ -765,6 +766,7 @@ namespace IXRIRIO.SSPSCM_CS
 				Brushes.Black,
 				new Rectangle(400, 45, 50, nHeight),
 				format);
+			format.Dispose();
 			a_graphics.DrawLine(Pens.Black, 390, 50, 400, 50);
 			a_graphics.DrawLine(Pens.Black, 390, 45, 390, 55);
 			a_graphics.DrawLine(Pens.Black, 450, 50, 460, 50);
@@ -896,6 +898,7 @@ namespace IXRIRIO.SSPSCM_CS
 				Brushes.Black,
 				new Rectangle(nOffsetX + nWidth*2, a_nOffsetY + 4 * nHeight, nWidth*4, nHeight),
 				format);
+			format.Dispose();
 
 
 			a_graphics.DrawLine(
