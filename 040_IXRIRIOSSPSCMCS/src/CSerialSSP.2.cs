@@ -344,11 +344,13 @@ namespace IXRIRIO.SSPSCM_CS
 									else
 									{
 										// else lets assume its all ok as too late to resend
+										m_bFirstReadCommand = false;
 										return true;
 									}
 								}
 								else
 								{
+									m_bFirstReadCommand = false;
 									return true;
 								}
 							}
@@ -364,8 +366,8 @@ namespace IXRIRIO.SSPSCM_CS
 		{
 			CPerformanceCounter pc = new CPerformanceCounter();
 			pc.start();
+			using (System.Threading.AutoResetEvent resEvent = new System.Threading.AutoResetEvent(false))
 			{
-				System.Threading.AutoResetEvent resEvent = new System.Threading.AutoResetEvent(false);
 				TIMECAPS tc = new TIMECAPS();
 				timeGetDevCaps(out tc, (uint)Marshal.SizeOf(tc));
 				uint nMs = (uint)(a_nUs / 1000);
