@@ -18,7 +18,7 @@ namespace IXRIRIO.SSPSCM_CS
 		internal override void openConnectionInternal()
 		{
 			int nUsbCounter = int.Parse(m_serialSSP.connection.Substring(3));
-			int nUsbPort = 0;
+			int nUsbPort = -1;
 
 			uint nNumDevs;
 			CFT232RPInvoke.FT_STATUS ftStatus = CFT232RPInvoke.FT_CreateDeviceInfoList(out nNumDevs);
@@ -49,6 +49,10 @@ namespace IXRIRIO.SSPSCM_CS
 						nUsbCounter--;
 					}
 				}
+			}
+			if (nUsbPort < 0)
+			{
+				throw new CUnableToOpenComException(this);
 			}
 			ftStatus = CFT232RPInvoke.FT_Open(nUsbPort, out m_hDevice);
 			if (ftStatus != CFT232RPInvoke.FT_STATUS.FT_OK)
