@@ -34,6 +34,7 @@ namespace IXRIRIO.SSPSCM_CS
             if ((int)regValue > 0)
               m_sspMonitorThread = new CMonitorThread((int)regValue);
           }
+        rkMyKey.Close();
       }
 
       m_SSP = new CSSP(m_sspMonitorThread);
