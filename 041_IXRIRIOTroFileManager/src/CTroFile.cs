@@ -139,6 +139,10 @@ namespace IXRIRIO.TroFileManager
 					{
 						tempArrayList.Add(strLine);
 						strLine = SR.ReadLine();
+						if (strLine == null)
+						{
+							throw new IOException("Invalid file.");
+						}
 					}
 					projectData.readFromZenvitecView2Section((string[])tempArrayList.ToArray(typeof(string)));
 
@@ -150,6 +154,10 @@ namespace IXRIRIO.TroFileManager
 					{
 						tempArrayList.Add(strLine);
 						strLine = SR.ReadLine();
+						if (strLine == null)
+						{
+							throw new IOException("Invalid file.");
+						}
 					}
 					headerData.readFromZenvitecView2Section((string[])tempArrayList.ToArray(typeof(string)));
 
