@@ -111,6 +111,11 @@ namespace IXRIRIO.TroFileManager
 				}
 				else
 				{
+					if (currentLine.IndexOf("=") < 0)
+					{
+						isItem = false;
+						continue;
+					}
 					isItem = true;
 
 					string key = currentLine.Substring(0, currentLine.IndexOf("="));
