@@ -78,6 +78,11 @@ namespace IXRIRIO.SSPSCM_CS
         {
           lock (this)
           {
+            if (m_hDevice != IntPtr.Zero)
+            {
+                CSerialPInvoke.CloseHandle(m_hDevice);
+                m_hDevice = IntPtr.Zero;
+            }
             string sCOM = "COM" + m_nComPort + ":";
             m_hDevice = CSerialPInvoke.CreateFile(sCOM, CSerialPInvoke.GENERIC_READ | CSerialPInvoke.GENERIC_WRITE, 0, IntPtr.Zero, CSerialPInvoke.OPEN_EXISTING, 0, IntPtr.Zero);
             if (m_nComPort >= 10 && m_hDevice.ToInt32() == -1)
@@ -211,7 +216,7 @@ namespace IXRIRIO.SSPSCM_CS
 
             // Wenn nur ein Byte eines Input/Output-Command geschickt wird, wird der COM-Port geblockt und die Scriptausführung von IXRIRIO kommt zum Erliegen!!
             UInt32 dwEventMask = 0;
-            if(!CSerialPInvoke.WaitCommEvent(m_hDevice, out dwEventMask, IntPtr.Zero))
+            if(!a_bNoResponse && !CSerialPInvoke.WaitCommEvent(m_hDevice, out dwEventMask, IntPtr.Zero))
             {
                 return false;
             }
