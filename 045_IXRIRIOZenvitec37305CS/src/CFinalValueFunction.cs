@@ -74,7 +74,7 @@ namespace IXRIRIO.Zenvitec3730_5_CS
 			string strStatusRead = m_communication.readSyncWithMessageQueue(CMD_OPERATING_MODE_READ);
 
 			// A null reply is treated as a failed read and ends the run before the dialog opens.
-			if (strStatusRead == null) return false;
+			if (strStatusRead == null) { detachErrorHandler(); return false; }
 
 			int nResult = Int32.Parse(strStatusRead);
 
@@ -84,7 +84,7 @@ namespace IXRIRIO.Zenvitec3730_5_CS
 			{
 				strStatusRead = m_communication.readSyncWithMessageQueue(CMD_ALLOWED_MODE_HAND);
 
-				if (strStatusRead == null) return false;
+				if (strStatusRead == null) { detachErrorHandler(); return false; }
 
 				int nHandMode = Int32.Parse(strStatusRead);
 
@@ -96,6 +96,7 @@ namespace IXRIRIO.Zenvitec3730_5_CS
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Error);
 				
+					detachErrorHandler();
 					return false;
 				}
 
@@ -106,9 +107,9 @@ namespace IXRIRIO.Zenvitec3730_5_CS
 					MessageBoxIcon.Warning);
 				
 				// Cancelling leaves the device mode unchanged.
-				if (res != DialogResult.OK) return false;
+				if (res != DialogResult.OK) { detachErrorHandler(); return false; }
 
-				if (m_communication.writeSyncWithMessageQueue(CMD_OPERATING_MODE_WRITE, DATA_HAND) == false) return false;
+				if (m_communication.writeSyncWithMessageQueue(CMD_OPERATING_MODE_WRITE, DATA_HAND) == false) { detachErrorHandler(); return false; }
 			}
 
 			// Detached while the dialog runs, so errors during that time reach only the handler
@@ -125,7 +126,7 @@ namespace IXRIRIO.Zenvitec3730_5_CS
 			// appears when the device was already in hand mode.
 			strStatusRead = m_communication.readSyncWithMessageQueue(CMD_ALLOWED_MODE_AUTO);
 
-			if (strStatusRead == null) return false;
+			if (strStatusRead == null) { detachErrorHandler(); return false; }
 
 			int nAutoMode = Int32.Parse(strStatusRead);
 
@@ -161,6 +162,12 @@ namespace IXRIRIO.Zenvitec3730_5_CS
 			// Each call gets a fresh instance, so the fields only hold state for one run.
 			CFinalValueFunction x = new CFinalValueFunction();
 			return x.work(a_params, a_Communication, a_Language, a_title);
+		}
+
+		//-----------------------------------------------------------------------------
+		private void detachErrorHandler()
+		{
+			m_communication.errorResultEvent -= new CEasyCommunicationThread.ErrorEventHandler(Communication_errorResultEvent);
 		}
 
 		//-----------------------------------------------------------------------------
