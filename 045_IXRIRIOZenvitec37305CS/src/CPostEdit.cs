@@ -15,7 +15,7 @@ namespace IXRIRIO.Zenvitec3730_5_CS
             if (a_data[0].intValue == 0)
                 return true;
 
-            if (a_data[1].Value[0] != ' ')
+            if (a_data[1].Value.Length == 0 || a_data[1].Value[0] != ' ')
             {
                 a_data[1].Value = " " + a_data[1].Value;//the purpose of this postedit function is only to add a blank in front of status text params which is necessary due to a bug in module generator, so there is no need to check length of Value, but just to be sure:
                 // Example: limit 8 and "ABCDEFGH" gives " ABCDEFGH" of 9 characters, so Remove(8)
