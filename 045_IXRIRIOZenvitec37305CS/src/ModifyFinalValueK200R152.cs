@@ -65,7 +65,7 @@ namespace IXRIRIO.Zenvitec3730_5_CS
 
             string l_strRes = m_communication.readSyncWithMessageQueue(CMD_VALVE_APPLICATION_TYPE);
             if (l_strRes == null)
-                return false;
+                return detachErrorHandler();
 
             // Any type other than VALVE_APPLICATION_TYPE_DIGITAL, unknown values included, takes
             // the control-dialog path.
@@ -84,7 +84,7 @@ namespace IXRIRIO.Zenvitec3730_5_CS
 
             l_strRes = m_communication.readSyncWithMessageQueue(CMD_OPERATING_MODE_READ);
             if (l_strRes == null)
-                return false;
+                return detachErrorHandler();
 
             int l_nCurrentMode = int.Parse(l_strRes);
             // If hand mode is already active, the permission check and the prompt are skipped and
@@ -94,7 +94,7 @@ namespace IXRIRIO.Zenvitec3730_5_CS
                 //set operating mode to hand
                 l_strRes = m_communication.readSyncWithMessageQueue(CMD_ALLOWED_MODE_HAND); 
                 if (l_strRes == null)
-                    return false;
+                    return detachErrorHandler();
 
                 int l_nAllowedHand = int.Parse(l_strRes);
                 // A zero permission value means hand mode cannot be entered, so the user is told
@@ -102,16 +102,16 @@ namespace IXRIRIO.Zenvitec3730_5_CS
                 if (l_nAllowedHand == 0) // mode HAND not allowed
                 {
                     MessageBox.Show(m_rm.getString("strModeNotAllowed"), a_title.applicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return false;
+                    return detachErrorHandler();
                 }
 
                 if (MessageBox.Show(m_rm.getString("strWriteModeHAND"), a_title.applicationTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
-                    return false;
+                    return detachErrorHandler();
 
                 // The dialog opens only after hand mode has been written successfully or was found
                 // already active.
                 if (! m_communication.writeSyncWithMessageQueue(CMD_OPERATING_MODE_WRITE, DATA_HAND))
-                    return false;
+                    return detachErrorHandler();
             }
 
             // Detached while the dialog is open, because the dialog attaches its own error handler
@@ -139,7 +139,7 @@ namespace IXRIRIO.Zenvitec3730_5_CS
 
             l_strRes = m_communication.readSyncWithMessageQueue(CMD_ALLOWED_MODE_AUTO);
             if (l_strRes == null)
-                return false;
+                return detachErrorHandler();
 
             int l_nAllowedAuto = int.Parse(l_strRes);
             // Auto is offered only when the device allows it; a declined prompt leaves the device
@@ -178,6 +178,12 @@ namespace IXRIRIO.Zenvitec3730_5_CS
         private void Communication_errorResultEvent(object a_Sender, IXRIRIO.DeviceModule.CErrorEventArg a_EventArgs)
         {
             MessageBox.Show(a_EventArgs.error, m_strApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        private bool detachErrorHandler()
+        {
+            m_communication.errorResultEvent -= new IXRIRIO.DeviceModule.CEasyCommunicationThread.ErrorEventHandler(Communication_errorResultEvent);
+            return false;
         }
     }
 
