@@ -355,7 +355,7 @@ namespace IXRIRIO.Zenvitec3730_SIF
           m_ctrlCalvoToControl.layoutManager.graphs[1].points.Add(new CGraphPoint(fT, fW));
           m_ctrlCalvoToControl.layoutManager.graphs[2].points.Add(new CGraphPoint(fT, fE));
           m_ctrlCalvoToControl.layoutManager.graphs[3].points.Add(new CGraphPoint(fT, fY));
-          m_XCoordinateDictionary.Add((uint)Math.Round(fT * 10), m_ctrlCalvoToControl.layoutManager.graphs[0].points.Count);
+          m_XCoordinateDictionary.Add((uint)Math.Round(fT * 10), m_ctrlCalvoToControl.layoutManager.graphs[0].points.Count - 1);
         }
       }
 
@@ -811,6 +811,7 @@ namespace IXRIRIO.Zenvitec3730_SIF
         else {
           if (m_ctrlCalvoToControl.layoutManager.graphs[0].points.Count > MAX_POINTS) {
             removePoints(ref fTActual);
+            nTActual = (uint)Math.Round(fTActual*10);
           }
 
           // Clear if necessary
