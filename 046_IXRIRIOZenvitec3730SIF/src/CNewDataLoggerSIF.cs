@@ -368,7 +368,7 @@ namespace IXRIRIO.Zenvitec3730_SIF
 
                     m_XCoordinateDictionary.Add(
                         (uint)Math.Round(fT * 10.0),
-                        m_ctrlCalvoToControl.layoutManager.graphs[0].points.Count);
+                        m_ctrlCalvoToControl.layoutManager.graphs[0].points.Count - 1);
                 }
             }
 
@@ -909,6 +909,7 @@ namespace IXRIRIO.Zenvitec3730_SIF
                     if (m_ctrlCalvoToControl.layoutManager.graphs[0].points.Count > MAX_POINTS)
                     {
                         removePoints(ref fTime);
+                        nXCoordinate = (uint)Math.Round(fTime * 10.0);
                     }
 
                     if ((m_ctrlCalvoToControl.layoutManager.graphs[0].points.Count > 0) && (nXCoordinate <
