@@ -51,6 +51,8 @@ namespace IXRIRIO.Zenvitec3730_SIF
                 // Online Daten holen
                 m_protocolAdapter.readGroupCyclicRegister(sID);
 
+                try
+                {
                 readingPeriod = m_protocolAdapter.getServerProperties().nPing*4 + 250;
 
                 // Datenabholschleife
@@ -90,7 +92,9 @@ namespace IXRIRIO.Zenvitec3730_SIF
                     // Warten, bis Wert wieder gültig
                     Thread.Sleep(readingPeriod);
                 }
-
+                }
+                finally
+                {
                 // Zyklische Datenabholung beenden
                 try
                 {
@@ -99,6 +103,7 @@ namespace IXRIRIO.Zenvitec3730_SIF
                     m_protocolAdapter.clearGroup(sID);
                 }
                 catch (Exception) { }
+                }
             }
             catch (Exception )
             {
