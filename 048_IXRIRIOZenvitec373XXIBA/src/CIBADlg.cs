@@ -2918,14 +2918,16 @@ namespace IXRIRIO.Zenvitec373X_X_IBA
 
 		/// <summary>
 		/// Focus cannot leave the box while its text differs from the text recorded at its last
-		/// LostFocus. The window then flashes 5 times at 100 ms, a beep plays, and the text is
-		/// selected for retyping.
+		/// LostFocus or last refused leave, so a new text is accepted on the second leave. The
+		/// window then flashes 5 times at 100 ms, a beep plays, and the text is selected for
+		/// retyping.
 		/// </summary>
 		private void m_ctrlRequiredNominalRageUpDown_Validating(object sender, CancelEventArgs e)
 		{
 			e.Cancel = m_ctrlRequiredNominalRageUpDown.Text != m_strNominalRageRawValue;
 			if (e.Cancel == true)
 			{
+				m_strNominalRageRawValue = m_ctrlRequiredNominalRageUpDown.Text;
 
 				FLASHWINFO fInfo = new FLASHWINFO();
 
