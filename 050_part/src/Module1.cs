@@ -468,6 +468,10 @@ internal partial class Module1
 		{
 			shape = 1;
 		}
+		else if (dynamic == 100)
+		{
+			shape = 4;
+		}
 		else
 		{
 			shape = 2;
@@ -930,7 +934,7 @@ internal partial class Module1
 				}
 				else
 				{
-					horizontal = 3.14159265359;
+					horizontal = 0.0;
 				}
 				phi = horizontal;
 			}
