@@ -1107,7 +1107,7 @@
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		internal static unsafe bool bux(CObject5579_150* i, int anlage)
 		{
-			if (bqk(i, 7, 3) != 0 && (bqk(i, 6, 2) != 0 || bqk(i, 5, 2) != 0) && bqk(i, 5, 11) == 0 && bqk(i, 3, 0) == 0)
+			if (bqk(i, 7, 3) != 0 && (bqk(i, 6, 2) != 0 || bqk(i, 5, 2) != 0) && bqk(i, 7, 11) == 0 && bqk(i, 3, 0) == 0)
 				return true;
 
 			return false;
