@@ -1185,7 +1185,7 @@ unsafe partial class Module1
     internal static bool bnn(CObject5579_140* i, int anlage)
     {
         int result;
-        if (bjf(i, 7, 3) != 0 && ((bjf(i, 6, 2) != 0) || (bjf(i, 5, 2) != 0)) && ((bjf(i, 5, 11) == 0)) && ((bjf(i, 3, 0) == 0)))
+        if (bjf(i, 7, 3) != 0 && ((bjf(i, 6, 2) != 0) || (bjf(i, 5, 2) != 0)) && ((bjf(i, 7, 11) == 0)) && ((bjf(i, 3, 0) == 0)))
         {
             result = 1;
         }
