@@ -157,7 +157,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool cjv(CObject5579_170* i, int anlage)
     {
-        return cfh(i, 7, 3) != 0 && (cfh(i, 6, 2) != 0 || cfh(i, 5, 2) != 0) && cfh(i, 5, 11) == 0 && cfh(i, 3, 0) == 0;
+        return cfh(i, 7, 3) != 0 && (cfh(i, 6, 2) != 0 || cfh(i, 5, 2) != 0) && cfh(i, 7, 11) == 0 && cfh(i, 3, 0) == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
