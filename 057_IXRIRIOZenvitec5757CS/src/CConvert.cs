@@ -74,12 +74,14 @@ namespace IXRIRIO.Zenvitec5757_CS {
                 }
 
                 //Suchen nach Annotation
-                float wert = (float)(float.Parse(number) / einheit);
+                float wert = 0;
+                bool annotiert = false;
                 for (int i = 0; i < annotationscount; i++) {
                     double annotationswert = a_data[5 + i * 2].doubleValue;
                     string annotationstext = a_data[6 + i * 2].Value;
-                    if (number == annotationstext) wert = (float)annotationswert;
+                    if (number == annotationstext) { wert = (float)annotationswert; annotiert = true; }
                 }
+                if (!annotiert) wert = (float)(float.Parse(number) / einheit);
                 
                 value = "";
                 MemoryStream ms = new MemoryStream(4);
