@@ -363,7 +363,7 @@ internal partial class Module1
     internal static unsafe void OnDestroy(CNominalInputDlg* i)
     {
         KillTimer(*(HWND__**)((byte*)i + 32), 3u);
-        UpdateWindow((CWnd*)i);
+        OnDestroy((CDialog*)i);
     }
 
     internal static unsafe CObject* NewSdcEvent()
