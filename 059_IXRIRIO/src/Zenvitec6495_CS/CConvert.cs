@@ -36,7 +36,7 @@ namespace Zenvitec6495_CS
 				// ConvertFrom = From 0-100% to 0-1
 				if (eSR == 1 /*MR*/ || eSR == 4 /*RR*/)
 				{
-					value = (value - 25d) / 125d;
+					value = (value + 25d) / 125d;
 				}
 				else
 				{
