@@ -29,6 +29,7 @@ namespace Zenvitec6495_CS
 			RegistryKey LocalMachine = Registry.LocalMachine;
 			RegistryKey ComponentsKey = LocalMachine.OpenSubKey(@"SOFTWARE\IXRIRIO AG\Zenvitec 6661 ZENVITEC-VIEW 3");
 			String filePath = ComponentsKey.GetValue("InstallPath").ToString() + @"\View3\6495";
+			ComponentsKey.Close();
 			String fileName = filePath + @"\" + a_params[0].Value;
 
 			int pointsToRead = a_params[2].intValue;
