@@ -50,9 +50,9 @@ namespace IXRIRIO.ZenvitecCommonSIF
     private const string STR_TYPE_BUTTON     = "BUTTON";
 
     /// <summary>
-    /// Static, so it is shared by every instance of this control, not kept per control.
+    /// Kept per control, so each instance remembers its own last loaded path.
     /// </summary>
-    private static string m_strLastImagePath = "";
+    private string m_strLastImagePath = "";
     private IfSIF m_mySIF;
     private Image m_BlockDiagram;
     private string m_strImagePath = "";
@@ -259,6 +259,7 @@ namespace IXRIRIO.ZenvitecCommonSIF
         // current values over the diagram.
         control.DrawToBitmap( tempBitmap, new Rectangle( new Point( 0, 0 ), control.Size ) );
         wGraphics.DrawImage( tempBitmap, control.Location );
+        tempBitmap.Dispose();
       }
       wGraphics.Dispose();
 
@@ -390,7 +391,7 @@ namespace IXRIRIO.ZenvitecCommonSIF
     public bool setBlockDiagramImage( string a_strImage )
     {
       string strPath = Path.Combine( m_strImagePath, a_strImage );
-      // The size test makes a first call with a path matching the static last path still load,
+      // The size test makes a first call with a path matching the last path still load,
       // since the placeholder is 1x1.
       if (strPath == m_strLastImagePath && m_BlockDiagram.Size != new Size( 1, 1 ))
       {
@@ -443,9 +444,10 @@ namespace IXRIRIO.ZenvitecCommonSIF
       {
         if (a_strValue.Length == 10)     // Color("0x" With Alpha Value)
         {
-          byte bRed = Convert.ToByte( a_strValue.Substring( 2, 2 ), 16 );
-          byte bGreen = Convert.ToByte( a_strValue.Substring( 8, 2 ), 16 );
-          byte bBlue = Convert.ToByte( a_strValue.Substring( 6, 2 ), 16 );
+          // "0xAABBGGRR", the order CParameterData.colorValue reads and writes
+          byte bRed = Convert.ToByte( a_strValue.Substring( 8, 2 ), 16 );
+          byte bGreen = Convert.ToByte( a_strValue.Substring( 6, 2 ), 16 );
+          byte bBlue = Convert.ToByte( a_strValue.Substring( 4, 2 ), 16 );
           byte bAlpha = Convert.ToByte( a_strValue.Substring( 2, 2 ), 16 );
           return Color.FromArgb( bAlpha, bRed, bGreen, bBlue );
         }
