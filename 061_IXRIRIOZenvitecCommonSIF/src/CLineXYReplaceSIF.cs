@@ -191,6 +191,8 @@ namespace IXRIRIO.ZenvitecCommonSIF
 			string[] aItems = null;
 			byte[] aItemStates = null;
 
+			try
+			{
 			m_protocolAdapter.readGroupAsyncPrepare(strGroupId);
 
 			IXRIRIO.BaseInterfaces.TServerProperties serverProps = m_protocolAdapter.getServerProperties();
@@ -206,7 +208,11 @@ namespace IXRIRIO.ZenvitecCommonSIF
 			}
 
 			m_protocolAdapter.readGroup(strGroupId, out aItems, out aItemStates);
-			m_protocolAdapter.clearGroup(strGroupId);
+			}
+			finally
+			{
+				m_protocolAdapter.clearGroup(strGroupId);
+			}
 
 			// Daten in die Graphenobjekte schreiben
 			foreach(CGraphInfo info in m_graphInfos)
@@ -223,7 +229,7 @@ namespace IXRIRIO.ZenvitecCommonSIF
 
 					bool bValid = aItemStates[dictItems[info.XCommIDs[i]]] == 0 && aItemStates[dictItems[info.YCommIDs[i]]] == 0;
 
-					if(aItemStates[dictItems[info.XCommIDs[i]]] != 0)
+					if(!bValid)
 					{
 						bRSTHFlag = true;
 					}
