@@ -135,6 +135,8 @@ namespace IXRIRIO.ZenvitecCommonSIF
             string strReadGroupID = createReadGroup(out newReadIDs, out dictValueIndex);
             string[] asValues = null;
             byte[] abDataErrors = null;
+            try
+            {
             m_protocolAdapter.readGroupAsyncPrepare(strReadGroupID);
 
             TServerProperties serverProperties = m_protocolAdapter.getServerProperties();
@@ -147,7 +149,11 @@ namespace IXRIRIO.ZenvitecCommonSIF
                 a_ProgressDelegate((bReadState * newReadIDs.Count) / 100);
             }
             m_protocolAdapter.readGroup(strReadGroupID, out asValues, out abDataErrors);
-            m_protocolAdapter.clearGroup(strReadGroupID);
+            }
+            finally
+            {
+                m_protocolAdapter.clearGroup(strReadGroupID);
+            }
             for (int i = 0; i < graphInfo.YParameterIDs.Count; i++)
             {
                 string strValue = asValues[dictValueIndex[graphInfo.YCommIDs[i]]];
@@ -159,7 +165,7 @@ namespace IXRIRIO.ZenvitecCommonSIF
                 }
                 
                 bValid &= double.TryParse(strValue, NumberStyles.Float, CultureInfo.InvariantCulture, out dValue);
-                m_nRawValues[i] = (int)dValue;
+                m_nRawValues[i] = bValid ? (int)dValue : -1;
             }
 
             calcualteAndUpdatePoints();
