@@ -55,7 +55,12 @@ namespace IXRIRIO.CommonTools2
                             t_bInFormat = false;
                             break;
                         default:
-                            // noop
+                            // "%%" yields a literal percent sign
+                            if (t_ch == '%' && t_i == t_iFormatStart + 1)
+                            {
+                                t_rc += t_ch;
+                                t_bInFormat = false;
+                            }
                             break;
                     }
                 }
@@ -92,7 +97,7 @@ namespace IXRIRIO.CommonTools2
                 t_iPos = format.IndexOf("%");
                 if (t_iPos < 0)
                 {
-                    throw new ArgumentException("Dieser Formatstring kann nicht verarbeitet werden: " + t_x);
+                    throw new ArgumentException("Dieser Formatstring kann nicht verarbeitet werden: " + format);
                 }
                 t_strRC = format.Substring(0, t_iPos);
                 format = format.Substring(t_iPos);
@@ -253,7 +258,7 @@ namespace IXRIRIO.CommonTools2
                             t_inSignPos = 1;
                             if (t_dectest == 0)
                             {
-                                t_x = " " + t_x;
+                                t_x = "+" + t_x;
                             }
                             else
                             {
@@ -418,7 +423,7 @@ namespace IXRIRIO.CommonTools2
                     {
                         t_double = (UInt64)arg;
                     }
-                    t_x = t_double.ToString(t_type + t_strPrec,
+                    t_x = t_double.ToString(t_type + (t_strPrec == "" ? "6" : t_strPrec),
                         System.Globalization.NumberFormatInfo.
                             InvariantInfo);
                     if ((t_strFlags.IndexOf("#") >= 0) && t_x.IndexOf(".") < 0)
@@ -446,7 +451,7 @@ namespace IXRIRIO.CommonTools2
                             t_iSignPos = 1;
                             if (t_double == 0)
                             {
-                                t_x = " " + t_x;
+                                t_x = "+" + t_x;
                             }
                             else
                             {
