@@ -39,8 +39,8 @@ namespace IXRIRIO.CommonTools2
 		public CAxe(string a_strName, string a_strShortName, string a_strUnit, string[] a_strSegmentNames){
 			m_fMin = 0;
 			m_fMax = a_strSegmentNames.Length -1;
-			m_fInitMax = 0;
-			m_fInitMin = a_strSegmentNames.Length -1;
+			m_fInitMax = a_strSegmentNames.Length -1;
+			m_fInitMin = 0;
 			m_strName = a_strName;
 			m_strShortName = a_strShortName;
 			m_strUnit = a_strUnit;
