@@ -208,6 +208,7 @@ namespace IXRIRIO.CommonTools2
                     a_graphics.DrawString(fXScale[nIndex].ToString(strFormatString), m_Font, m_TextBrush, rect, format);
                 else
                     a_graphics.DrawString(string.Format(new CAnsiCFormatProvider(), "{0:" + m_strFormatString + "}", fXScale[nIndex]), m_Font, m_TextBrush, rect, format);
+                format.Dispose();
             }
 
             for (int nIndex = 0; nIndex < fXScale.Length - 1; nIndex++)
@@ -341,13 +342,14 @@ namespace IXRIRIO.CommonTools2
 
 
             //clear the translate transformation
-            a_graphics.ResetTransform();
+            a_graphics.TranslateTransform(-m_Location.X, -m_Location.Y);
         }
 
         private void drawArrows(Graphics a_Graphics, Pen a_pen, int a_nX, int a_nY, int a_nWidth, int a_nHeigt, bool a_bRight, int a_nXBasis)
         {
             Region prevRegion = a_Graphics.Clip;
-            a_Graphics.Clip = new Region(new Rectangle(a_nX, a_nY, a_nWidth, a_nHeigt));
+            Region clipRegion = new Region(new Rectangle(a_nX, a_nY, a_nWidth, a_nHeigt));
+            a_Graphics.Clip = clipRegion;
             int dist = a_nHeigt;
 
             if (a_bRight)
@@ -368,6 +370,8 @@ namespace IXRIRIO.CommonTools2
                 }
             }
             a_Graphics.Clip = prevRegion;
+            prevRegion.Dispose();
+            clipRegion.Dispose();
         }
 
         #region IDisposable Members
