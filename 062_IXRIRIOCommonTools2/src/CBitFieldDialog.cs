@@ -180,7 +180,7 @@ namespace IXRIRIO.CommonTools2
 			}
 
 			bool bFound = false;
-			foreach (uint nAllowedCombination in m_nAllowedCombinations)
+			foreach (int nAllowedCombination in m_nAllowedCombinations)
 			{
 				if (m_nValue == nAllowedCombination)
 				{
