@@ -242,6 +242,7 @@ namespace IXRIRIO.CommonTools2
 			if (m_nCommandNr == m_Commands.Length)
 			{
 				m_bCanClose = true;
+				detachEvents();
 				if (!InvokeRequired)
 				{
 					// A hidden dialog is not closed; in the hidden run the flag alone ends the
@@ -284,6 +285,16 @@ namespace IXRIRIO.CommonTools2
 			e.Cancel = !m_bCanClose;
 		}
 
+		/// <summary>
+		/// Remove the handlers registered on m_Communication by the constructor
+		/// </summary>
+		private void detachEvents()
+		{
+			m_Communication.errorResultEvent -= new CEasyCommunicationThread.ErrorEventHandler(a_Communication_errorResultEvent);
+			m_Communication.readAsyncResultEvent -= new CReadItemCommand.ReadResultEventHandler(a_Communication_readAsyncResultEvent);
+			m_Communication.writeAsyncResultEvent -= new CWriteItemCommand.WriteResultEventHandler(a_Communication_writeAsyncResultEvent);
+		}
+
 
 		private void m_ctrlStartTimer_Tick(object sender, System.EventArgs e)
 		{
@@ -309,6 +320,7 @@ namespace IXRIRIO.CommonTools2
 			// reports true to the caller.
 			m_bError = true;
 			m_bCanClose = true;
+			detachEvents();
 			if (!InvokeRequired)
 			{
 				Close();
