@@ -26,7 +26,7 @@ namespace IXRIRIO.CommonTools2
             else
             {
                 int returnLength = a_data[2].IntValue;
-                a_data[0].Value = a_data[0].Value + new string(paddingChar, returnLength - a_data[0].Value.Length);
+                a_data[0].Value = a_data[0].Value + new string(paddingChar, Math.Max(0, returnLength - a_data[0].Value.Length));
             }
             return true;
         }
@@ -511,17 +511,22 @@ namespace IXRIRIO.CommonTools2
                     a_data[0].Value = a_data[0].Value.Substring(0, index);
                 }
 
-                double returnValue = a_data[0].doubleValue / factor;
+                // a label is no number: it is looked up before the text is parsed
+                double returnValue = 0.0;
+                bool bLabel = false;
                 for (int g_index = 0; g_index < g_count; g_index++)
                 {
                     double gTest = a_data[5 + g_index * 3].doubleValue;
                     string gData = a_data[6 + g_index * 3].Value;
 
-                    if (value == gData)
+                    if (a_data[0].Value == gData)
                     {
                         returnValue = gTest;
+                        bLabel = true;
                     }
                 }
+                if (!bLabel)
+                    returnValue = a_data[0].doubleValue / factor;
 
                 value = returnValue.ToString("r", CultureInfo.InvariantCulture);
             }
@@ -672,7 +677,9 @@ namespace IXRIRIO.CommonTools2
                     a_data[0].Value = a_data[0].Value.Substring(0, sIndexOf);
                 }
 
-                double returnValue = a_data[0].doubleValue / dFactor;
+                // a label is no number: it is looked up before the text is parsed
+                double returnValue = 0.0;
+                bool bLabel = false;
                 int index = 5;
                 for (int j = 1; j <= count; j++)
                 {
@@ -690,11 +697,14 @@ namespace IXRIRIO.CommonTools2
 
                     if (gData.Length != 0)
 
-                        if (str == gData)
+                        if (a_data[0].Value == gData)
                         {
                             returnValue = (d + dMax) / 2;
+                            bLabel = true;
                         }
                 }
+                if (!bLabel)
+                    returnValue = a_data[0].doubleValue / dFactor;
                 str = returnValue.ToString("r", CultureInfo.InvariantCulture);
             }
             a_data[0].Value = str;
@@ -737,14 +747,14 @@ namespace IXRIRIO.CommonTools2
                 double currentValue = a_data[0].doubleValue;
                 if (currentValue < lowerBound)
                 {
-                    double minusValue = -currentValue - minusDouble;
-                    double value2 = minusValue / factor;
+                    double minusValue = -currentValue / factor - minusDouble;
+                    double value2 = minusValue;
                     value = value2.ToString("r", CultureInfo.InvariantCulture);
                 }
                 if (currentValue > minusUpperBound)
                 {
-                    double plusValue = currentValue + plusDouble;
-                    value = (plusValue / factor).ToString("r", CultureInfo.InvariantCulture);
+                    double plusValue = currentValue / factor + plusDouble;
+                    value = plusValue.ToString("r", CultureInfo.InvariantCulture);
                 }
             }
             a_data[0].Value = value;
@@ -798,7 +808,7 @@ namespace IXRIRIO.CommonTools2
             double value2 = a_data[0].doubleValue;
             if (toExternalRepresentation)
             {
-                bool isPositive = value2 > 0.0;
+                bool isPositive = value2 >= 0.0;
                 if (!isPositive)
                 {
                     displayDigits--;
@@ -811,7 +821,7 @@ namespace IXRIRIO.CommonTools2
                 }
                 string format2 = format.Substring(0, indexOf);
                 int decimals = int.Parse(format.Substring(indexOf + 1, 1));
-                int availableDecimals = displayDigits - (int)Math.Log10(value2) - 1;
+                int availableDecimals = displayDigits - (value2 > 0.0 ? (int)Math.Log10(value2) : 0) - 1;
                 if (availableDecimals < 0)
                 {
                     return false;
