@@ -189,10 +189,12 @@ namespace IXRIRIO.CommonTools2
 
             if (dlg.ShowDialog() != DialogResult.OK)
             {
+                dlg.Dispose();
                 return false;
             }
 
             secs = dlg.time;
+            dlg.Dispose();
             secs *= unitFactor;
             a_data[0].Value = secs.ToString();
 
@@ -267,10 +269,12 @@ namespace IXRIRIO.CommonTools2
 
             if (dlg.ShowDialog() != DialogResult.OK)
             {
+                dlg.Dispose();
                 return false;
             }
 
             dateStr = dlg.calendar.SelectionStart.ToString("dd.MM.yyyy");
+            dlg.Dispose();
             a_data[0].Value = dateStr;
 
             return true;
@@ -349,7 +353,7 @@ namespace IXRIRIO.CommonTools2
                     }
                     else
                     {
-                        CParameterData newItem = new CParameterData("0", a_data[22].flagsInt);
+                        CParameterData newItem = new CParameterData("0", a_data[a_data.Count > 22 ? 22 : 21].flagsInt);
 
                         newItem.doubleValue = dlg.graphData[x].X;
                         a_data.Add(newItem);
@@ -361,7 +365,7 @@ namespace IXRIRIO.CommonTools2
                     }
                     else
                     {
-                        CParameterData newItem = new CParameterData("0", a_data[23].flagsInt);
+                        CParameterData newItem = new CParameterData("0", a_data[a_data.Count > 23 ? 23 : 22].flagsInt);
 
                         newItem.doubleValue = dlg.graphData[x].Y;
                         a_data.Add(newItem);
@@ -502,10 +506,12 @@ namespace IXRIRIO.CommonTools2
 
             if (dlg.ShowDialog() != DialogResult.OK)
             {
+                dlg.Dispose();
                 return false;
             }
 
             a_data[0].IntValue = dlg.getValue();
+            dlg.Dispose();
 
             return true;
         }
@@ -564,6 +570,7 @@ namespace IXRIRIO.CommonTools2
                         MessageBox.Show(m_strErrorText, a_title.applicationTitle,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
 
+                        removeCommunicationHandlers(a_communication);
                         return false;
                     }
 
@@ -598,6 +605,7 @@ namespace IXRIRIO.CommonTools2
                         MessageBox.Show(text, a_title.applicationTitle,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
 
+                        removeCommunicationHandlers(a_communication);
                         return false;
                     }
                 }
@@ -614,12 +622,20 @@ namespace IXRIRIO.CommonTools2
                     if (MessageBox.Show(text, a_title.applicationTitle,
                         MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
                     {
+                        removeCommunicationHandlers(a_communication);
                         return false;
                     }
                  
                 }
             }
+            removeCommunicationHandlers(a_communication);
             return true;
+        }
+
+        private static void removeCommunicationHandlers(CEasyCommunicationAdapter a_communication)
+        {
+            a_communication.readAsyncResultEvent -= new CReadItemCommand.ReadResultEventHandler(a_communication_readAsyncResultEvent);
+            a_communication.errorResultEvent -= new CEasyCommunicationThread.ErrorEventHandler(a_communication_errorResultEvent);
         }
 
         static string m_strReadAsyncValue = "";
@@ -709,6 +725,11 @@ namespace IXRIRIO.CommonTools2
                             {
                                 string stateEntry = state.Trim();
 
+                                if (stateEntry.Length == 0)
+                                {
+                                    continue;
+                                }
+
                                 char flagToken = stateEntry[stateEntry.Length - 1];
 
                                 stateEntry = stateEntry.Substring(0, stateEntry.Length - 1);
@@ -750,6 +771,11 @@ namespace IXRIRIO.CommonTools2
                         {
                             string stateEntry = state.Trim();
 
+                            if (stateEntry.Length == 0)
+                            {
+                                continue;
+                            }
+
                             char flagToken = stateEntry[stateEntry.Length - 1];
 
                             stateEntry = stateEntry.Substring(0, stateEntry.Length - 1);
@@ -767,6 +793,10 @@ namespace IXRIRIO.CommonTools2
 
                         }
                     }
+                }
+                else
+                {
+                    index += subTargets;
                 }
 
             }
@@ -849,6 +879,7 @@ namespace IXRIRIO.CommonTools2
             }
 
             a_dataList[0].doubleValue = dlg.Value;
+            dlg.Dispose();
 
             return true;
         }
@@ -924,7 +955,7 @@ namespace IXRIRIO.CommonTools2
             }
             catch (Exception e)
             {
-                a_dataList[0].Value = e.ToString();
+                MessageBox.Show(e.Message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
 
@@ -938,6 +969,7 @@ namespace IXRIRIO.CommonTools2
             }
 
             a_dataList[0].doubleValue = (double)dlg.Value;
+            dlg.Dispose();
             return true;
         }
 
