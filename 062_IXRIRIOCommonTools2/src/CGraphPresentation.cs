@@ -35,6 +35,9 @@ namespace IXRIRIO.CommonTools2
                     fMin = Math.Min(point.X, fMin);
             }
 
+            if (fMin == Double.MaxValue)
+                return;
+
             for (int nIndex = 0; nIndex < m_GraphData.Count; nIndex++)
             {
                 CGraphPoint point = m_GraphData[nIndex];
