@@ -1090,6 +1090,10 @@ internal partial class Module1
 
                 control = (byte)((blockHigh << 1) | (uint)(*(int*)((nint)self + 12)));
             }
+            else if (addressLow - first + last > 255)
+            {
+                addressHigh = (byte)(addressHigh + 1u);
+            }
 
             addressLow = (byte)(addressLow - first + last);
             WaitMilliseconds(self, 10u);
