@@ -632,12 +632,12 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Reads the byte at offset 149 and treats nonzero as true.
+    /// Reads the byte at offset 148 and treats nonzero as true.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsListDirty(CListVw* view)
     {
-        return *(sbyte*)((nint)view + 149) != 0;
+        return *(sbyte*)((nint)view + 148) != 0;
     }
 
     /// <summary>
