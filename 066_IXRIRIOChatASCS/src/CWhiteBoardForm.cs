@@ -331,6 +331,7 @@ namespace IXRIRIO.ChatAS_CS
 				this.m_LineArray.addLineCommand(command);
 				this.m_lastCommand = command;
 				this.Invalidate(false);
+				this.Update();
 			}
 		}
 
