@@ -148,6 +148,38 @@ namespace IXRIRIO.Tests.Chart
 			Assert.Equal(Color.Orange.ToArgb(), chosen.ToArgb());
 		}
 
+		[Fact]
+		public void aSegmentCrossingTheGraphStraightUpOrAcrossIsDrawn()
+		{
+			// a spike from below to above the Y range, and a level line from left to right of the X range
+			CLayoutManager lm = createChart().layoutManager;
+			CLineGraph spike = lineGraph("spike", Color.Red, lm.YAxes[0], 0), level = lineGraph("level", Color.Blue, lm.YAxes[0], 50);
+			spike.points.Clear();
+			spike.points.Add(new CGraphPoint(50, -50));
+			spike.points.Add(new CGraphPoint(50, 150));
+			level.points.Clear();
+			level.points.Add(new CGraphPoint(-20, 50));
+			level.points.Add(new CGraphPoint(120, 50));
+			lm.graphs = new CGraph[] { spike, level };
+			Bitmap bitmap = new Bitmap(600, 400);
+			int nRed = 0, nBlue = 0;
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				lm.calculateLayout(g, new RectangleF(0, 0, 600, 400));
+				lm.paint(g, false);
+			}
+			Rectangle graph = Rectangle.Truncate(lm.graphRect);
+			for (int x = graph.Left + 2; x < graph.Right - 2; x++)
+				for (int y = graph.Top + 2; y < graph.Bottom - 2; y++)
+				{
+					Color c = bitmap.GetPixel(x, y);
+					if (c.R > c.G + 60 && c.R > c.B + 60) nRed++;
+					if (c.B > c.R + 60 && c.B > c.G + 60) nBlue++;
+				}
+			Assert.True(nRed > graph.Height / 2, "spike not drawn: " + nRed);
+			Assert.True(nBlue > graph.Width / 2, "level line not drawn: " + nBlue);
+		}
+
 		[Theory]
 		[InlineData(35, 30, 35, 35)]   // past the end: the window follows, the absolute range grows
 		[InlineData(2, 2, 7, 20)]      // before the window: it moves back
