@@ -125,5 +125,20 @@ namespace IXRIRIO.Tests.HART
         pa.disconnectFromServer();
       }
     }
+
+    [Fact]
+    public void aFailingCyclicGroupGivesEachItemItsError()
+    {
+      using (ServerProcess server = new ServerProcess("/onlylocal"))
+      {
+        // four static variables go as one command; none of the names is a variable
+        CSdcProtocolAdapter pa = connect(server, "2", "0");
+        pa.addItemListToGroup("C", new[] { "static_variables.a", "static_variables.b", "static_variables.c", "static_variables.d" });
+        pa.readGroupCyclicRegister("C");
+        Assert.True(ServerProcess.WaitFor(() => pa.getLastItemError("static_variables.b") != "", 20000), "no error");
+        Assert.Equal("Unknown item.", pa.getLastItemError("static_variables.a"));
+        pa.disconnectFromServer();
+      }
+    }
   }
 }
