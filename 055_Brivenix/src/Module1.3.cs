@@ -748,7 +748,7 @@ internal static unsafe bool bgn(CObject5579_130* i, int anlage)
 	int result;
 	
 	if ((GetConfigBit(i, 7, 3) != 0 && (GetConfigBit(i, 6, 2) != 0 || GetConfigBit(i, 5, 2) != 0)
-	     && (GetConfigBit(i, 5, 11) == 0 && GetConfigBit(i, 3, 0) == 0)))
+	     && (GetConfigBit(i, 7, 11) == 0 && GetConfigBit(i, 3, 0) == 0)))
 		result = 1;
 	else
 		result = 0;
