@@ -51,7 +51,7 @@ internal partial class Module1
 	internal unsafe static bool ccj(CObject5579_160* i, int anlage)
 	{
 		int result;
-		if (bxv(i, 7, 3) != 0 && (bxv(i, 6, 2) != 0 || bxv(i, 5, 2) != 0) && bxv(i, 5, 11) == 0 && bxv(i, 3, 0) == 0)
+		if (bxv(i, 7, 3) != 0 && (bxv(i, 6, 2) != 0 || bxv(i, 5, 2) != 0) && bxv(i, 7, 11) == 0 && bxv(i, 3, 0) == 0)
 		{
 			result = 1;
 		}
