@@ -189,7 +189,7 @@ internal unsafe partial class Module1
 
     internal static bool cri(CObject5579_180* i, int anlage)
     {
-        return cmt(i, 7, 3) != 0 && (cmt(i, 6, 2) != 0 || cmt(i, 5, 2) != 0) && cmt(i, 5, 11) == 0 && cmt(i, 3, 0) == 0;
+        return cmt(i, 7, 3) != 0 && (cmt(i, 6, 2) != 0 || cmt(i, 5, 2) != 0) && cmt(i, 7, 11) == 0 && cmt(i, 3, 0) == 0;
     }
 
     internal static bool crj(CObject5579_180* i, int anlage)
