@@ -2,6 +2,11 @@ extern alias Zenvitec5579;
 using Xunit;
 using M = Zenvitec5579::Module1;
 using CObject5579_130 = Zenvitec5579::CObject5579_130;
+using CObject5579_140 = Zenvitec5579::CObject5579_140;
+using CObject5579_150 = Zenvitec5579::CObject5579_150;
+using CObject5579_160 = Zenvitec5579::CObject5579_160;
+using CObject5579_170 = Zenvitec5579::CObject5579_170;
+using CObject5579_180 = Zenvitec5579::CObject5579_180;
 using CObject5579_190 = Zenvitec5579::CObject5579_190;
 
 namespace IXRIRIO.Tests.MixedMode
@@ -44,6 +49,21 @@ namespace IXRIRIO.Tests.MixedMode
       Assert.Equal(0x20, dev.g_byInitValues[6]);
       Assert.Equal(1, M.cum(&dev, 2, 5));
       Assert.Equal(0, M.cuk(&dev, 2, 5));
+    }
+
+    [Theory]
+    [InlineData(5, true)]   // group 5 excluded, group 7 not: group 7 combined stays on
+    [InlineData(7, false)]  // group 7 excluded: off
+    public void GroupSevenCombinedReadsGroupSevensExclusionBit(int excludedGroup, bool expected)
+    {
+      byte* mem = stackalloc byte[128];
+      for (int n = 0; n < 128; n++) mem[n] = 0;
+      M.SetConfigBit((CObject5579_130*)mem, 7, 3, 1);
+      M.SetConfigBit((CObject5579_130*)mem, 6, 2, 1);
+      M.SetConfigBit((CObject5579_130*)mem, excludedGroup, 11, 1);
+      Assert.Equal(new[] { expected, expected, expected, expected, expected, expected },
+        new[] { M.bgn((CObject5579_130*)mem, 0), M.bnn((CObject5579_140*)mem, 0), M.bux((CObject5579_150*)mem, 0),
+          M.ccj((CObject5579_160*)mem, 0), M.cjv((CObject5579_170*)mem, 0), M.cri((CObject5579_180*)(mem - 4), 0) }); // 180's sets start at +32
     }
   }
 }
