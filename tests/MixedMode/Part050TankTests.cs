@@ -3,6 +3,7 @@ using Xunit;
 using M = FillLevel::Module1;
 using CContainer = FillLevel::CContainer;
 using CMedium = FillLevel::CMedium;
+using CPoint = FillLevel::CPoint;
 
 namespace IXRIRIO.Tests.MixedMode
 {
@@ -50,6 +51,19 @@ namespace IXRIRIO.Tests.MixedMode
       *(double*)(m + 136) = 0.0;
       M.bel(medium, 2.0);
       Assert.Equal(800.0, *(double*)(m + 136), 6);
+    }
+
+    [Fact]
+    public unsafe void PointOnTheNegativeXAxisRotatesLikeInATable()
+    {
+      int* point = stackalloc int[2];
+      int* result = stackalloc int[2];
+      point[0] = -10;
+      point[1] = 0;
+      M.axx(null, (CPoint*)result, (CPoint*)point, 0.0);
+      M.axx(null, (CPoint*)point, 1, 0.0);
+      Assert.Equal(-10, point[0]);
+      Assert.Equal(new[] { point[0], point[1] }, new[] { result[0], result[1] });
     }
   }
 }
