@@ -7,6 +7,7 @@ using Xunit;
 using M = UBO::Module1;
 using CTimeXAxe = UBO::CTimeXAxe;
 using CTrendVwItem = UBO::CTrendVwItem;
+using CListVw = UBO::CListVw;
 
 namespace IXRIRIO.Tests.MixedMode
 {
@@ -77,6 +78,16 @@ namespace IXRIRIO.Tests.MixedMode
         Assert.True(red(70));
         Assert.False(red(50));
       }
+    }
+
+    [Fact]
+    public unsafe void ListMarkedDirtyReadsDirty()
+    {
+      byte* view = stackalloc byte[256];
+      for (int n = 0; n < 256; n++) view[n] = 0;
+      Assert.False(M.IsListDirty((CListVw*)view));
+      M.MarkListDirty((CListVw*)view);
+      Assert.True(M.IsListDirty((CListVw*)view));
     }
   }
 }
