@@ -24,6 +24,8 @@ namespace IXRIRIO.Tests.DeviceModules
     // 057: an Intel float with its status to the display text with the status's icon, and back
     [InlineData("IXRIRIO.Zenvitec5757_CS.dll", "ConvertIntelBA5ToValueIcon", FunctionTypes.ConversionFromBinary, "0000C03F02|1|%.2f|1|0|1|2|3", "", 1, "1.50:ICON=3|1|%.2f|1|0|1|2|3", "")]
     [InlineData("IXRIRIO.Zenvitec5757_CS.dll", "ConvertIntelBA5ToValueIcon", FunctionTypes.ConversionFromBinary, "1.50:ICON=3|0|%.2f|1|0|1|2|3", "", 1, "0000C03F02|0|%.2f|1|0|1|2|3", "")]
+    // 057: a display text that is an annotation goes back to the annotation's value
+    [InlineData("IXRIRIO.Zenvitec5757_CS.dll", "ConvertIntelBA5ToValueIcon", FunctionTypes.ConversionFromBinary, "Aus|0|%.2f|1|1|0|Aus|0", "", 1, "0000000000|0|%.2f|1|1|0|Aus|0", "")]
     // 059 post-edit: an input via the interface locks the compensation and keeps its other flags
     [InlineData("Zenvitec6495_CS.dll", "PostEditInputType", FunctionTypes.PostEdit, "5|x|0", "0|0|" + "16777216", 1, "5|x|0", "0|0|16777232")]
     // 059 post-edit: with no switching output the digital outputs are hidden
@@ -32,6 +34,8 @@ namespace IXRIRIO.Tests.DeviceModules
     [InlineData("Zenvitec6495_CS.dll", "RangeMaxInputSignal", FunctionTypes.WriteDataMaxRange, "|6|2", "", 1, "572|6|2", "")]
     // 059 convert: 0..1 to percent of a split range
     [InlineData("Zenvitec6495_CS.dll", "ConvertOperatingAO", FunctionTypes.Convert, "0.5|1|0.0|1", "", 1, "37.5|1|0.0|1", "")]
+    // 059 convert: and back from percent of a split range to 0..1
+    [InlineData("Zenvitec6495_CS.dll", "ConvertOperatingAO", FunctionTypes.Convert, "37.5|0|0.0|1", "", 1, "0.5|0|0.0|1", "")]
     public void DispatchRunsAModuleFunctionAndHandsBackItsValuesAndFlags(string a_strAssembly, string a_strMethod, FunctionTypes a_type,
       string a_strValues, string a_strFlags, int a_nResult, string a_strValuesOut, string a_strFlagsOut)
     {
