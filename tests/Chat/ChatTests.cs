@@ -82,6 +82,28 @@ namespace IXRIRIO.Tests.Chat
       // the whiteboards close with their chat windows
       Assert.Empty(ChatSession.forms("CWhiteBoardForm"));
     }
+
+    [Fact]
+    public void FastDragKeepsEverySegmentOnTheBoard()
+    {
+      using (ChatSession s = new ChatSession())
+      {
+        ChatSession.on(s.A, () => ((Button)ChatSession.control(s.A, "m_ctrlWhiteBoardButton")).PerformClick());
+        Form board = ChatSession.forms("CWhiteBoardForm").Single();
+        // several moves before the queued repaint runs: the board then holds the whole stroke
+        using (Bitmap bmp = ChatSession.on(board, () =>
+        {
+          ChatSession.raise(board, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, 50, 0));
+          ChatSession.raise(board, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 70, 50, 0));
+          ChatSession.raise(board, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 120, 50, 0));
+          Bitmap b = new Bitmap(board.ClientSize.Width, board.ClientSize.Height);
+          using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Gray);
+          board.DrawToBitmap(b, new Rectangle(Point.Empty, b.Size));
+          return b;
+        }))
+          Assert.True(Enumerable.Range(48, 5).Min(y => (int)(bmp.GetPixel(45, y).GetBrightness() * 255)) < 100, "first segment missing");
+      }
+    }
   
     [Fact]
     public void FileOfferedOnOneSideIsAcceptedAndArrivesWholeWithProgress()
