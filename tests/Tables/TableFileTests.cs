@@ -102,5 +102,32 @@ namespace IXRIRIO.Tests.Tables
       Assert.Equal(CTroFile.STATE_FILE | CTroFile.STATE_DEVICE, read.parameterData.getByTroItem("P100").state);
       Assert.Equal("abc", read.parameterData.getByTroItem("P101").Value);
     }
+
+    [Fact]
+    public void NumericColumnAboveSignedRangeIsSortedAndFound()
+    {
+      CTurboDataTable table = new CTurboDataTable("Counters");
+      table.addColumn("ID");
+      table.addRow("3000000000");
+      table.addRow("7");
+      table.sort(0);
+      Assert.Equal("7", table.getItem("ID", 0));
+      Assert.Equal("3000000000", table.findRow("ID", "3000000000")[0]);
+    }
+
+    [Fact]
+    public void TableNameWithEscapeLikeTextIsReadBackUnchanged()
+    {
+      string xml = Path.Combine(newDir(), "names.xml");
+      CTurboDataSet ds = new CTurboDataSet("Plant");
+      CTurboDataTable table = new CTurboDataTable("Pump_x0041_");
+      table.addColumn("A");
+      table.addRow("1");
+      ds.addTable(table);
+      ds.saveXml(xml);
+      CTurboDataSet read = new CTurboDataSet();
+      read.readXml(xml);
+      Assert.Equal("1", read.getTable("Pump_x0041_").getItem("A", 0));
+    }
   }
 }
