@@ -67,5 +67,14 @@ namespace IXRIRIO.Tests.Server
         pa.disconnectFromServer();
       }
     }
+
+    [Fact]
+    public void HeadRequestAndUtf8PathAreParsed()
+    {
+      HTTPUtils.CHTTPServerHeaderParser header = new HTTPUtils.CHTTPServerHeaderParser();
+      header.parse(new[] { "HEAD /index.html HTTP/1.1", "Host: 127.0.0.1" });
+      Assert.Equal(HTTPUtils.CHTTPUtils.HTTPCommands.HEADER, header.HTTPCommand);
+      Assert.Equal("/Pr\u00fcfung.html", HTTPUtils.CHTTPServerHeaderParser.convertUriToString("/Pr%C3%BCfung.html"));
+    }
   }
 }
