@@ -166,6 +166,7 @@ namespace IXRIRIO.ProductAuthorization
 				// set the result property
 				this.DialogResult=DialogResult.OK;
 			}
+			dlg.Dispose();
 		}
 	}
 }
