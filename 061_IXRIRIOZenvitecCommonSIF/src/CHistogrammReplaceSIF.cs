@@ -172,7 +172,8 @@ namespace IXRIRIO.ZenvitecCommonSIF
 
             string[] retVal = null;
             byte[] retState = null;
-
+            try
+            {
             m_protocolAdapter.readGroupAsyncPrepare(strGuid);
 
             IXRIRIO.BaseInterfaces.TServerProperties serverProps = m_protocolAdapter.getServerProperties();
@@ -186,8 +187,11 @@ namespace IXRIRIO.ZenvitecCommonSIF
             }
 
             m_protocolAdapter.readGroup(strGuid, out retVal, out retState);
-
-            m_protocolAdapter.clearGroup(strGuid);
+            }
+            finally
+            {
+                m_protocolAdapter.clearGroup(strGuid);
+            }
 
             graphInfo.graph.points.Clear();
 
