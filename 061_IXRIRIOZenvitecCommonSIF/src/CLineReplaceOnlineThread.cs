@@ -96,7 +96,7 @@ namespace IXRIRIO.ZenvitecCommonSIF
             }
             catch (CGetLastErrorException)
             {
-                try { if (strGUID != null) { m_protocolAdapter.clearGroup(strGUID); } }
+                try { if (strGUID != null) { try { m_protocolAdapter.readGroupCyclicUnregister(strGUID); } catch { } m_protocolAdapter.clearGroup(strGUID); } }
                 catch { }
             }
 
