@@ -78,7 +78,16 @@ namespace IXRIRIO.ZenvitecCommonSIF
                 try
                 {
                     if (strReadGroupID != null)
+                    {
+                        try
+                        {
+                            m_protocolAdapter.readGroupCyclicUnregister(strReadGroupID);
+                        }
+                        catch
+                        {
+                        }
                         m_protocolAdapter.clearGroup(strReadGroupID);
+                    }
                 }
                 catch
                 {
