@@ -83,6 +83,9 @@ namespace IXRIRIO.Tests.CommonTools2
     [InlineData("ConvertFilterSequence", "AB___|1|5|0x5F", "AB")]   // padding given in hex, trimmed
     [InlineData("ConvertForDisplay", "123.456|1|%.3f|5", "123.46")] // decimals cut to the display's digits
     [InlineData("ConvertStatus", "6|1|4|ok|fault", "fault")]
+    [InlineData("ConvertForDisplay", "0|1|%.3f|5", "0.000")]          // zero is shown too
+    [InlineData("ConvertValueExIcon", "off:ICON=2|0|%.1f|10|1|-1|off|2", "-1")]  // a label with its icon back to its value
+    [InlineData("ConvertSubstractExtend", "-20|0|%.0f|2|0|0|100|1000|1000|100", "-90")]  // back to the value shown as -20
     public void ConversionsBothWays(string a_strMethod, string a_strIn, string a_strOut)
     {
       Assert.Equal(a_strOut, run(a_strMethod, FunctionTypes.Conversion, a_strIn.Split('|'))[0]);
@@ -124,6 +127,18 @@ namespace IXRIRIO.Tests.CommonTools2
       flags[3] = (uint)(ParameterStateFlags.Hidden | ParameterStateFlags.Visible);
       Assert.Equal(1, call(host(), "prePostSetFlags", FunctionTypes.PostEditChangeOnly, values, flags));
       Assert.Equal(a_nFlags, flags[3]);
+    }
+
+    [Fact]
+    public void PrePostSetFlagsRunsEachCheckOnItsOwnValues()
+    {
+      // two checks of one target each: 5 is in the first one's range (its flag string ends in a separator), 50 in none of the second's
+      string[] values = { "2", "5", "1", "", "1", "0", "10", "Hidden+;", "Hidden-", "50", "1", "", "1", "0", "10", "Visible+", "Visible-" };
+      uint[] flags = new uint[values.Length];
+      flags[11] = (uint)ParameterStateFlags.Visible;
+      Assert.Equal(1, call(host(), "prePostSetFlags", FunctionTypes.PostEditChangeOnly, values, flags));
+      Assert.Equal((uint)ParameterStateFlags.Hidden, flags[3]);
+      Assert.Equal(0u, flags[11]);
     }
   }
 }
