@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
@@ -51,6 +52,15 @@ namespace IXRIRIO.Tests.SIF
             host.write(items[i], before[i]);
         }
       }
+    }
+
+    /// <summary>A layout's text colour with alpha is "0xAABBGGRR", as the host's colour values are.</summary>
+    [Fact]
+    public void textColourWithAlphaIsReadAsTheHostWritesIt()
+    {
+      System.Reflection.MethodInfo convert = System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(ServerProcess.OutDir, "IXRIRIO.ZenvitecCommonSIF.dll"))
+        .GetType("IXRIRIO.ZenvitecCommonSIF.CBlockDiagramControl").GetMethod("convertColor");
+      Assert.Equal(Color.FromArgb(0x80, 0x11, 0x22, 0x33), convert.Invoke(null, new object[] { "0x80332211" }));
     }
   }
 }
