@@ -56,5 +56,20 @@ namespace IXRIRIO.Tests.DeviceModules
         Assert.False(comm.writeSyncWithMessageQueue("102", "x"));
       }
     }
+
+    [Fact]
+    public void SyncCallsComeBackWhenTheInvokeFormIsClosed()
+    {
+      System.Windows.Forms.Form form = new System.Windows.Forms.Form();
+      form.Dispose();
+      using (CEasyCommunicationAdapter comm = new CEasyCommunicationAdapter(m_host.sdc, "eng"))
+      {
+        comm.invokeForm = form;
+        System.Threading.Tasks.Task read = System.Threading.Tasks.Task.Run(() => comm.readSyncWithMessageQueue("103"));
+        Assert.True(read.Wait(10000), "the sync read did not come back");
+        System.Threading.Tasks.Task write = System.Threading.Tasks.Task.Run(() => comm.writeSyncWithMessageQueue("103", 1.5));
+        Assert.True(write.Wait(10000), "the sync write did not come back");
+      }
+    }
   }
 }
