@@ -45,5 +45,11 @@ namespace IXRIRIO.Tests.Evaluator
       Assert.IsAssignableFrom<CGetLastErrorException>(e);
       Assert.Contains(a_strTerm, e.ToString("deu"));
     }
+
+    [Fact]
+    public void TwoPrefixOperatorsInARowApplyToTheirOperand()
+    {
+      Assert.Equal((7.5 * 2).ToString(), (string)CEvaluator.evaluateTerm("- -[0] * 2", variables(7.5)));
+    }
   }
 }
