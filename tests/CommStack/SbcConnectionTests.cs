@@ -122,5 +122,32 @@ namespace IXRIRIO.Tests.CommStack
         Assert.Equal("genuine", c.serverSbc.readStringFromInputBuffer("Command"));
       }
     }
+
+    [Fact]
+    public void RequestWithoutSessionIdDoesNotStopTheServerAccepting()
+    {
+      CGenericServer server = new CGenericServer();
+      int port = Server.ServerProcess.FreePort();
+      server.startServer(port, true, "test server");
+      try
+      {
+        // e.g. a browser on the port: an HTTP request whose path holds no session id
+        using (System.Net.Sockets.TcpClient browser = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+        {
+          byte[] request = System.Text.Encoding.ASCII.GetBytes("GET / HTTP/1.1\r\nHost: 127.0.0.1\r\n\r\n");
+          browser.GetStream().Write(request, 0, request.Length);
+          System.Threading.Thread.Sleep(500);
+        }
+        Task<IfSbc> client = Task.Run(() => CGenericClient.connectToServer("127.0.0.1", port, SbcConnection.SELF, 5000, false, "test client"));
+        IfSbc serverConn = null;
+        Assert.True(Server.ServerProcess.WaitFor(() => (serverConn = server.getServerConnection(false)) != null, 10000), "no client accepted after it");
+        serverConn.closeAll();
+        if (client.Wait(10000)) client.Result.closeAll();
+      }
+      finally
+      {
+        server.stopServer();
+      }
+    }
   }
 }
