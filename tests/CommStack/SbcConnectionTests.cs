@@ -149,5 +149,28 @@ namespace IXRIRIO.Tests.CommStack
         server.stopServer();
       }
     }
+
+    // the listed input of the read thread: a data frame for a stream that does not exist (0..2 do)
+    [Fact]
+    public void FrameForAStreamThatDoesNotExistClosesTheConnection()
+    {
+      using (SbcConnection c = new SbcConnection(SbcConnection.SELF))
+      {
+        allSbcModules.CFramer framer = (allSbcModules.CFramer)c.clientSbc.sbc;
+        lock (framer.writeFormatter)
+        {
+          allSbcModules.CDataNode node = framer.writeFormatter.createNode();
+          node.name = "Command";
+          node.objectByte = 1;
+          framer.writeFormatter.ack = new allSbcModules.CAck[0];
+          framer.writeFormatter.data = new allSbcModules.CDataNodeCollection();
+          framer.writeFormatter.data.Add(node);
+          framer.writeFormatter.streamType = "5";
+          framer.sendFrame();
+        }
+        // the server's framer closes instead of staying connected with a dead read thread
+        Assert.True(Server.ServerProcess.WaitFor(() => !c.serverSbc.stillConnected(), 5000));
+      }
+    }
   }
 }
