@@ -68,5 +68,38 @@ namespace IXRIRIO.Tests.Resources
         File.Delete(file);
       }
     }
+
+    class PortDialog
+    {
+      public Label m_ctrlHintLabel = null; // created on demand
+      public Label m_ctrlPortLabel = new Label();
+    }
+
+    [Fact]
+    public void TranslateObjectSkipsMembersThatAreNull()
+    {
+      string name = "Test" + Guid.NewGuid().ToString("N") + "_Languages.xml";
+      string file = Path.Combine(Path.GetDirectoryName(typeof(LanguageTableTests).Assembly.Location), name);
+      File.WriteAllText(file,
+        "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Languages>\r\n" +
+        "  <Strings><ID>m_ctrlHintLabel.Text</ID><eng>Hint</eng></Strings>\r\n" +
+        "  <Strings><ID>m_ctrlPortLabel.ContextMenuStrip.Text</ID><eng>Menu</eng></Strings>\r\n" +
+        "  <Strings><ID>m_ctrlPortLabel.Text</ID><eng>Port:</eng></Strings>\r\n" +
+        "</Languages>\r\n");
+      try
+      {
+        Task<CLanguageResourceManager> load = Task.Run(() => new CLanguageResourceManager(name));
+        Assert.True(load.Wait(10000), "language table not found");
+        CLanguageResourceManager rm = load.Result;
+        Assert.True(rm.setLanguage("eng"));
+        PortDialog dlg = new PortDialog();
+        rm.translateObject(dlg);
+        Assert.Equal("Port:", dlg.m_ctrlPortLabel.Text);
+      }
+      finally
+      {
+        File.Delete(file);
+      }
+    }
   }
 }
