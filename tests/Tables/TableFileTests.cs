@@ -129,5 +129,17 @@ namespace IXRIRIO.Tests.Tables
       read.readXml(xml);
       Assert.Equal("1", read.getTable("Pump_x0041_").getItem("A", 0));
     }
+
+    [Fact]
+    public void View2TroFileWithABlankLineInItsParametersIsRead()
+    {
+      string file = Path.Combine(newDir(), "blank.tro");
+      File.WriteAllText(file, string.Join("\r\n",
+        "[DATA]", "Project=Pump station", "[_HEADER]", "Database=Z3730", "[_PARAMETER]", "P100=12.5", "  ", "P101=abc", ""));
+      CTroFile read = new CTroFile();
+      read.readFromFile(file);
+      Assert.Equal("12.5", read.parameterData.getByTroItem("P100").Value);
+      Assert.Equal("abc", read.parameterData.getByTroItem("P101").Value);
+    }
   }
 }
