@@ -98,6 +98,7 @@ namespace IXRIRIO.Tests.DeviceDialogs
 		[InlineData("1", "ABCDEFGH", " ABCDEFG")]
 		[InlineData("1", " RUN", " RUN")]
 		[InlineData("0", "RUN", "RUN")]
+		[InlineData("1", "", " ")]
 		public void PostEditInsertsTheBlankWithinTheLength(string a_strStatus, string a_strText, string a_strExpected)
 		{
 			CBaseDeviceModule l_module = CDeviceModuleHost.create("eng", null);
