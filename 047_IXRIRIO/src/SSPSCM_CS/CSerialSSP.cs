@@ -86,6 +86,11 @@ namespace IXRIRIO.SSPSCM_CS
 		{
 			lock (this)
 			{
+				if (m_hDevice != IntPtr.Zero)
+				{
+					CSerialPInvoke.CloseHandle(m_hDevice);
+					m_hDevice = IntPtr.Zero;
+				}
 				string com = "COM" + m_nComPort + ":";
 				m_hDevice = CSerialPInvoke.CreateFile(com, 
 						(UInt32) CSerialPInvoke.GENERIC_READ | (UInt32) CSerialPInvoke.GENERIC_WRITE, 0, 
