@@ -76,5 +76,20 @@ namespace IXRIRIO.Tests.Server
       Assert.Equal(HTTPUtils.CHTTPUtils.HTTPCommands.HEADER, header.HTTPCommand);
       Assert.Equal("/Pr\u00fcfung.html", HTTPUtils.CHTTPServerHeaderParser.convertUriToString("/Pr%C3%BCfung.html"));
     }
+
+    [Fact]
+    public void ARefusedSettingsRequestChangesNothing()
+    {
+      using (ServerProcess server = new ServerProcess("/password:first"))
+      {
+        Assert.True(ServerProcess.WaitFor(() => ServerProcess.IsListening(server.HttpPort), 10000));
+        string body;
+        get(server.HttpPort, "/process_eng.html?PORT=" + ServerProcess.FreePort() + "&PASSWORDRADIO=NOPASSWORD&RWPASSWORD=a&RWPASSWORD2=b&READONLYPASSWORD=&READONLYPASSWORD2=", "first", out body);
+        Assert.Contains("The two read/write passwords differ.", body);
+        Assert.Equal(HttpStatusCode.OK, get(server.HttpPort, "/process_eng.html", "first", out body));
+        Assert.Contains("name=\"PORT\" value=" + server.Port, body);
+        Assert.Contains("value=\"RWPASSWORD\" checked=checked", body);
+      }
+    }
   }
 }
