@@ -51,5 +51,21 @@ namespace IXRIRIO.Tests.Installer
         Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\IXRIRIO AG\SIT\" + PROJECT);
       }
     }
+
+    [Fact]
+    public void ADependencyCheckIsNotTakenFromAnEarlierModuleList()
+    {
+      CModuleDescriptionCollection first = new CModuleDescriptionCollection();
+      first.Add(new CModuleDescription("App", 1, new[] { new CModulInfo("Core", 1) }));
+      first.Add(new CModuleDescription("Core", 1, new CModulInfo[0]));
+      new CTestProject().afterModuleChecked(first, new[] { 0 });
+      Assert.True(first[0].selected);
+
+      CModuleDescriptionCollection second = new CModuleDescriptionCollection();
+      second.Add(new CModuleDescription("App", 1, new[] { new CModulInfo("Core", 2) })); // needs a Core the list lacks
+      second.Add(new CModuleDescription("Core", 1, new CModulInfo[0]));
+      new CTestProject().afterModuleChecked(second, new[] { 0 });
+      Assert.False(second[0].selected);
+    }
   }
 }
