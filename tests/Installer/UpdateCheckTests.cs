@@ -64,5 +64,15 @@ namespace IXRIRIO.Tests.Installer
       Assert.True(check(201).Join(10000));
       Assert.Equal(1, m_server.requests);
     }
+
+    [Fact]
+    public void AnUnreadableLastCheckDateDoesNotStopTheCheck()
+    {
+      RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\IXRIRIO AG\SIT\" + m_strProject);
+      key.SetValue("LastUpdateCheckDate_New", "31.31.2020");
+      key.Close();
+      Assert.True(check(201).Join(10000));
+      Assert.Equal(1, m_server.requests);
+    }
   }
 }
