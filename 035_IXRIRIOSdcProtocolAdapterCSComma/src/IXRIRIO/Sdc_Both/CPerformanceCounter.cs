@@ -127,6 +127,20 @@ namespace IXRIRIO.Sdc_Both
 		{
 		}
 	
+		private static long readCounter()
+		{
+			long lValue;
+			if( m_bPerformanceCounter)
+			{
+				QueryPerformanceCounter(out lValue);
+			}
+			else
+			{
+				lValue = Environment.TickCount;
+			}
+			return lValue;
+		}
+
 		/// <summary>
 		/// start the time calculation
 		///		start will call itself end* methods for calculating the internal overhead
@@ -137,12 +151,12 @@ namespace IXRIRIO.Sdc_Both
 			m_nEndMSOffset = 0;
 			m_nEndUSOffset = 0;
 			m_nEndNSOffset = 0;
-			QueryPerformanceCounter(out m_nStart);
+			m_nStart = readCounter();
 
 			m_nEndMSOffset = this.endms();
 			m_nEndUSOffset = this.endus();
 			m_nEndNSOffset = this.endns();
-			QueryPerformanceCounter(out m_nStart);
+			m_nStart = readCounter();
 		}
 		/// <summary>
 		/// elapsed ticks in ms, the overhead due to calculation is subtracted
