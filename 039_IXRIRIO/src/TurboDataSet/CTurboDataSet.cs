@@ -493,7 +493,7 @@ namespace IXRIRIO.TurboDataSet {
 					// looks like we found some encoded chars...
 					int nCodeVal = 0;
 					try {
-						nCodeVal = Convert.ToInt16(a_strCode.Substring(nID + 2, 4), 16);
+						nCodeVal = Convert.ToUInt16(a_strCode.Substring(nID + 2, 4), 16);
 					} catch {
 						// not encoded... ignored _xskdjf_sldfsdf_ (with invalid hex values following _x
 						m_sb.Append(a_strCode.Substring(iPos, nID - iPos + 1));
@@ -582,7 +582,7 @@ namespace IXRIRIO.TurboDataSet {
 							break;
 							case 1:
 							{	// tabelle...
-								string strTblName = decodeXMLName(decodeXMLName(strActTag.Substring(0, strActTag.Length-1).Trim()));
+								string strTblName = decodeXMLName(strActTag.Substring(0, strActTag.Length-1).Trim());
 								if (m_tables.ContainsKey(strTblName)) {
 									tbl = (CTurboDataTable) m_tables[strTblName];	// turbo table
 								} else {
@@ -617,7 +617,7 @@ namespace IXRIRIO.TurboDataSet {
 							break;
 							case 1:
 							{	// tabelle...
-								string strTblName = decodeXMLName(decodeXMLName(strActTag));
+								string strTblName = decodeXMLName(strActTag);
 								if (m_tables.ContainsKey(strTblName)) {
 									tbl = (CTurboDataTable) m_tables[strTblName];	// turbo table
 								} else {
