@@ -41,7 +41,7 @@ namespace IXRIRIO.allSbcModules
                     if (m_Framer.readNextFrame())
                     {
                         m_Framer.pingThread.communicationNow();
-                        CFormatter formatter = (CFormatter)m_Framer.readFormatter;
+                        CFormatter formatter = m_Framer.readFormatter;
                         foreach (CAck sack in formatter.ack)
                         {
                             m_Framer.ackManager.ackRecv(sack.stream, sack.unsendCount);

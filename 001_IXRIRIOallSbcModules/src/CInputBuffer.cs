@@ -62,9 +62,7 @@ namespace IXRIRIO.allSbcModules {
             lock (this) {
                 checkNextBlock();
 
-                CDataNode node = m_currentDataCollection[m_nCurrentPos];
-
-                return node;
+                return m_currentDataCollection[m_nCurrentPos];
             }
         }
         private void checkNextBlock() {
