@@ -142,8 +142,7 @@ namespace IXRIRIO.CommunicationTools
         {
             get
             {
-                bool result = isConnectedInternal();
-                return result;
+                return isConnectedInternal();
             }
         }
 
