@@ -27,7 +27,7 @@ namespace IXRIRIO.GenericSCM
 
         Int64 l_nCpuClock;
         CPerformanceCounter.QueryPerformanceFrequency(out l_nCpuClock);
-        m_perfFrequ = (double)l_nCpuClock / (double)(1000.0 * 1000.0);  // calculate the factor to convert performance counter data to microseconds
+        m_perfFrequ = (double)l_nCpuClock / (1000.0 * 1000.0);  // calculate the factor to convert performance counter data to microseconds
       }
     }
 
