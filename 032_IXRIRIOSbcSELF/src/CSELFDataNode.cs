@@ -181,11 +181,11 @@ namespace IXRIRIO.SbcSELF
                     {
                         int32[a] = (short)data[i];
                         ++i;
-                        int32[a] += (int)(data[i] << 8);
+                        int32[a] += data[i] << 8;
                         ++i;
-                        int32[a] += (int)(data[i] << 16);
+                        int32[a] += data[i] << 16;
                         ++i;
-                        int32[a] += (int)(data[i] << 24);
+                        int32[a] += data[i] << 24;
                         ++i;
                     }
                     m_object = int32;

@@ -142,12 +142,12 @@ namespace IXRIRIO.SbcSELF
 			{
 				if (streamType.StartsWith("OpenAck"))
 				{
-					paket.add((byte) OPEN_ACK);
+					paket.add(OPEN_ACK);
 					paket.add(byte.Parse(streamType.Substring(7)));
 				}
 				else
 				{
-					paket.add((byte) OPEN);
+					paket.add(OPEN);
                     char[] heading = new char[] { ';' };
 					string[] header = streamType.Split(heading);
 					paket.add(byte.Parse(header[1]));
@@ -171,21 +171,21 @@ namespace IXRIRIO.SbcSELF
 			{
 				if (streamType.StartsWith("CloseAck"))
 				{
-					paket.add((byte) CLOSE_ACK);
-					paket.add((byte) byte.Parse(streamType.Substring(8)));
+					paket.add(CLOSE_ACK);
+					paket.add(byte.Parse(streamType.Substring(8)));
 				}
 				else
 				{
-					paket.add((byte) CLOSE);
-					paket.add((byte) byte.Parse(streamType.Substring(5)));
+					paket.add(CLOSE);
+					paket.add(byte.Parse(streamType.Substring(5)));
 				}
 			}
 			else if (streamType.StartsWith("P"))
 			{
                 if (streamType == "Ping")
-                    paket.add((byte)PING);
+                    paket.add(PING);
                 else
-                    paket.add((byte)PONG);
+                    paket.add(PONG);
 			}
 			else
 			{
