@@ -180,9 +180,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 		{
 			lock(this)
 			{
-				CItem[] result = (CItem[])m_Members.ToArray(typeof (CItem));
-				
-				return result;
+				return (CItem[])m_Members.ToArray(typeof (CItem));
 			}
 		}
 
@@ -194,9 +192,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 					return null;
 
 				int nIndex = (int)m_Members_Hash[a_Item.ToString()]; //ItemName.
-				CItemStatusRead result = (CItemStatusRead)m_Status[nIndex];	
-
-				return result;
+				return (CItemStatusRead)m_Status[nIndex];
 			}
 		}
 
@@ -204,9 +200,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 		{
 			lock(this)
 			{
-				CItemStatusRead[] result = (CItemStatusRead[])m_Status.ToArray(typeof (CItemStatusRead));
-				
-				return result;
+				return (CItemStatusRead[])m_Status.ToArray(typeof (CItemStatusRead));
 			}
 		}
 

@@ -172,10 +172,10 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 				}
 				type = languageNode(type);
 				// Subject:
-				node = (XmlElement)type["Subject"];
+				node = type["Subject"];
 				m_smtpEmailer.subject = node.ChildNodes[0].Value;
 				// Attachment:
-				node = (XmlElement)type["Attachment"];
+				node = type["Attachment"];
 				m_smtpEmailer.attachments.clear();
 				if (node != null)
 				{
@@ -184,7 +184,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 					m_smtpEmailer.attachments.add(attach);
 				}
 				// HTML-File
-				node = (XmlElement)type["HTML-File"];
+				node = type["HTML-File"];
 
 				strFilename = CFileFinder.findFile(node.ChildNodes[0].Value, "EMail");
 
@@ -287,8 +287,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 			{
 				if (a_xml.ChildNodes[n].Name == "language")
 				{
-					XmlNode node = a_xml.ChildNodes[n];
-					return node;
+					return a_xml.ChildNodes[n];
 				}
 			}
 			throw new Exception("Es wurde keine Sprache in der XML-Konfigurationsdatei für EMail Überwachung gefunden.");

@@ -69,8 +69,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS.TCPCommands
         public CGroup readGroupFromInputBuffer(bool a_bCreate)
         {            
             string groupName = m_sbc.readStringFromInputBuffer(CDataCapsule.KEY_GROUPNAME);
-            CGroup group = m_TCPThread.getGroup(groupName, a_bCreate);            
-            return group;
+            return m_TCPThread.getGroup(groupName, a_bCreate);
         }
 
         /// <summary>
