@@ -97,13 +97,13 @@ namespace IXRIRIO.DeviceModule
                     {
                         return Color.FromArgb(Convert.ToByte(this.m_strValue.Substring(2, 2), 0x10), Convert.ToByte(this.m_strValue.Substring(8, 2), 0x10), Convert.ToByte(this.m_strValue.Substring(6, 2), 0x10), Convert.ToByte(this.m_strValue.Substring(4, 2), 0x10));
                     }
-                    int num = this.IntValue;
-                    return Color.FromArgb(num & 0xff, (num >> 8) & 0xff, (num >> 0x10) & 0xff);
+                    int packedColor = this.IntValue;
+                    return Color.FromArgb(packedColor & 0xff, (packedColor >> 8) & 0xff, (packedColor >> 0x10) & 0xff);
                 }
                 if (this.isNumber(this.m_strValue))
                 {
-                    int num2 = this.IntValue;
-                    return Color.FromArgb(num2 & 0xff, (num2 >> 8) & 0xff, (num2 >> 0x10) & 0xff);
+                    int packedColor = this.IntValue;
+                    return Color.FromArgb(packedColor & 0xff, (packedColor >> 8) & 0xff, (packedColor >> 0x10) & 0xff);
                 }
                 return Color.FromName(this.m_strValue);
             }
@@ -136,7 +136,7 @@ namespace IXRIRIO.DeviceModule
 
         private bool isNumber(string a_strNumber)
         {
-            bool flag = true;
+            bool allDigits = true;
             foreach (char ch in a_strNumber)
             {
                 switch (ch)
@@ -154,15 +154,15 @@ namespace IXRIRIO.DeviceModule
                         break;
 
                     default:
-                        flag = false;
+                        allDigits = false;
                         break;
                 }
-                if (!flag)
+                if (!allDigits)
                 {
-                    return flag;
+                    return allDigits;
                 }
             }
-            return flag;
+            return allDigits;
         }
     }
 }
