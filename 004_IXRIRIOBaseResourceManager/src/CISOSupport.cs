@@ -58,8 +58,7 @@ namespace IXRIRIO.BaseResourceManager
         /// </summary>
         public static CultureInfo getFromISO(string a_strTreeLetterISO)
         {
-            object c = m_ISO3HashTable[a_strTreeLetterISO.ToLowerInvariant()];
-            return (CultureInfo)c;
+            return (CultureInfo)m_ISO3HashTable[a_strTreeLetterISO.ToLowerInvariant()];
         }
 
         /// <summary>
@@ -67,40 +66,35 @@ namespace IXRIRIO.BaseResourceManager
         /// </summary>
         public static CultureInfo getFromDisplayName(string a_strDisplayName)
         {
-            object obj = m_DisplayNameHashTable[a_strDisplayName];
-            return (CultureInfo)obj;
+            return (CultureInfo)m_DisplayNameHashTable[a_strDisplayName];
         }
         /// <summary>
         /// Liefert die CultureInfo von der Displayausgabe des Kulturenressourcenstrings
         /// </summary>
         public static CultureInfo getFromShortDisplayName(string a_strShortDisplayName)
         {
-            object obj = m_ShortDisplayNameHashTable[a_strShortDisplayName];
-            return (CultureInfo)obj;
+            return (CultureInfo)m_ShortDisplayNameHashTable[a_strShortDisplayName];
         }
         /// <summary>
         /// Liefert die CultureInfo von der Englischen Ausgabe des Kulturenressourcenstrings
         /// </summary>
         public static CultureInfo getFromEnglishName(string a_strEnglishName)
         {
-            object obj = m_EnglishNameHashTable[a_strEnglishName];
-            return (CultureInfo)obj;
+            return (CultureInfo)m_EnglishNameHashTable[a_strEnglishName];
         }
         /// <summary>
         /// Liefert die CultureInfo von der Englischen Ausgabe des Kulturenressourcenstrings
         /// </summary>
         public static CultureInfo getFromShortEnglishName(string a_strShortEnglishName)
         {
-            object obj = m_ShortEnglishNameHashTable[a_strShortEnglishName];
-            return (CultureInfo)obj;
+            return (CultureInfo)m_ShortEnglishNameHashTable[a_strShortEnglishName];
         }
         /// <summary>
         /// Liefert die CultureInfo von der Nativen Ausgabe des Kulturenressourcenstrings
         /// </summary>
         public static CultureInfo getFromNativeName(string a_strNativeName)
         {
-            object obj = m_NativeNameHashTable[a_strNativeName];
-            return (CultureInfo)obj;
+            return (CultureInfo)m_NativeNameHashTable[a_strNativeName];
         }
 
     }
