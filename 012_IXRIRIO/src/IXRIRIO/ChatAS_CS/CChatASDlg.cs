@@ -402,7 +402,7 @@ namespace IXRIRIO.ChatAS_CS
 			}
 			m_ReceiveFile.Position = a_File.pos;
 			m_ReceiveFile.Write(a_File.data, 0, a_File.size);
-			m_ReceiveProgressDlg.setProgess(m_nReceiveSize == 0 ? 100 : (int)((long)m_ReceiveFile.Position * 100 / m_nReceiveSize));
+			m_ReceiveProgressDlg.setProgess(m_nReceiveSize == 0 ? 100 : (int)(m_ReceiveFile.Position * 100 / m_nReceiveSize));
 			if (m_ReceiveFile.Position >= m_nReceiveSize)
 			{	addLine(a_strTransmitter, m_rm.getString("strFileReceived").Replace("$FILE$", m_ReceiveFile.Name), Color.Gray);
 				endReceiving();
