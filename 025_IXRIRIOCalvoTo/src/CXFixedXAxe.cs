@@ -140,9 +140,9 @@ namespace IXRIRIO.CalvoTo
 			//Markierungslinien
 			foreach (double dd in m_fScales)
 			{
-				double d = (double)dd;
+				double d = dd;
 				int x = (int)(convertValueXToScreenX(d) + 0.5f);
-				a_graphics.DrawLine(pn, x, middle - a_LayoutManager.arrowSize.Y / 2, (int)(x), middle + a_LayoutManager.arrowSize.Y / 2);
+				a_graphics.DrawLine(pn, x, middle - a_LayoutManager.arrowSize.Y / 2, x, middle + a_LayoutManager.arrowSize.Y / 2);
 			}
 			pn.Dispose();
 			sfmt.Dispose();
