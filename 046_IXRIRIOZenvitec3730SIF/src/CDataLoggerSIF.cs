@@ -779,12 +779,12 @@ namespace IXRIRIO.Zenvitec3730_SIF
         nData = (nData<<8) + aData[i+1];
         nData = (nData<<8) + aData[i];
         i += 4;
-        UInt32 nHi = (uint)((nData & 0x000000ff)/50);
-        UInt32 nMid = (uint)(((nData & 0x000000ff)%50)/10);
-        UInt32 nLow = (uint)(((nData & 0x000000ff)%50)%10);
-        UInt32 nH = (uint)((nData & 0xff000000)>>24);
-        UInt32 nM = (uint)((nData & 0x00ff0000)>>16);
-        UInt32 nL = (uint)((nData & 0x0000ff00)>>8);
+        UInt32 nHi = (nData & 0x000000ff)/50;
+        UInt32 nMid = ((nData & 0x000000ff)%50)/10;
+        UInt32 nLow = ((nData & 0x000000ff)%50)%10;
+        UInt32 nH = (nData & 0xff000000)>>24;
+        UInt32 nM = (nData & 0x00ff0000)>>16;
+        UInt32 nL = (nData & 0x0000ff00)>>8;
         
         double fX = ((nHi*256+nH)/10.0) - 7.5;
         double fW = ((nMid*256+nM)/10.0) - 7.5;
