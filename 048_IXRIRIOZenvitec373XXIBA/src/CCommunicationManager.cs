@@ -30,9 +30,9 @@ namespace IXRIRIO.Zenvitec373X_X_IBA
 
     enum FailSafePos
     {
-        ATC = (int)0,
-        ATO = (int)1,
-        NoDef = (int)3
+        ATC = 0,
+        ATO = 1,
+        NoDef = 3
     }
 
 	class CCommunicationManager
