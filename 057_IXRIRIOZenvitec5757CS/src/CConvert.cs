@@ -28,13 +28,13 @@ namespace IXRIRIO.Zenvitec5757_CS {
             
             if (ba5) {   //BA5
                 if (value.Length == 10) {
-                    byte[] a1 = new byte[4];
-                    a1[0] = Convert.ToByte(value.Substring(0, 2), 16);
-                    a1[1] = Convert.ToByte(value.Substring(2, 2), 16);
-                    a1[2] = Convert.ToByte(value.Substring(4, 2), 16);
-                    a1[3] = Convert.ToByte(value.Substring(6, 2), 16);
+                    byte[] floatBytes = new byte[4];
+                    floatBytes[0] = Convert.ToByte(value.Substring(0, 2), 16);
+                    floatBytes[1] = Convert.ToByte(value.Substring(2, 2), 16);
+                    floatBytes[2] = Convert.ToByte(value.Substring(4, 2), 16);
+                    floatBytes[3] = Convert.ToByte(value.Substring(6, 2), 16);
                     int status = Convert.ToByte(value.Substring(8, 2), 16);  //Status
-                    BinaryReader stream = new BinaryReader(new MemoryStream(a1));
+                    BinaryReader stream = new BinaryReader(new MemoryStream(floatBytes));
                     float Wert_Intel = stream.ReadSingle();
                     stream.Close();
                     value = string.Format(new CAnsiCFormatProvider(), "{0:" + formatstring + "}", einheit*Wert_Intel);
