@@ -193,19 +193,19 @@ namespace IXRIRIO.CommonTools2
                         }
                         if (arg is Byte)
                         {
-                            t_x = ((Byte)(Byte)arg).ToString("d" + t_strPrec);
+                            t_x = ((Byte)arg).ToString("d" + t_strPrec);
                         }
                         if (arg is UInt16)
                         {
-                            t_x = ((UInt16)(UInt16)arg).ToString("d" + t_strPrec);
+                            t_x = ((UInt16)arg).ToString("d" + t_strPrec);
                         }
                         if (arg is UInt32)
                         {
-                            t_x = ((UInt32)(UInt32)arg).ToString("d" + t_strPrec);
+                            t_x = ((UInt32)arg).ToString("d" + t_strPrec);
                         }
                         if (arg is UInt64)
                         {
-                            t_x = ((UInt64)(UInt64)arg).ToString("d" + t_strPrec);
+                            t_x = ((UInt64)arg).ToString("d" + t_strPrec);
                         }
                     }
                     else

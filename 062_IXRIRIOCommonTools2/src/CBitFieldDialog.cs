@@ -175,7 +175,7 @@ namespace IXRIRIO.CommonTools2
 			{
 				if (m_ctrlCheckBoxes[i].Checked)
 				{
-					m_nValue |= (int)1<<m_Entries[i].bitNr;
+					m_nValue |= 1<<m_Entries[i].bitNr;
 				}
 			}
 
