@@ -556,15 +556,15 @@ namespace IXRIRIO.CommonTools2
                 aData2.Add(a_data[j]);
             }
 
-            string tmp = a_data[0].Value;
+            string originalValue = a_data[0].Value;
             if (!ConvertSubstractExtend(aData))
             {
                 return false;
             }
 
-            bool value_changed = tmp != a_data[0].Value;
-            string tmp2 = a_data[0].Value;
-            a_data[0].Value = tmp;
+            bool value_changed = originalValue != a_data[0].Value;
+            string subtractedValue = a_data[0].Value;
+            a_data[0].Value = originalValue;
             if (!ConvertValueExFieldIcon(aData2))
             {
                 return false;
@@ -576,8 +576,8 @@ namespace IXRIRIO.CommonTools2
 
                 if (value_changed)
                 {
-                    tmp2 = tmp2 + a_data[0].Value.Substring(index_of);
-                    a_data[0].Value = tmp2;
+                    subtractedValue = subtractedValue + a_data[0].Value.Substring(index_of);
+                    a_data[0].Value = subtractedValue;
                 }
             }
             return true;
@@ -639,7 +639,7 @@ namespace IXRIRIO.CommonTools2
                     double dMax = a_data[index].doubleValue;
                     index++;
 
-                    string text1 = a_data[index].Value;
+                    string rangeText = a_data[index].Value;
                     index++;
 
                     int iIcon = a_data[index].IntValue;
@@ -647,17 +647,17 @@ namespace IXRIRIO.CommonTools2
 
                     if ((fValue >= d) && (fValue <= dMax))
                     {
-                        if (text1 == "")
+                        if (rangeText == "")
                         {
-                            text1 = str;
+                            rangeText = str;
                         }
                         if (iIcon >= 0)
                         {
-                            str = text1 + ":ICON=" + iIcon.ToString();
+                            str = rangeText + ":ICON=" + iIcon.ToString();
                         }
                         else
                         {
-                            str = text1;
+                            str = rangeText;
                         }
                         break;
                     }
@@ -748,8 +748,7 @@ namespace IXRIRIO.CommonTools2
                 if (currentValue < lowerBound)
                 {
                     double minusValue = -currentValue / factor - minusDouble;
-                    double value2 = minusValue;
-                    value = value2.ToString("r", CultureInfo.InvariantCulture);
+                    value = minusValue.ToString("r", CultureInfo.InvariantCulture);
                 }
                 if (currentValue > minusUpperBound)
                 {
