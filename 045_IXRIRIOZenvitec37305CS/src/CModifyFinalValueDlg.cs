@@ -260,13 +260,13 @@ namespace IXRIRIO.Zenvitec3730_5_CS
 			double rValue;
 			// Commas become dots and parsing uses invariant culture, so 12,5 and 12.5 both give
 			// 12.5, while 1,234.5 turns into 1.234.5 and fails.
-			bool b = Double.TryParse(m_ctrlValue.Text.Replace(",", "."),
+			bool isValid = Double.TryParse(m_ctrlValue.Text.Replace(",", "."),
 				NumberStyles.Float, NumberFormatInfo.InvariantInfo, out rValue);
 
 			// With range 0 to 100, both 0 and 100 pass and 100.1 is rejected.
-			if (b == true) b = (rValue >= m_rMin) && (rValue <= m_rMax);
+			if (isValid == true) isValid = (rValue >= m_rMin) && (rValue <= m_rMax);
 
-			if (b == false)
+			if (isValid == false)
 			{
 				String strText = m_rm.getString("strOutOfRange");
 				strText = strText.Replace("$VALUEMIN$", m_rMin.ToString());
