@@ -50,12 +50,12 @@ namespace IXRIRIO.Zenvitec5757_CS {
                     index ++;
                     if (a_data.Count < 5 + annotationscount * 2 + 1 + 2 * annotationsstatuscount) throw new ArgumentException("Nicht genug Parameter!");      //Check passende Parameterzahl
                     for (int i = 0; i < annotationsstatuscount; i++) {
-                        int s = a_data[index].IntValue;
+                        int statusValue = a_data[index].IntValue;
                         index ++;
-                        string t = a_data[index].Value;
+                        string iconText = a_data[index].Value;
                         index ++;
-                        if (status == s && t.Trim() != "") {
-                            value = value + ":ICON=" + t;
+                        if (status == statusValue && iconText.Trim() != "") {
+                            value = value + ":ICON=" + iconText;
                             break;
                         }
                     }
@@ -104,21 +104,21 @@ namespace IXRIRIO.Zenvitec5757_CS {
                 bool gefunden = false;
                 int defaultstatus = -1;
                 for (int i = 0; i < annotationsstatuscount; i++) {
-                    int s = a_data[index].IntValue;
+                    int statusValue = a_data[index].IntValue;
                     index ++;
-                    string t = a_data[index].Value;
+                    string iconText = a_data[index].Value;
                     index ++;
-                    if (t.Trim() == "") {       //Default
-                        defaultstatus = s;
+                    if (iconText.Trim() == "") {       //Default
+                        defaultstatus = statusValue;
                         if (icon < 0) {
-                            status = s.ToString("X2");
+                            status = statusValue.ToString("X2");
                             gefunden = true;
                             break;
                         }
                     }
                     else {
-                        if (icon == int.Parse(t)) {
-                            status = s.ToString("X2");
+                        if (icon == int.Parse(iconText)) {
+                            status = statusValue.ToString("X2");
                             gefunden = true;
                             break;
                         }
