@@ -260,8 +260,7 @@ namespace IXRIRIO.CommonTools2
         public static Enum convertEnum(Type a_enum, String a_strValue)
         {
             String strValue = a_strValue.Replace("|", ", ");
-            Enum value = (Enum)Enum.Parse(a_enum, strValue, true);
-            return value;
+            return (Enum)Enum.Parse(a_enum, strValue, true);
         }
 
         [FunctionType(FunctionTypes.ViewFunction)]
