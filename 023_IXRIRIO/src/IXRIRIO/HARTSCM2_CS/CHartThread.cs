@@ -208,7 +208,7 @@ namespace IXRIRIO.HARTSCM2_CS
 
                                     writeOneItemSyncInternal(strItem, strData, out nResult);
 
-                                    m_commandParams = new object[1] { (byte)nResult };
+                                    m_commandParams = new object[1] { nResult };
                                     break;
                                 }
                             default:
@@ -760,13 +760,13 @@ namespace IXRIRIO.HARTSCM2_CS
                     short nDateMonth = m_HARTDlg.hart.p13DateMonth;
                     short nDateYear = m_HARTDlg.hart.p13DateYear;
 
-                    switch ((int)Int32.Parse(a_strSubCmd))
+                    switch (Int32.Parse(a_strSubCmd))
                     {
                         case 33:
-                            nDateDay = (System.Int16)Int16.Parse(a_strData);
+                            nDateDay = Int16.Parse(a_strData);
                             break;
                         case 34:
-                            nDateMonth = (System.Int16)Int16.Parse(a_strData);
+                            nDateMonth = Int16.Parse(a_strData);
                             break;
                         case 35:
                             nDateYear = (short)(Int16.Parse(a_strData) - 1900);
@@ -782,11 +782,11 @@ namespace IXRIRIO.HARTSCM2_CS
                             nPos = strDate.IndexOf('.');
                             if (nPos < 0) throw new CUnknownItemException(this);
 
-                            nDateDay = (System.Int16)Int16.Parse(strDate.Substring(0, nPos));
+                            nDateDay = Int16.Parse(strDate.Substring(0, nPos));
                             strDate = strDate.Substring(nPos + 1);
                             nPos = strDate.IndexOf('.');
                             if (nPos < 0) throw new CUnknownItemException(this);
-                            nDateMonth = (System.Int16)Int16.Parse(strDate.Substring(0, nPos));
+                            nDateMonth = Int16.Parse(strDate.Substring(0, nPos));
                             nDateYear = (short)(Int16.Parse(strDate.Substring(nPos + 1)) - 1900);
                             break;
                         default:
@@ -882,18 +882,18 @@ namespace IXRIRIO.HARTSCM2_CS
                 m_HARTDlg.hart.xOffset = 0;
 
                 nPos = s.IndexOf(':');
-                nTemp = (System.Int16)Int16.Parse(s.Substring(0, nPos));
-                m_HARTDlg.hart.xInt16 = (System.Int16)nTemp;
+                nTemp = Int16.Parse(s.Substring(0, nPos));
+                m_HARTDlg.hart.xInt16 = nTemp;
                 s = s.Substring(nPos + 1);
                 m_HARTDlg.hart.xOffset = 2;
 
                 nPos = s.IndexOf(':');
-                nTemp = (System.Int16)Int16.Parse(s.Substring(0, nPos));
+                nTemp = Int16.Parse(s.Substring(0, nPos));
                 m_HARTDlg.hart.xInt8 = nTemp;
                 s = s.Substring(nPos + 1);
                 m_HARTDlg.hart.xOffset = 3;
 
-                nTemp = (System.Int16)Int16.Parse(s);
+                nTemp = Int16.Parse(s);
                 m_HARTDlg.hart.xInt8 = nTemp;
 
                 m_HARTDlg.hart.xReqLen = 4;
@@ -1138,9 +1138,9 @@ namespace IXRIRIO.HARTSCM2_CS
                     {
                         nPos = a_strSubCmd.IndexOf(':');
                         if (nPos >= 0)
-                            nTemp = (System.Int16)Int16.Parse(a_strSubCmd.Substring(0, nPos));
+                            nTemp = Int16.Parse(a_strSubCmd.Substring(0, nPos));
                         else
-                            nTemp = (System.Int16)Int16.Parse(a_strSubCmd);
+                            nTemp = Int16.Parse(a_strSubCmd);
 
                         if (nPos >= 0)
                             nTemp2 = Int32.Parse(a_strSubCmd.Substring(nPos + 1));
@@ -1220,7 +1220,7 @@ namespace IXRIRIO.HARTSCM2_CS
                     break;
 
                 case 136: //Read all dynvars
-                    nVarID = (System.Int16)(Int16.Parse(a_strSubCmd));
+                    nVarID = Int16.Parse(a_strSubCmd);
                     m_HARTDlg.hart.xOffset = nVarID;// Target and Source offset
                     switch (nVarID)
                     {
@@ -1247,7 +1247,7 @@ namespace IXRIRIO.HARTSCM2_CS
                     a_strData = m_HARTDlg.hart.xPackedASCII.TrimEnd(' ');
                     break;
                 case 137:	// protocol
-                    nVarID = (System.Int16)(Int16.Parse(a_strSubCmd));
+                    nVarID = Int16.Parse(a_strSubCmd);
                     m_HARTDlg.hart.xOffset = nVarID;// Target and Source offset
                     switch (nVarID)
                     {
@@ -1280,12 +1280,12 @@ namespace IXRIRIO.HARTSCM2_CS
                     }
                     break;
                 case 141:	// pulses
-                    nSubCmd = (System.Int16)Int16.Parse(a_strSubCmd);
+                    nSubCmd = Int16.Parse(a_strSubCmd);
                     m_HARTDlg.hart.xOffset = nSubCmd;// Target offset
                     a_strData = m_HARTDlg.hart.xInt8.ToString();
                     break;
                 case 143:	// process
-                    nVarID = (System.Int16)(Int16.Parse(a_strSubCmd));
+                    nVarID = Int16.Parse(a_strSubCmd);
                     m_HARTDlg.hart.xOffset = nVarID;// Target and Source offset
                     switch (nVarID)
                     {
