@@ -49,7 +49,7 @@ namespace IXRIRIO.SSPSCM_CS
 					}
 					m_DataArray.Add("");
 					m_ResultArray.Add((Byte)0);
-					m_TimeArray.Add((Int32)0);
+					m_TimeArray.Add(0);
 				}
 			
 				m_nPos = 0;

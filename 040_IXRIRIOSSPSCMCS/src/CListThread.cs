@@ -257,7 +257,7 @@ namespace IXRIRIO.SSPSCM_CS
 
                 this.m_ResultArray.Add(pResult.Value);
                 this.m_DataArray.Add("");
-                this.m_TimeArray.Add((int)0);
+                this.m_TimeArray.Add(0);
             }                
 
 			// wait until thread finished if called before with

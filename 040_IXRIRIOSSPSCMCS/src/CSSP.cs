@@ -1382,7 +1382,7 @@ namespace IXRIRIO.SSPSCM_CS
 						//Bei INTEL werden die Bytes in der gegebenen Reihenfolge kopiert
 						for(int nInd = 0;nInd<4;nInd++)
 						{
-							bw.Write(pBuffer[(int)(nPos+nInd)]);
+							bw.Write(pBuffer[nPos+nInd]);
 						}
 						bw.Flush();
 						bw.Close();
@@ -1410,7 +1410,7 @@ namespace IXRIRIO.SSPSCM_CS
 						BinaryWriter bw = new BinaryWriter(memStream);
 						for(int nInd = 0;nInd<8;nInd++)
 						{
-							bw.Write(pBuffer[(int)(nPos+nInd)]);
+							bw.Write(pBuffer[nPos+nInd]);
 						}
 						bw.Flush();
 						bw.Close();
@@ -1459,7 +1459,7 @@ namespace IXRIRIO.SSPSCM_CS
 
 						for(int nInd = 0;nInd<4;nInd++)
 						{
-							bw.Write(pBuffer[(int)(nPos+(3-nInd))]);	
+							bw.Write(pBuffer[nPos+(3-nInd)]);	
 						}
 						bw.Flush();
 						bw.Close();
@@ -1489,7 +1489,7 @@ namespace IXRIRIO.SSPSCM_CS
 						
 						for(int nInd = 0;nInd<8;nInd++)
 						{
-							bw.Write(pBuffer[(int)(nPos+(7-nInd))]);	
+							bw.Write(pBuffer[nPos+(7-nInd)]);	
 						}
 						bw.Flush();
 						bw.Close();
@@ -1528,7 +1528,7 @@ namespace IXRIRIO.SSPSCM_CS
 						a_nRetValue = a_nRetValue + pBuffer[nPos+1];
 						a_nRetValue = a_nRetValue <<8;
 						a_nRetValue = a_nRetValue + pBuffer[nPos];
-						strRet = (((UInt32)a_nRetValue & nMask)>>nMove).ToString();
+						strRet = ((a_nRetValue & nMask)>>nMove).ToString();
 						break;
 					}
 					case (int)eTypes.eWordMotorola:
@@ -1548,7 +1548,7 @@ namespace IXRIRIO.SSPSCM_CS
 						a_nRetValue = a_nRetValue + pBuffer[nPos+2];
 						a_nRetValue = a_nRetValue <<8;
 						a_nRetValue = a_nRetValue + pBuffer[nPos+3];
-						strRet = (((UInt32)a_nRetValue & nMask)>>nMove).ToString();
+						strRet = ((a_nRetValue & nMask)>>nMove).ToString();
 						break;
 					}
 					case (int)eTypes.eSByte:
@@ -1816,7 +1816,7 @@ namespace IXRIRIO.SSPSCM_CS
 			pSendBuf[pSendBuf.Length-1] = (byte)((nCrc & 0xff00) >> 8);
 
             //Falls die Seriennummer auf -2 steht, falls sie NoResponse sein soll
-            if (m_nSerialNr == (uint)0xfffffffE)
+            if (m_nSerialNr == 0xfffffffE)
                 bNoResponse = true;
 
 			//Das Kommando ausführen
@@ -1969,14 +1969,14 @@ namespace IXRIRIO.SSPSCM_CS
 					case (int)eTypes.eInt32Intel:
 					{
 						makeIntString(ref a_strData);
-						Int32 nCache = (Int32)(Convert.ToInt32(a_strData)<<nMove);
+						Int32 nCache = Convert.ToInt32(a_strData)<<nMove;
                         Int32 nCacheMask = (Int32)(pCache[nPos+3]);
-                        nCacheMask = (Int32)((nCacheMask <<8) + (Int32)pCache[nPos+2]);
-						nCacheMask = (Int32)((nCacheMask<<8) + (Int32)pCache[nPos+1]);
-						nCacheMask = (Int32)((nCacheMask<<8) + (Int32)pCache[nPos]);
+                        nCacheMask = (nCacheMask <<8) + (Int32)pCache[nPos+2];
+						nCacheMask = (nCacheMask<<8) + (Int32)pCache[nPos+1];
+						nCacheMask = (nCacheMask<<8) + (Int32)pCache[nPos];
 						nCache = (Int32)(nCache & nMask);
 						nCacheMask = (Int32)(nCacheMask & (~nMask));
-						nCache = (Int32)(nCache | nCacheMask);
+						nCache = nCache | nCacheMask;
 						pCache[nPos]   = (byte) ((nCache)  &0xff);
 						pCache[nPos+1] = (byte) ((nCache>>8)  &0xff);
 						pCache[nPos+2] = (byte) ((nCache>>16) &0xff);
@@ -1999,7 +1999,7 @@ namespace IXRIRIO.SSPSCM_CS
             
 						for(int nInd = 0;nInd<4;nInd++)
 						{
-							pCache[(int)(nPos+nInd)] = br.ReadByte();
+							pCache[nPos+nInd] = br.ReadByte();
 						}
 						br.Close();
 						break;
@@ -2020,7 +2020,7 @@ namespace IXRIRIO.SSPSCM_CS
 					
 						for(int nInd = 0;nInd<8;nInd++)
 						{
-							pCache[(int)(nPos+nInd)] = br.ReadByte();
+							pCache[nPos+nInd] = br.ReadByte();
 						}
 						br.Close();
 						break;
@@ -2041,14 +2041,14 @@ namespace IXRIRIO.SSPSCM_CS
 					case (int)eTypes.eInt32Motorola:
 					{
 						makeIntString(ref a_strData);
-						Int32 nCache = (Int32)(Convert.ToInt32(a_strData)<<nMove);
+						Int32 nCache = Convert.ToInt32(a_strData)<<nMove;
 						Int32 nCacheMask = (Int32)pCache[nPos];
-						nCacheMask = (Int32)((nCacheMask<<8) +(Int32)pCache[nPos+1]);
-						nCacheMask = (Int32)((nCacheMask<<8) +(Int32)pCache[nPos+2]);
-						nCacheMask = (Int32)((nCacheMask<<8) +(Int32)pCache[nPos+3]);
+						nCacheMask = (nCacheMask<<8) +(Int32)pCache[nPos+1];
+						nCacheMask = (nCacheMask<<8) +(Int32)pCache[nPos+2];
+						nCacheMask = (nCacheMask<<8) +(Int32)pCache[nPos+3];
 						nCache = (Int32)(nCache & nMask);
 						nCacheMask = (Int32)(nCacheMask & (~nMask));
-						nCache = (Int32)(nCache | nCacheMask);
+						nCache = nCache | nCacheMask;
 						pCache[nPos+3] = (byte) ((nCache)      &0xff);
 						pCache[nPos+2] = (byte) ((nCache>>8)  &0xff);
 						pCache[nPos+1] = (byte) ((nCache>>16) &0xff);
@@ -2071,7 +2071,7 @@ namespace IXRIRIO.SSPSCM_CS
             
 						for(int nInd = 0;nInd<4;nInd++)
 						{
-							pCache[(int)(nPos+(3-nInd))] = br.ReadByte();
+							pCache[nPos+(3-nInd)] = br.ReadByte();
 						}
 						br.Close();
 						break;
@@ -2092,7 +2092,7 @@ namespace IXRIRIO.SSPSCM_CS
 					
 						for(int nInd = 0;nInd<8;nInd++)
 						{
-							pCache[(int)(nPos+(7-nInd))] = br.ReadByte();
+							pCache[nPos+(7-nInd)] = br.ReadByte();
 						}
 						br.Close();
 						break;
@@ -2113,14 +2113,14 @@ namespace IXRIRIO.SSPSCM_CS
 					case (int)eTypes.eDWordIntel:
 					{
 						makeIntString(ref a_strData);
-                        UInt32 nCache = (UInt32)(Convert.ToUInt32(a_strData)<<nMove);
+                        UInt32 nCache = Convert.ToUInt32(a_strData)<<nMove;
                         UInt32 nCacheMask = (UInt32) pCache[nPos+3];
-						nCacheMask = (UInt32)((nCacheMask<<8) +(UInt32)pCache[nPos+2]);
-						nCacheMask = (UInt32)((nCacheMask<<8) +(UInt32)pCache[nPos+1]);
-						nCacheMask = (UInt32)((nCacheMask<<8) +(UInt32)pCache[nPos]);
-						nCache = (UInt32)(nCache & nMask);
-						nCacheMask = (UInt32)(nCacheMask & (~nMask));
-						nCache = (UInt32)(nCache | nCacheMask);
+						nCacheMask = (nCacheMask<<8) +(UInt32)pCache[nPos+2];
+						nCacheMask = (nCacheMask<<8) +(UInt32)pCache[nPos+1];
+						nCacheMask = (nCacheMask<<8) +(UInt32)pCache[nPos];
+						nCache = nCache & nMask;
+						nCacheMask = nCacheMask & (~nMask);
+						nCache = nCache | nCacheMask;
 						pCache[nPos] = (byte) ((nCache)      &0xff);
 						pCache[nPos+1] = (byte) ((nCache>>8)  &0xff);
 						pCache[nPos+2] = (byte) ((nCache>>16) &0xff);
@@ -2144,14 +2144,14 @@ namespace IXRIRIO.SSPSCM_CS
 					case (int)eTypes.eDWordMotorola:
 					{
 						makeIntString(ref a_strData);
-						UInt32 nCache = (UInt32)(Convert.ToUInt32(a_strData)<<nMove);
+						UInt32 nCache = Convert.ToUInt32(a_strData)<<nMove;
                         UInt32 nCacheMask = (UInt32)pCache[nPos];
-						nCacheMask = (UInt32)((nCacheMask<<8) +(UInt32)pCache[nPos+1]);
-						nCacheMask = (UInt32)((nCacheMask<<8) +(UInt32)pCache[nPos+2]);
-						nCacheMask = (UInt32)((nCacheMask<<8) +(UInt32)pCache[nPos+3]);
-						nCache = (UInt32)(nCache & nMask);
-						nCacheMask = (UInt32)(nCacheMask & (~nMask));
-						nCache = (UInt32)(nCache | nCacheMask);
+						nCacheMask = (nCacheMask<<8) +(UInt32)pCache[nPos+1];
+						nCacheMask = (nCacheMask<<8) +(UInt32)pCache[nPos+2];
+						nCacheMask = (nCacheMask<<8) +(UInt32)pCache[nPos+3];
+						nCache = nCache & nMask;
+						nCacheMask = nCacheMask & (~nMask);
+						nCache = nCache | nCacheMask;
 						pCache[nPos+3] = (byte) ((nCache)      &0xff);
 						pCache[nPos+2] = (byte) ((nCache>>8)  &0xff);
 						pCache[nPos+1] = (byte) ((nCache>>16) &0xff);
@@ -2161,11 +2161,11 @@ namespace IXRIRIO.SSPSCM_CS
 					case (int)eTypes.eSByte:
 					{
 						makeIntString(ref a_strData);
-						Int32 nCache = (Int32)(Convert.ToSByte(a_strData)<<nMove);
-						Int32 nCacheMask = (Int32)((Int32)pCache[nPos]);
+						Int32 nCache = Convert.ToSByte(a_strData)<<nMove;
+						Int32 nCacheMask = (Int32)pCache[nPos];
 						nCache = (Int32)(nCache & nMask);
 						nCacheMask = (Int32)(nCacheMask & (~nMask));
-						nCache = (Int32)(nCache | nCacheMask);
+						nCache = nCache | nCacheMask;
 						pCache[nPos]   = (byte) ((nCache)  &0xff);
 						break;
 					}
@@ -2204,7 +2204,7 @@ namespace IXRIRIO.SSPSCM_CS
 					case (int)eTypes.eByteArray:
 					{
 						//Byte-Arrays
-						int nBytes =(int)(a_strData.Length/2);
+						int nBytes =a_strData.Length/2;
 						if(nTypeSize<nBytes && nTypeSize!=0)
 							nBytes = nTypeSize;
 
