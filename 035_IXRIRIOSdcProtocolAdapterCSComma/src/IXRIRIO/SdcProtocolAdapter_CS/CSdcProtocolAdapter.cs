@@ -401,7 +401,7 @@ namespace IXRIRIO.SdcProtocolAdapter_CS
                 int nHandle = (int)m_RemoteHandles[a_nHandle];
                      
                 m_ServiceHandles[a_nHandle] = null;
-                m_RemoteHandles[a_nHandle] = (int)0;
+                m_RemoteHandles[a_nHandle] = 0;
 
                 releaseAdditonalServiceInternal(nHandle);
             }
