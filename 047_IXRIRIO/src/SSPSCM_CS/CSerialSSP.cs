@@ -93,14 +93,14 @@ namespace IXRIRIO.SSPSCM_CS
 				}
 				string com = "COM" + m_nComPort + ":";
 				m_hDevice = CSerialPInvoke.CreateFile(com, 
-						(UInt32) CSerialPInvoke.GENERIC_READ | (UInt32) CSerialPInvoke.GENERIC_WRITE, 0, 
+						CSerialPInvoke.GENERIC_READ | CSerialPInvoke.GENERIC_WRITE, 0, 
 						IntPtr.Zero, CSerialPInvoke.OPEN_EXISTING, 0, 
 						IntPtr.Zero);
 				if ((m_nComPort >= 10) && (m_hDevice.ToInt32() == -1))
 				{
 					com = @"\\.\COM" + m_nComPort;
 					m_hDevice = CSerialPInvoke.CreateFile(com, 
-						(UInt32) CSerialPInvoke.GENERIC_READ | (UInt32) CSerialPInvoke.GENERIC_WRITE, 0, 
+						CSerialPInvoke.GENERIC_READ | CSerialPInvoke.GENERIC_WRITE, 0, 
 						IntPtr.Zero, CSerialPInvoke.OPEN_EXISTING, 0, 
 						IntPtr.Zero);
 				}
@@ -113,7 +113,7 @@ namespace IXRIRIO.SSPSCM_CS
 				// Clear input buffer
 				CSerialPInvoke.PurgeComm(
 					this.m_hDevice,
-					(UInt32) (
+					(
 							CSerialPInvoke.PURGE_RXABORT | 
 							CSerialPInvoke.PURGE_RXCLEAR | 
 							CSerialPInvoke.PURGE_TXABORT |
@@ -134,12 +134,12 @@ namespace IXRIRIO.SSPSCM_CS
 					0 |		// fParity
 					0 |		// fOutxCtsFlow
 					0 |		// fOutxDsrFlow
-					(UInt32) (CSerialPInvoke.DTR_CONTROL_ENABLE << 4) |		// fDtrControl
+					(CSerialPInvoke.DTR_CONTROL_ENABLE << 4) |		// fDtrControl
 					0 |		// fDsrSensitivity
 					1 |		// fTXContinueOnXoff
 					0 |		// fOutX
 					0 |		// fInX
-					(UInt32) (CSerialPInvoke.RTS_CONTROL_ENABLE << 12);		// fRtsControl
+					(CSerialPInvoke.RTS_CONTROL_ENABLE << 12);		// fRtsControl
 
 				dcb.wReserved = 0;
 				dcb.XonLim = 2048;
