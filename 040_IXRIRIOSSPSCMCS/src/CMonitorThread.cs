@@ -45,25 +45,25 @@ namespace IXRIRIO.SSPSCM_CS
 
 		protected override int workerMain()
 		{
-			CSSPMonitor w1 = null;
+			CSSPMonitor monitorForm = null;
 			if ((m_nMode & 1) == 1)
 			{
-				w1 = new CSSPMonitor(m_SSP);
-				w1.Show();
-				w1.Location = new Point(0, 0);
+				monitorForm = new CSSPMonitor(m_SSP);
+				monitorForm.Show();
+				monitorForm.Location = new Point(0, 0);
 			}
 
-			CSSPSettings w2 = null;
+			CSSPSettings settingsForm = null;
 			if ((m_nMode & 2) == 2)
 			{
-				w2 = new CSSPSettings();
-				w2.Show();
+				settingsForm = new CSSPSettings();
+				settingsForm.Show();
 				int nWidth = 0;
-				if (w1 != null)
+				if (monitorForm != null)
 				{
-					nWidth = w1.Width;
+					nWidth = monitorForm.Width;
 				}
-				w2.Location = new Point(nWidth, 0);
+				settingsForm.Location = new Point(nWidth, 0);
 			}
 
 			m_databaseMonitor = null;
@@ -76,13 +76,13 @@ namespace IXRIRIO.SSPSCM_CS
 				m_databaseMonitor.Location = new Point(nWidth, 0);
 			}
 
-			CQueueMonitor w3 = null;
+			CQueueMonitor queueForm = null;
 			if ((m_nMode & 8) == 8)
 			{
-				w3 = new CQueueMonitor(m_SSP);
-				w3.Show();
-				int nHeight = Screen.PrimaryScreen.Bounds.Height - w3.Height;
-				w3.Location = new Point(0, nHeight);
+				queueForm = new CQueueMonitor(m_SSP);
+				queueForm.Show();
+				int nHeight = Screen.PrimaryScreen.Bounds.Height - queueForm.Height;
+				queueForm.Location = new Point(0, nHeight);
 			}
 
 			m_bStartup = false;
@@ -93,26 +93,26 @@ namespace IXRIRIO.SSPSCM_CS
 				if (m_nNewSettings > 0)
 				{
 					Interlocked.Decrement(ref m_nNewSettings);
-					if (w2 != null)
+					if (settingsForm != null)
 					{
-						w2.setConnection(m_SSP.getSerialSSP().connection);
-						w2.setConnectionState(m_SSP.isConnected);
-						w2.setBaud((int)m_SSP.getSerialSSP().baud);
-						w2.setTimeout((int)m_SSP.getSerialSSP().timeout);
-						w2.setRetries(m_SSP.timeoutRetries);
-						w2.setBusyRetries(m_SSP.busyRetries);
-						w2.setBusyWait(m_SSP.busyWait);
-						w2.setManualCommandDelay(m_SSP.getSerialSSP().manualCommandDelay);
-						w2.setDatabase(m_SSP.deviceFileName);
-						w2.setDeviceType(m_SSP.deviceType);
-						w2.setAddressing(m_SSP.serialNr);
-						w2.setLanguage(m_SSP.language);
-						w2.setReopen(m_SSP.reopen);
-						w2.setOpenWaitTime(m_SSP.getSerialSSP().openWaitTime);
-						w2.setLoadedVersion(m_SSP.loadedVersion);
-						w2.setRequiredVersion(m_SSP.requiredVersion);
-						w2.setWriteTimeout(m_SSP.getSerialSSP().writeTimeout);
-						w2.setIsDeviceConnectedRetries(m_SSP.isDeviceConnectedRetries);
+						settingsForm.setConnection(m_SSP.getSerialSSP().connection);
+						settingsForm.setConnectionState(m_SSP.isConnected);
+						settingsForm.setBaud((int)m_SSP.getSerialSSP().baud);
+						settingsForm.setTimeout((int)m_SSP.getSerialSSP().timeout);
+						settingsForm.setRetries(m_SSP.timeoutRetries);
+						settingsForm.setBusyRetries(m_SSP.busyRetries);
+						settingsForm.setBusyWait(m_SSP.busyWait);
+						settingsForm.setManualCommandDelay(m_SSP.getSerialSSP().manualCommandDelay);
+						settingsForm.setDatabase(m_SSP.deviceFileName);
+						settingsForm.setDeviceType(m_SSP.deviceType);
+						settingsForm.setAddressing(m_SSP.serialNr);
+						settingsForm.setLanguage(m_SSP.language);
+						settingsForm.setReopen(m_SSP.reopen);
+						settingsForm.setOpenWaitTime(m_SSP.getSerialSSP().openWaitTime);
+						settingsForm.setLoadedVersion(m_SSP.loadedVersion);
+						settingsForm.setRequiredVersion(m_SSP.requiredVersion);
+						settingsForm.setWriteTimeout(m_SSP.getSerialSSP().writeTimeout);
+						settingsForm.setIsDeviceConnectedRetries(m_SSP.isDeviceConnectedRetries);
 					}
 				}
 
@@ -120,33 +120,33 @@ namespace IXRIRIO.SSPSCM_CS
 				{
 					if (m_SendData != null)
 					{
-						if (w1 != null)
+						if (monitorForm != null)
 						{
-							w1.addSendData(m_SendData);
+							monitorForm.addSendData(m_SendData);
 						}
 						m_SendData = null;
 					}
 					if (m_ReceivedData != null)
 					{
-						if (w1 != null)
+						if (monitorForm != null)
 						{
-							w1.addReceivedData(m_ReceivedData);
+							monitorForm.addReceivedData(m_ReceivedData);
 						}
 						m_ReceivedData = null;
 					}
 					if (m_NoiseData != null)
 					{
-						if (w1 != null)
+						if (monitorForm != null)
 						{
-							w1.addNoise(m_NoiseData);
+							monitorForm.addNoise(m_NoiseData);
 						}
 						m_NoiseData = null;
 					}
 					if (m_nTimeoutTime > 0)
 					{
-						if (w1 != null)
+						if (monitorForm != null)
 						{
-							w1.addTimeout(m_nTimeoutTime);
+							monitorForm.addTimeout(m_nTimeoutTime);
 						}
 						m_nTimeoutTime = 0;
 					}
@@ -176,34 +176,34 @@ namespace IXRIRIO.SSPSCM_CS
 					}
 					if (m_QueueMonitor != null)
 					{
-						if (w3 != null)
+						if (queueForm != null)
 						{
-							w3.setQueue(m_QueueMonitor);
+							queueForm.setQueue(m_QueueMonitor);
 						}
 						m_QueueMonitor = null;
 					}
 					m_CommandReadyEvent.Set();
 				}
 			}
-			if (w1 != null)
+			if (monitorForm != null)
 			{
-				w1.Close();
-				w1.Dispose();
+				monitorForm.Close();
+				monitorForm.Dispose();
 			}
-			if (w2 != null)
+			if (settingsForm != null)
 			{
-				w2.Close();
-				w2.Dispose();
+				settingsForm.Close();
+				settingsForm.Dispose();
 			}
 			if (m_databaseMonitor != null)
 			{
 				m_databaseMonitor.Close();
 				m_databaseMonitor.Dispose();
 			}
-			if (w3 != null)
+			if (queueForm != null)
 			{
-				w3.Close();
-				w3.Dispose();
+				queueForm.Close();
+				queueForm.Dispose();
 			}
 			return 0;
 		}

@@ -658,18 +658,18 @@ namespace IXRIRIO.SSPSCM_CS
 				//Der aktuelle Item
 				TtableItem p = (TtableItem)m_pTable[a_nPos];
 				//Der letzt Item
-				TtableItem p2 = (TtableItem )m_pTable[a_nPos-1];
+				TtableItem pPrevious = (TtableItem )m_pTable[a_nPos-1];
 
 
 				//Vergleiche nun die Leseeinträge, ausser, wenn sie 0-LÄNGE haben
 				//ausserdem vergleiche die Schreibeinträge und die Executeeinträge
 				//nur wenn alle drei gleich sind, sind die Einträge eine logische Einheit und können zusammengefasst werden
-				bool b1 = isArrayEqual(ref p.readCommand,ref p2.readCommand);
-				bool b2 = isArrayEqual(ref p.writeCommand,ref p2.writeCommand);
-				bool b3 = isArrayEqual(ref p.executeCommand,ref p2.executeCommand);
-				if(b1  && b2 && b3)
+				bool bReadEqual = isArrayEqual(ref p.readCommand,ref pPrevious.readCommand);
+				bool bWriteEqual = isArrayEqual(ref p.writeCommand,ref pPrevious.writeCommand);
+				bool bExecuteEqual = isArrayEqual(ref p.executeCommand,ref pPrevious.executeCommand);
+				if(bReadEqual  && bWriteEqual && bExecuteEqual)
 				{
-					int nPos = p2.cacheLine;
+					int nPos = pPrevious.cacheLine;
 					p.cacheLine = nPos;
 					((TCacheLine)m_pCache[nPos]).items.Add(a_nPos);
 					bFound = true;
@@ -682,7 +682,7 @@ namespace IXRIRIO.SSPSCM_CS
 					{
 						//Dem Anwender sollte hier klar sein, dass eine Struktur er haben will, um zu lesen/schreiben
 						//Eigentlich ist dies ein Fall, welcher gute Erfahrung verbietet. Für DEBUGZWECKE sollte dieser Fall zwar vorkommen, ansonsten ...
-						if(b1 && b2==false)
+						if(bReadEqual && bWriteEqual==false)
 						{
 							m_pSerialSSP.getLog().addLogLine("Warnung: Struktur ist nicht beim lesen und schreiben identisch!", 1);
 							p.strRow[2] += "Warnung: Struktur ist nicht beim lesen und schreiben identisch!\r\n";
@@ -1021,16 +1021,16 @@ namespace IXRIRIO.SSPSCM_CS
         //Konvertiert eine Item-ID in eine SSP-Item-ID
         internal int convertItemToSSPItem(int a_nItem)
         {
-            int n2 = -1;
+            int nSSPItem = -1;
             for(int n=0;n<m_pTable.Count;n++)
             {
                 if(((TtableItem)m_pTable[n]).ID == a_nItem)
                 {
-                    n2 = n;
+                    nSSPItem = n;
                     break;
                 }
             }
-            return n2;
+            return nSSPItem;
         }
 
         //Nimmt die Cache-Zeilen größe in Byte
@@ -1356,22 +1356,22 @@ namespace IXRIRIO.SSPSCM_CS
 					}
 					case (int)eTypes.eInt16Intel:
 					{
-						int a_nRetValue = pBuffer[nPos+1];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos];
-						strRet = ((Int16)((a_nRetValue & nMask)>>nMove)).ToString();
+						int nRetValue = pBuffer[nPos+1];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos];
+						strRet = ((Int16)((nRetValue & nMask)>>nMove)).ToString();
 						break;
 					}
 					case (int)eTypes.eInt32Intel:
 					{
-						int a_nRetValue = pBuffer[nPos+3];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+2];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+1];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos];
-						strRet = ((int)((a_nRetValue & nMask)>>nMove)).ToString();
+						int nRetValue = pBuffer[nPos+3];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos+2];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos+1];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos];
+						strRet = ((int)((nRetValue & nMask)>>nMove)).ToString();
 						break;
 					}
 					case (int)eTypes.eFloatIntel:
@@ -1432,22 +1432,22 @@ namespace IXRIRIO.SSPSCM_CS
 					}
 					case (int)eTypes.eInt16Motorola:
 					{
-						int a_nRetValue = pBuffer[nPos];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+1];
-						strRet = ((Int16)((a_nRetValue & nMask)>>nMove)).ToString();
+						int nRetValue = pBuffer[nPos];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos+1];
+						strRet = ((Int16)((nRetValue & nMask)>>nMove)).ToString();
 						break;
 					}
 					case (int)eTypes.eInt32Motorola:
 					{
-						int a_nRetValue = pBuffer[nPos];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+1];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+2];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+3];
-						strRet = ((int)((a_nRetValue & nMask)>>nMove)).ToString();
+						int nRetValue = pBuffer[nPos];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos+1];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos+2];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos+3];
+						strRet = ((int)((nRetValue & nMask)>>nMove)).ToString();
 						break;
 					}
 					case (int)eTypes.eFloatMotorola:
@@ -1513,42 +1513,42 @@ namespace IXRIRIO.SSPSCM_CS
 					}
 					case (int)eTypes.eWordIntel:
 					{
-						int a_nRetValue = pBuffer[nPos+1];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue +  pBuffer[nPos];
-						strRet = ((UInt16)((a_nRetValue & nMask)>>nMove)).ToString();
+						int nRetValue = pBuffer[nPos+1];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue +  pBuffer[nPos];
+						strRet = ((UInt16)((nRetValue & nMask)>>nMove)).ToString();
 						break;
 					}
 					case (int)eTypes.eDWordIntel:
 					{
-						UInt32 a_nRetValue = pBuffer[nPos+3];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+2];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+1];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos];
-						strRet = ((a_nRetValue & nMask)>>nMove).ToString();
+						UInt32 nRetValue = pBuffer[nPos+3];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos+2];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos+1];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos];
+						strRet = ((nRetValue & nMask)>>nMove).ToString();
 						break;
 					}
 					case (int)eTypes.eWordMotorola:
 					{
-						int a_nRetValue = pBuffer[nPos];
-						a_nRetValue = a_nRetValue<<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+1];
-						strRet = ((UInt16)((a_nRetValue & nMask)>>nMove)).ToString();
+						int nRetValue = pBuffer[nPos];
+						nRetValue = nRetValue<<8;
+						nRetValue = nRetValue + pBuffer[nPos+1];
+						strRet = ((UInt16)((nRetValue & nMask)>>nMove)).ToString();
 						break;
 					}
 					case (int)eTypes.eDWordMotorola:
 					{
-						UInt32 a_nRetValue = pBuffer[nPos];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+1];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+2];
-						a_nRetValue = a_nRetValue <<8;
-						a_nRetValue = a_nRetValue + pBuffer[nPos+3];
-						strRet = ((a_nRetValue & nMask)>>nMove).ToString();
+						UInt32 nRetValue = pBuffer[nPos];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos+1];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos+2];
+						nRetValue = nRetValue <<8;
+						nRetValue = nRetValue + pBuffer[nPos+3];
+						strRet = ((nRetValue & nMask)>>nMove).ToString();
 						break;
 					}
 					case (int)eTypes.eSByte:
@@ -1569,11 +1569,11 @@ namespace IXRIRIO.SSPSCM_CS
 						//konvertiert nur die tatsächlich übergebene Länge
 						if(nStrLen+nPos>nBufLen)
 							nStrLen = nBufLen - nPos;
-						for (int a_nIndex = 0; a_nIndex < nStrLen; a_nIndex++)
+						for (int nIndex = 0; nIndex < nStrLen; nIndex++)
 						{
-							if (pBuffer[nPos + a_nIndex] == '\0')
+							if (pBuffer[nPos + nIndex] == '\0')
 								break;
-							strBldr.Append((char)pBuffer[nPos + a_nIndex]);
+							strBldr.Append((char)pBuffer[nPos + nIndex]);
 						}
 						strRet = strBldr.ToString();
 						break;
@@ -1591,10 +1591,10 @@ namespace IXRIRIO.SSPSCM_CS
 							nArrLen = nBufLen - nPos;
 
 						StringBuilder strBldr = new StringBuilder();	
-						for(int a_nIndex=0;a_nIndex<nArrLen;a_nIndex++)
+						for(int nIndex=0;nIndex<nArrLen;nIndex++)
 						{
-							strBldr.Append(Charsets[pBuffer[a_nIndex + nPos] >> 4]);
-							strBldr.Append(Charsets[pBuffer[a_nIndex + nPos] & 0x0f]);
+							strBldr.Append(Charsets[pBuffer[nIndex + nPos] >> 4]);
+							strBldr.Append(Charsets[pBuffer[nIndex + nPos] & 0x0f]);
 						}
 						strRet = strBldr.ToString();
 						break;
