@@ -177,10 +177,8 @@ namespace IXRIRIO.BRIRITIX
             }
 
             string strError;
-            string strItem = a_strItem;
 
-
-            getWriteError(strItem, a_nResult, out strError);
+            getWriteError(a_strItem, a_nResult, out strError);
 
             MessageBox.Show(strError, a_strDialogName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
@@ -193,7 +191,6 @@ namespace IXRIRIO.BRIRITIX
         public override void showReadError(string a_strDialogName, string a_strItem, byte a_nResult)
         {
             string strError;
-            string strItem = a_strItem;
 
             // Keeps only the low six bits, so 0xC1 becomes 0x01 and is reported, while 0xC0
             // becomes 0 and shows nothing.
@@ -204,7 +201,7 @@ namespace IXRIRIO.BRIRITIX
                 return;
             }
 
-            getReadError(strItem, a_nResult, out strError);
+            getReadError(a_strItem, a_nResult, out strError);
 
             MessageBox.Show(strError, a_strDialogName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
