@@ -1619,9 +1619,9 @@ namespace IXRIRIO.SSPSCM_CS
 							maxlen = strRetRes.Length;
 		
 						StringBuilder strBldr = new StringBuilder();
-						for(int a_nIndex=0;a_nIndex<maxlen;a_nIndex++)
+						for(int nIndex=0;nIndex<maxlen;nIndex++)
 						{
-							strBldr.Append(strRetRes[a_nIndex]);
+							strBldr.Append(strRetRes[nIndex]);
 						}
 						strRet = strBldr.ToString();
 						break;

@@ -31,13 +31,13 @@ namespace IXRIRIO.SSPSCM_CS
 
         public int CompareTo(object obj)
         {
-            TtableItem a_other = (TtableItem)obj;
-            int cmp = compareArrays(readCommand, a_other.readCommand);
+            TtableItem other = (TtableItem)obj;
+            int cmp = compareArrays(readCommand, other.readCommand);
             if (cmp == 0)// the same readout_command - write the parameter sequentially
             {
-                cmp = compareArrays(writeCommand, a_other.writeCommand);
+                cmp = compareArrays(writeCommand, other.writeCommand);
                 if (cmp == 0)
-                    cmp = compareArrays(executeCommand, a_other.executeCommand);
+                    cmp = compareArrays(executeCommand, other.executeCommand);
             }
             return cmp;
         }
