@@ -241,17 +241,17 @@ namespace IXRIRIO.Zenvitec373X_CS
 		
 		private void m_ctrlValue_TextChanged(object sender, System.EventArgs e)
 		{
-			string strHelp="";
+			string strDigits="";
 			for( int i=0; i < m_ctrlValue.Text.Length; i++ )
 			{
 				// Char.IsNumber also accepts numerals such as superscripts. TryParse rejects
 				// those, so they take the too-large path on OK.
 				if( Char.IsNumber( m_ctrlValue.Text, i ) )
 				{
-					strHelp += m_ctrlValue.Text.Substring( i, 1 );
+					strDigits += m_ctrlValue.Text.Substring( i, 1 );
 				}
 			}
-			m_ctrlValue.Text = strHelp;
+			m_ctrlValue.Text = strDigits;
 		}	
 		#endregion
 	}
