@@ -441,12 +441,12 @@ namespace IXRIRIO.SdcCOMInterface
 		public virtual void writeGroupAsyncResults(string a_strGroupName, byte[] a_pResults) {
 			try {
 				m_lastError = null;
-				byte[] pdummy;
+				byte[] pResults;
 				// Results are copied by position into the caller's array, which must be at least
 				// as long as the adapter's result or the copy throws and the call reports failure.
-				m_ProtocolAdapter.writeGroupAsyncResults(a_strGroupName, out pdummy);
-				for (int i=0; i<pdummy.Length; ++i)
-					a_pResults[i] = pdummy[i];
+				m_ProtocolAdapter.writeGroupAsyncResults(a_strGroupName, out pResults);
+				for (int i=0; i<pResults.Length; ++i)
+					a_pResults[i] = pResults[i];
 			} catch (Exception ex) {
 				m_lastError = ex;
 				throw new COMException();
@@ -531,10 +531,10 @@ namespace IXRIRIO.SdcCOMInterface
 		public virtual void writeGroupSync(string a_strGroupName, string[] a_pData, byte[] a_pResults) {
 			try {
 				m_lastError = null;
-				byte[] pdummy;
-				m_ProtocolAdapter.writeGroupSync(a_strGroupName, a_pData, out pdummy);
-				for (int i=0; i<pdummy.Length; ++i)
-					a_pResults[i] = pdummy[i];
+				byte[] pResults;
+				m_ProtocolAdapter.writeGroupSync(a_strGroupName, a_pData, out pResults);
+				for (int i=0; i<pResults.Length; ++i)
+					a_pResults[i] = pResults[i];
 			} catch (Exception ex) {
 				m_lastError = ex;
 				throw new COMException();
@@ -589,12 +589,12 @@ namespace IXRIRIO.SdcCOMInterface
 			try {
 				m_lastError = null;
 
-				string[] pdummy;
-				m_ProtocolAdapter.getGroupMembers(a_strGroupName, out pdummy);
+				string[] pMembers;
+				m_ProtocolAdapter.getGroupMembers(a_strGroupName, out pMembers);
 				// a_nCount reports how many leading slots of a_pMembers now hold member names.
-				a_nCount = pdummy.Length;
+				a_nCount = pMembers.Length;
 				for (int i=0; i<a_nCount; i++) {
-					a_pMembers[i] = pdummy[i];
+					a_pMembers[i] = pMembers[i];
 				}
 			} catch (Exception ex) {
 				m_lastError = ex;
@@ -610,12 +610,12 @@ namespace IXRIRIO.SdcCOMInterface
 			try {
 				m_lastError = null;
 
-				string[] pdummy_data;
-				byte[] pdummy_results;
-				m_ProtocolAdapter.readGroup(a_strGroupName, out pdummy_data, out pdummy_results);
-				for (int i = 0; i < pdummy_data.Length; ++i) {
-					a_pData[i] = pdummy_data[i];
-					a_pResults[i] = pdummy_results[i];
+				string[] pData;
+				byte[] pResults;
+				m_ProtocolAdapter.readGroup(a_strGroupName, out pData, out pResults);
+				for (int i = 0; i < pData.Length; ++i) {
+					a_pData[i] = pData[i];
+					a_pResults[i] = pResults[i];
 				}
 			} catch (Exception ex) {
 				m_lastError = ex;
@@ -753,10 +753,10 @@ namespace IXRIRIO.SdcCOMInterface
 		public virtual void getNotificationMethod(string[] a_strParams, out int a_nCount) {
 			try {
 				m_lastError = null;
-				string[] pdummy = m_ProtocolAdapter.getNotificationMethod();
-				a_nCount = pdummy.Length;
+				string[] pMethods = m_ProtocolAdapter.getNotificationMethod();
+				a_nCount = pMethods.Length;
 				for (int i=0; i<a_nCount; i++)
-					a_strParams[i] = pdummy[i];
+					a_strParams[i] = pMethods[i];
 			} catch (Exception ex) {
 				m_lastError = ex;
 				throw new COMException();
@@ -818,11 +818,11 @@ namespace IXRIRIO.SdcCOMInterface
 		public virtual void getMonitorFunctions(int[] a_nHandles) {
 			try {
 				m_lastError = null;
-				// No count is returned; only the first pdummy.Length entries of a_nHandles are
+				// No count is returned; only the first pHandles.Length entries of a_nHandles are
 				// written.
-				int[] pdummy = m_ProtocolAdapter.getMonitorFunctions();
-				for (int i = 0; i < pdummy.Length; i++)
-					a_nHandles[i] = pdummy[i];
+				int[] pHandles = m_ProtocolAdapter.getMonitorFunctions();
+				for (int i = 0; i < pHandles.Length; i++)
+					a_nHandles[i] = pHandles[i];
 			} catch (Exception ex) {
 				m_lastError = ex;
 				throw new COMException();
@@ -978,9 +978,9 @@ namespace IXRIRIO.SdcCOMInterface
 		public virtual void getUsers(string[] a_strUserNames) {
 			try {
 				m_lastError = null;
-				string[] pdummy = m_ProtocolAdapter.getUsers();
-				for (int i=0; i<pdummy.Length; i++)
-					a_strUserNames[i] = pdummy[i];
+				string[] pUsers = m_ProtocolAdapter.getUsers();
+				for (int i=0; i<pUsers.Length; i++)
+					a_strUserNames[i] = pUsers[i];
 			} catch (Exception ex) {
 				m_lastError = ex;
 				throw new COMException();
