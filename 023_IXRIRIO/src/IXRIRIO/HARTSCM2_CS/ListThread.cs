@@ -440,11 +440,11 @@ namespace IXRIRIO.HARTSCM2_CS
                                     {
                                         if (nResult == 0)
                                         {
-                                            string[] test = strData.Split(':');
-                                            entry.strData = test[0];
-                                            entry1.strData = test.Length > 1 ? test[1] : "";
-                                            entry2.strData = test.Length > 2 ? test[2] : "";
-                                            entry3.strData = test.Length > 3 ? test[3] : "";
+                                            string[] parts = strData.Split(':');
+                                            entry.strData = parts[0];
+                                            entry1.strData = parts.Length > 1 ? parts[1] : "";
+                                            entry2.strData = parts.Length > 2 ? parts[2] : "";
+                                            entry3.strData = parts.Length > 3 ? parts[3] : "";
                                         }
 
                                         if (entry.nResult == 1)
