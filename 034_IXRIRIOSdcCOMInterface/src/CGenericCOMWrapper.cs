@@ -1480,10 +1480,10 @@ namespace IXRIRIO.SdcCOMInterface
 			// so the server counts as not alive; a non-numeric value makes long.Parse throw.
 			oKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\IXRIRIO AG\SCS_CS", false);
 			if (oKey != null) {
-				object dummy = oKey.GetValue("alive");
+				object oAlive = oKey.GetValue("alive");
 				oKey.Close();
-				if (dummy != null) {
-					lLastUpdateTime = long.Parse(dummy.ToString());
+				if (oAlive != null) {
+					lLastUpdateTime = long.Parse(oAlive.ToString());
 				}
 			}
 
