@@ -175,13 +175,13 @@ namespace IXRIRIO.SSPSCM_CS
         /// <returns>true at success.</returns>
 		internal override Boolean sendData(Byte[] a_nData)
 		{
-			UInt32 dummy;
-            if (!CSerialPInvoke.WriteFile(m_hDevice, a_nData, (uint)a_nData.Length, out dummy, IntPtr.Zero))
+			UInt32 nBytesWritten;
+            if (!CSerialPInvoke.WriteFile(m_hDevice, a_nData, (uint)a_nData.Length, out nBytesWritten, IntPtr.Zero))
             {
                 m_serialSSP.getLog().addLogLine("sendData to device FAILED !", (byte)IXRIRIO.PureBaseTools.CLog.InformationTypeEnum.IT_ERROR);
                 return false;
             }
-            if (dummy != (uint)a_nData.Length)
+            if (nBytesWritten != (uint)a_nData.Length)
             { 
 				m_serialSSP.getLog().addLogLine("sendData to device FAILED !" ,(byte)IXRIRIO.PureBaseTools.CLog.InformationTypeEnum.IT_ERROR);
 				return false;
@@ -196,16 +196,16 @@ namespace IXRIRIO.SSPSCM_CS
         /// <returns>true at success.</returns>
         internal override Boolean receiveData(Byte[] a_nArray, UInt32 a_nCount)
         {
-            UInt32 dummy;
+            UInt32 nBytesRead;
             // -> read data
-            if (!CSerialPInvoke.ReadFile(m_hDevice, a_nArray, a_nCount, out dummy, IntPtr.Zero))
+            if (!CSerialPInvoke.ReadFile(m_hDevice, a_nArray, a_nCount, out nBytesRead, IntPtr.Zero))
             {
                 // we call the event onTimeout of the serial ssp.
                 m_serialSSP.onTimeout(CPerformanceCounter.getAbsoluteMS());
                 m_serialSSP.getLog().addLogLine("receiveData from device FAILED !", (byte)IXRIRIO.PureBaseTools.CLog.InformationTypeEnum.IT_ERROR);
                 return false;
             }
-            if (dummy != a_nCount)
+            if (nBytesRead != a_nCount)
             {
                 m_serialSSP.onTimeout(CPerformanceCounter.getAbsoluteMS());
                 m_serialSSP.getLog().addLogLine("receiveData from device FAILED !", (byte)IXRIRIO.PureBaseTools.CLog.InformationTypeEnum.IT_ERROR);
