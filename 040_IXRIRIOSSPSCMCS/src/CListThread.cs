@@ -413,9 +413,9 @@ namespace IXRIRIO.SSPSCM_CS
                 ArrayList BusyItems = new ArrayList();
                 for (int count = 0; count < this.m_ItemArray.Count; count++)
                 {
-                    CStatusWrite ReadResult = new CStatusWrite();
-                    ReadResult.Value = a_nResults[count];
-                    if (ReadResult.asyncNotReady == true)
+                    CStatusWrite WriteResult = new CStatusWrite();
+                    WriteResult.Value = a_nResults[count];
+                    if (WriteResult.asyncNotReady == true)
                     {
                         BusyItems.Add(this.m_ItemArray[count].ToString());
                     }
@@ -894,14 +894,14 @@ namespace IXRIRIO.SSPSCM_CS
             int ItemCount = this.m_ItemArray.Count;
             for (item = 0; item < ItemCount; item++)
             {
-                CStatusWrite readResult = new CStatusWrite();
-                readResult.Value = 0;         // all flags at 0
-                readResult.error = true;
-                readResult.asyncNotReady = true;
+                CStatusWrite writeStatus = new CStatusWrite();
+                writeStatus.Value = 0;         // all flags at 0
+                writeStatus.error = true;
+                writeStatus.asyncNotReady = true;
 
                 IXRIRIO.CommunicationUtils.CGetLastErrorException ex = null;
 
-                if ((byte)this.m_ResultArray[item] != readResult.Value)
+                if ((byte)this.m_ResultArray[item] != writeStatus.Value)
                 {
                     this.m_resultEvent.Set();
                     continue;
@@ -933,8 +933,8 @@ namespace IXRIRIO.SSPSCM_CS
                     // Some error occured during the writing
                     setLastErrorCacheLine(ex, CacheLine);
                     
-                    readResult.Value = 0;         // all flags at 0
-                    readResult.error = true;
+                    writeStatus.Value = 0;         // all flags at 0
+                    writeStatus.error = true;
                     
                     // set error flags for all items concerned
                     for (int itemCt = 0; itemCt < ItemCount; itemCt++)
@@ -942,13 +942,13 @@ namespace IXRIRIO.SSPSCM_CS
                         int identCacheLine = this.m_pSSP.translateItemToCacheLine((int)this.m_ItemArray[itemCt]);
                         if (identCacheLine == CacheLine)
                         {
-                            this.m_ResultArray[itemCt] = readResult.Value;
+                            this.m_ResultArray[itemCt] = writeStatus.Value;
                         }
                     }
                     
                     // set flag in cacheLine because rest of values
                     // in CyclicQueue are not allowed
-                    WriteCacheLinesDataMask[writeCacheLine] = readResult.Value;
+                    WriteCacheLinesDataMask[writeCacheLine] = writeStatus.Value;
 
                     this.m_CyclicQueue.restart();
                     continue;
@@ -968,7 +968,7 @@ namespace IXRIRIO.SSPSCM_CS
                     
                     int retryCount = 0;
                     int retryBusyCount = 0;
-                    CStatusWrite readResult = new CStatusWrite();
+                    CStatusWrite writeStatus = new CStatusWrite();
                     
                     // try the POWER-1000 until he is available
                     // give him some time, if he is busy
@@ -981,27 +981,27 @@ namespace IXRIRIO.SSPSCM_CS
                             byte ws;
                             this.m_pSSP.writeFromCacheToDevice(WriteCacheLine, out ws);
                             long sto = IXRIRIO.PureBaseTools.CPerformanceCounter.getAbsoluteMS();
-                            readResult.Value = ws;
+                            writeStatus.Value = ws;
 
                         }
                         catch (IXRIRIO.CommunicationUtils.CGetLastErrorException ex2)
                         {
                             ex = ex2;
-                            readResult.Value = 0;
-                            readResult.error = true;
+                            writeStatus.Value = 0;
+                            writeStatus.error = true;
                         }
 
                         if (ex != null)
                         {
-                            CStatusWrite readResult2 = new CStatusWrite();
-                            readResult2.Value = 0;         // all flags at 0
-                            readResult2.error = true;
+                            CStatusWrite errorStatus = new CStatusWrite();
+                            errorStatus.Value = 0;         // all flags at 0
+                            errorStatus.error = true;
                             for (int c = 0; c < ItemCount; c++)
                             {
                                 int tmpCacheLine = this.m_pSSP.translateItemToCacheLine((int)this.m_ItemArray[c]);
                                 if (tmpCacheLine == WriteCacheLine)
                                 {
-                                    this.m_ResultArray[c] = readResult2.Value;
+                                    this.m_ResultArray[c] = errorStatus.Value;
                                 }
                             }
                             setLastErrorCacheLine(ex, WriteCacheLine);
@@ -1011,12 +1011,12 @@ namespace IXRIRIO.SSPSCM_CS
                             break;
                         }
 
-                        if (readResult.error == false)
+                        if (writeStatus.error == false)
                         {
                             //no Error => break!
                             break;
                         }
-                        else if (readResult.busy)
+                        else if (writeStatus.busy)
                         {
                             //Device busy
                             retryBusyCount++;
@@ -1030,9 +1030,9 @@ namespace IXRIRIO.SSPSCM_CS
                     }
                     while ((retryCount < this.m_pSSP.timeoutRetries) && (retryBusyCount < this.m_pSSP.busyRetries));
 
-                    if (readResult.busy)
+                    if (writeStatus.busy)
                     {
-                        readResult.busy = false;
+                        writeStatus.busy = false;
                         setLastErrorCacheLine(new IXRIRIO.CommunicationUtils.Exceptions.CBusyException(this), WriteCacheLine);
                     }
 
@@ -1041,7 +1041,7 @@ namespace IXRIRIO.SSPSCM_CS
                         int identCacheLine = this.m_pSSP.translateItemToCacheLine((int)this.m_ItemArray[itemCt]);
                         if (identCacheLine == WriteCacheLine)
                         {
-                            this.m_ResultArray[itemCt] = readResult.Value;
+                            this.m_ResultArray[itemCt] = writeStatus.Value;
                         }
                     }
 
