@@ -208,6 +208,14 @@ namespace IXRIRIO.SSPSCM_CS
 			return 0;
 		}
 
+		// waits until the window thread has taken the command, or the thread ends
+		private void waitCommandReady()
+		{
+			while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
+			{
+			}
+		}
+
 		internal void newSettings()
 		{
 			Interlocked.Increment(ref m_nNewSettings);
@@ -219,9 +227,7 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_SendData = a_SendData;
 				m_CommandEvent.Set();
-				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
-				{
-				}
+				waitCommandReady();
 			}
 		}
 
@@ -231,9 +237,7 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_ReceivedData = a_ReceivedData;
 				m_CommandEvent.Set();
-				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
-				{
-				}
+				waitCommandReady();
 			}
 		}
 
@@ -243,9 +247,7 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_NoiseData = a_NoiseData;
 				m_CommandEvent.Set();
-				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
-				{
-				}
+				waitCommandReady();
 			}
 		}
 
@@ -255,9 +257,7 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_nTimeoutTime = a_nTime;
 				m_CommandEvent.Set();
-				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
-				{
-				}
+				waitCommandReady();
 			}
 		}
 
@@ -275,9 +275,7 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_strRow = a_strRow;
 				m_CommandEvent.Set();
-				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
-				{
-				}
+				waitCommandReady();
 			}
 		}
 
@@ -295,9 +293,7 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_nReadItem = a_nItem;
 				m_CommandEvent.Set();
-				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
-				{
-				}
+				waitCommandReady();
 			}
 		}
 
@@ -315,9 +311,7 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_nWriteItem = a_nItem;
 				m_CommandEvent.Set();
-				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
-				{
-				}
+				waitCommandReady();
 			}
 		}
 
@@ -327,9 +321,7 @@ namespace IXRIRIO.SSPSCM_CS
 			{
 				m_QueueMonitor = a_QueueMonitor;
 				m_CommandEvent.Set();
-				while (!m_CommandReadyEvent.WaitOne(20, false) && !m_bTerminate)
-				{
-				}
+				waitCommandReady();
 			}
 		}
 
