@@ -194,19 +194,14 @@ namespace IXRIRIO.Tests.SSP
         + "<" + NAME + "><ID>1</ID><Name>State</Name><Lesen>0x50</Lesen><Typ_L>BYTE</Typ_L><Position>0</Position></" + NAME + ">"
         + "<" + NAME + "><ID>2</ID><Name>Tag</Name><Lesen>0x50</Lesen><Typ_L>PACKED ASCII:3</Typ_L><Position>1</Position></" + NAME + ">"
         + "<" + NAME + "><ID>3</ID><Name>Delay</Name><Lesen>0x51</Lesen><Typ_L>SHORTINT INTEL</Typ_L></" + NAME + "></" + NAME + ">");
-      CSSPDevice device = null;
-      int n = 0;
-      for (; device == null; n++)
-      {
-        try { device = new CSSPDevice(n, TYPE, SERIAL, new Dictionary<byte, byte[]> { { 0x50, new byte[] { 7, 0x04, 0x20, 0xC4 } }, { 0x51, new byte[] { 0x2C, 0x01 } } }); }
-        catch (SocketException) { if (n == 99) throw; }
-      }
+      string emulator;
+      CSSPDevice device = DeviceDialogs.CModuleHost.device(n => new CSSPDevice(n, TYPE, SERIAL, new Dictionary<byte, byte[]> { { 0x50, new byte[] { 7, 0x04, 0x20, 0xC4 } }, { 0x51, new byte[] { 0x2C, 0x01 } } }), out emulator);
       try
       {
         using (device)
         using (ServerProcess server = new ServerProcess("/onlylocal"))
         {
-          CSdcProtocolAdapter pa = ServerProcess.Adapter(server.Port, "EMULATOR" + (n - 1));
+          CSdcProtocolAdapter pa = ServerProcess.Adapter(server.Port, emulator);
           pa.setTargetCoClass("SSPSCM_CS");
           pa.setDeviceParams(new[] { NAME, "1", TYPE.ToString(), "-1" });
           pa.connectToServer(10000, 0, 0);
