@@ -173,5 +173,26 @@ namespace IXRIRIO.Tests.Chat
         File.Delete(source);
       }
     }
+
+    [Fact]
+    public void ASoapObjectOfATypeTheChatDoesNotSendIsRefused()
+    {
+      using (CommStack.SbcConnection c = new CommStack.SbcConnection(CommStack.SbcConnection.SELF))
+      {
+        IXRIRIO.ChatAS_CS.CMyFormatter formatter = new IXRIRIO.ChatAS_CS.CMyFormatter();
+        Func<object, object> pass = o =>
+        {
+          formatter.Serialize(c.clientSbc, o, "A");
+          c.clientSbc.writeBuffer();
+          c.serverSbc.readBuffer(5000);
+          string strTransmitter;
+          return formatter.Deserialize(c.serverSbc, out strTransmitter);
+        };
+        IXRIRIO.ChatAS_CS.CFile file = new IXRIRIO.ChatAS_CS.CFile();
+        file.data = new byte[] { 1, 2, 3 };
+        Assert.Equal(new byte[] { 1, 2, 3 }, ((IXRIRIO.ChatAS_CS.CFile)pass(file)).data);
+        Assert.Throws<System.Runtime.Serialization.SerializationException>(() => pass(new Uri("http://localhost/")));
+      }
+    }
   }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.IO;
 
@@ -18,6 +19,22 @@ namespace IXRIRIO.ChatAS_CS
 		public CMyFormatter()
 		{
 			AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CurrentDomain_AssemblyResolve);
+			m_formatter.Binder = new CChatTypesBinder();
+		}
+
+		/// <summary>
+		/// A peer's SOAP object may only be of the types the chat sends: its own classes and the
+		/// framework types they hold. Any other type is refused before an object of it is made.
+		/// </summary>
+		private class CChatTypesBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{	Type type = Type.GetType(typeName + ", " + assemblyName);
+				if (type != null && (type.Assembly == typeof(CMyFormatter).Assembly || type == typeof(System.Collections.ArrayList)
+					|| type == typeof(System.Drawing.Point) || type == typeof(System.Drawing.Color)))
+					return type;
+				throw new SerializationException("The chat sends no " + typeName);
+			}
 		}
 
 		public void Serialize(CSbcWrapper a_sbc, object a_Object, string a_strTransmitter)
