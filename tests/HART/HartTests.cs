@@ -73,6 +73,8 @@ namespace IXRIRIO.Tests.HART
         Assert.Equal(0, write(pa, "TAG_DESCRIPTOR_DATE.37", "TT101"));
         Assert.Equal("TT101", read(pa, "TAG_DESCRIPTOR_DATE.37"));
         Assert.Equal("01.01.2000", read(pa, "TAG_DESCRIPTOR_DATE.160"));
+        Assert.Equal(0, write(pa, "TAG_DESCRIPTOR_DATE.35", "2024"));
+        Assert.Equal("2024", read(pa, "TAG_DESCRIPTOR_DATE.35"));
         Assert.Equal(0, write(pa, "MESSAGE", "hello hart"));
         Assert.Equal("HELLO HART", read(pa, "MESSAGE"));
 

@@ -1362,7 +1362,7 @@ namespace IXRIRIO.HARTSCM2_CS
                     a_strData = m_HARTDlg.hart.p13DateMonth.ToString();
                     break;
                 case 35: // Date year
-                    a_strData = m_HARTDlg.hart.p13DateYear.ToString();
+                    a_strData = (m_HARTDlg.hart.p13DateYear + 1900).ToString();
                     break;
 
                 // Sensor limit and sensor units
