@@ -746,7 +746,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
                     m_bIsDeviceConnected = false;
 
                     // Nochmaliges warten überflüssig da Abfage schon gesetzt ist.
-                    while (m_nCommandForDeviceThread != -1)
+                    while (m_nCommandForDeviceThread != -1 && m_bConnected)
                     {
                         Thread.Sleep(20);
                     }
@@ -754,7 +754,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
                     m_nCommandForDeviceThread = COMMAND_IS_DEVICE_CONNECTED;
 
                     // Bis das Kommando erledigt wird warten.
-                    while (m_nCommandForDeviceThread != -1 && !m_bTerminate)
+                    while (m_nCommandForDeviceThread != -1 && !m_bTerminate && m_bConnected)
                     {
                         Thread.Sleep(20);
                     }
@@ -826,7 +826,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
         {
             int nNoControl = -1;
             int nControl = nNoControl;
-            int nControlTime = 0;
+            long nControlTime = 0;
 
             // Warten bis mindestens ein TCP Thread angemeldet ist.
             while (m_bTerminate == false && m_TCPThreads.Count == 0)
@@ -945,7 +945,7 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
                         {
                             nControl = (nControl * 10) + 100;
                         }
-                        nControlTime = (int)(CPerformanceCounter.getAbsoluteMS());
+                        nControlTime = CPerformanceCounter.getAbsoluteMS();
                     }
                     else if (nControlTime + nControl < CPerformanceCounter.getAbsoluteMS())
                     {
@@ -1179,7 +1179,15 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
                 string strValue = "";
                 int nTime = (int)CPerformanceCounter.getAbsoluteMS();
                 byte nResult = 0;
-                m_IfSdcSmall.readItemWithTime(item.ToString(), out strValue, out nTime, out nResult);
+                try
+                {
+                    m_IfSdcSmall.readItemWithTime(item.ToString(), out strValue, out nTime, out nResult);
+                }
+                catch (Exception)
+                {
+                    // Wie beim asynchronen Lesen: allgemeinen Fehler (VALUE_STATE_ERROR) zurückliefern.
+                    nResult |= 1;
+                }
 
                 // Condition-Variables auswerten.
                 bool bOldError = item.statusRead.error;

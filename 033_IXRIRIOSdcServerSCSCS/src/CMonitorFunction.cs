@@ -21,10 +21,10 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 		private IfSdcSmall m_IfSdcSmall;
 		private IfSdcSmallEx m_IfSdcSmallEx;
 		private bool m_bLastState = true;
-		private int m_nLastStateChangeTime = -1;
+		private long m_nLastStateChangeTime = -1;
 		private bool m_bLastMessageState = true;
 		private bool m_bLastErrorState;
-		private int m_nLastTestTime;
+		private long m_nLastTestTime;
 
 		public CMonitorFunction(string a_strFunctionName, string a_strFunction, 
 					string a_strErrorMessage, CItem[] a_items, int a_nFlags,
@@ -93,11 +93,11 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 		public void test()
 		{
 			// Performance-Stuff
-			if (m_nLastTestTime + m_nWaitTime*100 > (int)CPerformanceCounter.getAbsoluteMS())
+			if (m_nLastTestTime + m_nWaitTime*100 > CPerformanceCounter.getAbsoluteMS())
 			{
 				return;
 			}
-			m_nLastTestTime = (int)CPerformanceCounter.getAbsoluteMS();
+			m_nLastTestTime = CPerformanceCounter.getAbsoluteMS();
 			// Standard-Aktionen:
 			int i = 0;
 			bool bError = false;
@@ -202,12 +202,12 @@ namespace IXRIRIO.Sdc_Server.SCS_CS
 				bool bState = CEvaluator.evaluateTerm(m_strFunction, m_Variables).ToString() == "True";
 				if (bState != m_bLastState)
 				{
-					m_nLastStateChangeTime = (int)CPerformanceCounter.getAbsoluteMS();
+					m_nLastStateChangeTime = CPerformanceCounter.getAbsoluteMS();
 					m_bLastState = bState;
 				}
 				// Warten ist vorbei. Koennen wir reagieren?
 				if (m_nLastStateChangeTime != -1 &&
-					(m_nLastStateChangeTime + m_nWaitTime*1000 < (int)CPerformanceCounter.getAbsoluteMS() || m_nWaitTime == 0))
+					(m_nLastStateChangeTime + m_nWaitTime*1000 < CPerformanceCounter.getAbsoluteMS() || m_nWaitTime == 0))
 				{
 					if (m_bLastMessageState != bState)
 					{
