@@ -375,7 +375,7 @@ internal partial class Module1
 		}
 		else if (nIndex == 14)
 		{
-			result = Module1.blockAnlageSomething6(i, nAnlageType) || Module1.bjw(i, 11, i->mConfRes) != 0;
+			result = Module1.blockAnlageSomething6(i, nAnlageType) && Module1.bjw(i, 11, i->mConfRes) != 0;
 		}
 		else if (nIndex == 10)
 		{

@@ -2,6 +2,7 @@ extern alias Zenvitec5575;
 using Xunit;
 using M = Zenvitec5575::Module1;
 using CObject5575_150 = Zenvitec5575::CObject5575_150;
+using CObject5575_180 = Zenvitec5575::CObject5575_180;
 
 namespace IXRIRIO.Tests.MixedMode
 {
@@ -33,6 +34,18 @@ namespace IXRIRIO.Tests.MixedMode
       obj.anlage = (short)anlage;
       obj.nKlapzu[0] = 0x04;
       Assert.Equal(expected, M.bdz(&obj, (byte)index));
+    }
+
+    [Theory]
+    [InlineData(13, 0x08, 1)]
+    [InlineData(13, 0x00, 0)]
+    [InlineData(20, 0x08, 0)]
+    public void StandardParameterFourteenNeedsSchemeAndConfigurationBit(int anlage, int confByte1, int expected)
+    {
+      CObject5575_180 obj = default;
+      obj.nAnlageType = (short)anlage;
+      obj.mConfRes[1] = (byte)confByte1;
+      Assert.Equal(expected, M.StandardParaResNum(&obj, 14));
     }
 
     [Fact]
