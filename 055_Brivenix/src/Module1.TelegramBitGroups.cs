@@ -159,11 +159,11 @@ internal unsafe partial class Module1
     {
         if (bSet != 0)
         {
-            SetzeBit(i, (byte)nBit, Conf(i, nConf));
+            SetzeBit(i, (byte)nBit, Feld(i, FastConfOffset + nConf * 3));
         }
         else
         {
-            LoescheBit(i, (byte)nBit, Conf(i, nConf));
+            LoescheBit(i, (byte)nBit, Feld(i, FastConfOffset + nConf * 3));
         }
     }
     internal static int bxv(CObject5579_160* i, int nConf, int nBit)

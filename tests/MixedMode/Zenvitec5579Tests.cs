@@ -49,6 +49,14 @@ namespace IXRIRIO.Tests.MixedMode
       Assert.Equal(0x20, dev.g_byInitValues[6]);
       Assert.Equal(1, M.cum(&dev, 2, 5));
       Assert.Equal(0, M.cuk(&dev, 2, 5));
+
+      // fast bits are written where FastBit reads them, not in the configuration sets
+      var tel = (CObject5579_160*)mem;
+      M.SetzeFastBit(tel, 0, 3, 1);
+      Assert.Equal(1, M.FastBit(tel, 0, 3));
+      Assert.Equal(0, mem[28]);
+      M.SetzeFastBit(tel, 0, 3, 0);
+      Assert.Equal(0, M.FastBit(tel, 0, 3));
     }
 
     [Theory]
