@@ -33,6 +33,7 @@ namespace IXRIRIO.CommonTools2
                     {
                         m_LastImage.Dispose();
                         m_LastImage = null;
+                        m_strLastImagePath = "";
                     }
 
                     img = System.Drawing.Image.FromFile(strPath);

@@ -48,6 +48,9 @@ namespace IXRIRIO.Tests.CommonTools2
       }
       // kept to the image's ratio: 400 x 300 all red
       Assert.True(count(draw("ViewImage", new[] { "red.png", dir }), Color.Red) > 400 * 290);
+      // a missing file fails; the image before it is then loaded again, not the freed one
+      draw("ViewImage", new[] { "missing.png", dir }, 0);
+      Assert.True(count(draw("ViewImage", new[] { "red.png", dir }), Color.Red) > 400 * 290);
     }
 
     [Fact]
