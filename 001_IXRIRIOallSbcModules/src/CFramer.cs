@@ -298,6 +298,10 @@ namespace IXRIRIO.allSbcModules
 				m_OtherRoutingFramer.m_bServerWaitingOpen[a_nStream] = false;
 				m_OtherRoutingFramer.sendOpenAck(a_nStream);
 			}
+			catch (CConnectionLostException)
+			{
+				// both framers are closed already; on the timer's pool thread nobody else would catch it
+			}
 			finally
 			{
 				timer.Dispose();
