@@ -596,13 +596,15 @@ namespace IXRIRIO.DeviceModule
         public bool isDeviceConnected()
         {
             CIsDeviceConnectedCommand command = new CIsDeviceConnectedCommand();
+            m_bSyncDone = false;
             lock(this)
             {
                 m_CommandQueue.Enqueue(command);
             }
             m_QueuedEvent.Set();
 
-            while(!command.done)
+            // a failing command before it or an abort clears the queue and ends the wait with m_bSyncDone
+            while(!command.done && !m_bSyncDone)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);

@@ -54,6 +54,10 @@ namespace IXRIRIO.Tests.DeviceModules
 
         // a failing sync write reports false
         Assert.False(comm.writeSyncWithMessageQueue("102", "x"));
+
+        // a connected-check queued behind a failing write comes back, though the failure clears the queue
+        System.Threading.Tasks.Task<bool> check = System.Threading.Tasks.Task.Run(() => { comm.writeAsync("101", "x"); return comm.isDeviceConnectedWithMessageQueue(); });
+        Assert.True(check.Wait(10000), "the connected-check did not come back");
       }
     }
 
