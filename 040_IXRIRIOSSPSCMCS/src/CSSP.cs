@@ -774,13 +774,13 @@ namespace IXRIRIO.SSPSCM_CS
             a_strData = a_strData.Trim().ToUpper();
 
             //Manche in einer etwas anderen Schreibweise
-            a_strData = a_strData.Replace("BIGENDIAN", "INTEL");
-            a_strData = a_strData.Replace("BIG ENDIAN", "INTEL");
-            a_strData = a_strData.Replace("BIG-ENDIAN", "INTEL");
+            a_strData = a_strData.Replace("BIGENDIAN", "MOTOROLA");
+            a_strData = a_strData.Replace("BIG ENDIAN", "MOTOROLA");
+            a_strData = a_strData.Replace("BIG-ENDIAN", "MOTOROLA");
 
-            a_strData = a_strData.Replace("LITTLE ENDIAN", "MOTOROLA");
-            a_strData = a_strData.Replace("LITTLE-ENDIAN", "MOTOROLA");
-            a_strData = a_strData.Replace("LITTLEENDIAN", "MOTOROLA");
+            a_strData = a_strData.Replace("LITTLE ENDIAN", "INTEL");
+            a_strData = a_strData.Replace("LITTLE-ENDIAN", "INTEL");
+            a_strData = a_strData.Replace("LITTLEENDIAN", "INTEL");
 
             a_strData = a_strData.Replace("SHORTINTEGER", "INT16");
             a_strData = a_strData.Replace("SHORTINT", "INT16");

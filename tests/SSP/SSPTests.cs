@@ -188,12 +188,14 @@ namespace IXRIRIO.Tests.SSP
     public void PackedAsciiBehindAByteAndTheShortIntAliasAreRead()
     {
       // a device file beside the server: a byte and 4 packed ASCII characters in one telegram, a SHORTINT
+      // in Intel (little-endian) and in big-endian order
       const string NAME = "SSPPackedDevice";
       string file = System.IO.Path.Combine(ServerProcess.OutDir, NAME + ".xml");
       System.IO.File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><" + NAME + "><" + NAME + "_Version><Version>1</Version></" + NAME + "_Version>"
         + "<" + NAME + "><ID>1</ID><Name>State</Name><Lesen>0x50</Lesen><Typ_L>BYTE</Typ_L><Position>0</Position></" + NAME + ">"
         + "<" + NAME + "><ID>2</ID><Name>Tag</Name><Lesen>0x50</Lesen><Typ_L>PACKED ASCII:3</Typ_L><Position>1</Position></" + NAME + ">"
-        + "<" + NAME + "><ID>3</ID><Name>Delay</Name><Lesen>0x51</Lesen><Typ_L>SHORTINT INTEL</Typ_L></" + NAME + "></" + NAME + ">");
+        + "<" + NAME + "><ID>3</ID><Name>Delay</Name><Lesen>0x51</Lesen><Typ_L>SHORTINT INTEL</Typ_L></" + NAME + ">"
+        + "<" + NAME + "><ID>4</ID><Name>DelayBig</Name><Lesen>0x51</Lesen><Typ_L>SHORTINT BIG-ENDIAN</Typ_L></" + NAME + "></" + NAME + ">");
       string emulator;
       CSSPDevice device = DeviceDialogs.CModuleHost.device(n => new CSSPDevice(n, TYPE, SERIAL, new Dictionary<byte, byte[]> { { 0x50, new byte[] { 7, 0x04, 0x20, 0xC4 } }, { 0x51, new byte[] { 0x2C, 0x01 } } }), out emulator);
       try
@@ -206,7 +208,7 @@ namespace IXRIRIO.Tests.SSP
           pa.setDeviceParams(new[] { NAME, "1", TYPE.ToString(), "-1" });
           pa.connectToServer(10000, 0, 0);
           pa.connectToDevice();
-          Assert.Equal(new[] { "7", "ABCD", "300" }, new[] { Read(pa, "1"), Read(pa, "2"), Read(pa, "3") });
+          Assert.Equal(new[] { "7", "ABCD", "300", "11265" }, new[] { Read(pa, "1"), Read(pa, "2"), Read(pa, "3"), Read(pa, "4") });
           pa.disconnectFromServer();
         }
       }
