@@ -30,6 +30,8 @@ namespace IXRIRIO.Tests.DeviceModules
     [InlineData("Zenvitec6495_CS.dll", "PostEditInputType", FunctionTypes.PostEdit, "5|x|0", "0|0|" + "16777216", 1, "5|x|0", "0|0|16777232")]
     // 059 post-edit: with no switching output the digital outputs are hidden
     [InlineData("Zenvitec6495_CS.dll", "setVisibilitySODO", FunctionTypes.PostEdit, "0|3|0|0|a|b|c|d", "", 1, "0|3|0|0|a|b|c|d", "0|0|0|0|16777216|16777216|0|16777216")]
+    // 059 post-edit: an AI limit below the sensor range is raised to it, the other limit stays
+    [InlineData("Zenvitec6495_CS.dll", "PostEditResetAI", FunctionTypes.PostEdit, "0|100|-5|80", "", 1, "0|100|0|80", "")]
     // 059 range: the upper end of a PT100 input in °F
     [InlineData("Zenvitec6495_CS.dll", "RangeMaxInputSignal", FunctionTypes.WriteDataMaxRange, "|6|2", "", 1, "572|6|2", "")]
     // 059 convert: 0..1 to percent of a split range

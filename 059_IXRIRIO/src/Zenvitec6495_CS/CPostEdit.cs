@@ -114,19 +114,15 @@ namespace Zenvitec6495_CS
 			double sensorMaxValue = a_data[index].doubleValue;
 			index++;
 
-			// Sensor Min and Max Settings.
-			if ((a_data[index].doubleValue < sensorMinValue) ||
-				(a_data[index + 1].doubleValue < sensorMinValue))
-			{
+			// Sensor Min and Max Settings: each limit on its own.
+			if (a_data[index].doubleValue < sensorMinValue)
 				a_data[index].doubleValue = sensorMinValue;
+			if (a_data[index + 1].doubleValue < sensorMinValue)
 				a_data[index + 1].doubleValue = sensorMinValue;
-			}
-			if ((a_data[index].doubleValue > sensorMaxValue) ||
-				(a_data[index + 1].doubleValue > sensorMaxValue))
-			{
+			if (a_data[index].doubleValue > sensorMaxValue)
 				a_data[index].doubleValue = sensorMaxValue;
+			if (a_data[index + 1].doubleValue > sensorMaxValue)
 				a_data[index + 1].doubleValue = sensorMaxValue;
-			}
 			return true;
 		}
 
