@@ -1473,8 +1473,8 @@ internal partial class Module1 {
     }
 
     internal static unsafe void FinishTestModePa(CTestbetrieb_PA* dialog) {
-        EndDialog((CDialog*)dialog, 5);
         CancelDialog((CDialog*)dialog);
+        EndDialog((CDialog*)dialog, 5);
     }
 
     internal static unsafe AFX_MSGMAP* MessageMapTransLength(CTransLengthDlg* dialog) {
