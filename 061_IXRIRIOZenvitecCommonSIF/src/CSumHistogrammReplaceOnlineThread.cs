@@ -64,7 +64,8 @@ namespace IXRIRIO.ZenvitecCommonSIF
                                     m_parentSif.rawValues[i] = -1;
                             }
                         }
-                        m_parentSif.calcualteAndUpdatePoints();
+                        // the points list is the one the control paints: refill it on the control's thread
+                        m_IInvokeObject.invoke(new MethodInvoker(m_parentSif.calcualteAndUpdatePoints));
                         m_parentSif.invokedUpdate();
                     }
 
