@@ -862,7 +862,8 @@ namespace IXRIRIO.TurboDataSet
     [ComVisible(false)]
     public List<Int32> findRowIndexes(Int32 a_nColumnNr, String a_strSearchItem)
     {
-      if (a_nColumnNr == m_nSortIndex)
+      // the binary search takes no empty value: an empty one is looked for row by row, as in an unsorted column
+      if (a_nColumnNr == m_nSortIndex && a_strSearchItem != String.Empty)
       {
         Int32 lineNr = findRowIndex(a_nColumnNr, a_strSearchItem);
         if (lineNr < 0)

@@ -116,6 +116,19 @@ namespace IXRIRIO.Tests.Tables
     }
 
     [Fact]
+    public void EmptyValueIsFoundInTheSortedColumnAsInAnUnsortedOne()
+    {
+      CTurboDataTable table = new CTurboDataTable("Names");
+      table.addColumn("Name");
+      table.addRow("b");
+      table.addRow("");
+      table.addRow("a");
+      Assert.Equal(new[] { 1 }, table.findRowIndexes("Name", ""));
+      table.sort(0);
+      Assert.Equal(new[] { 0 }, table.findRowIndexes("Name", ""));
+    }
+
+    [Fact]
     public void TableNameWithEscapeLikeTextIsReadBackUnchanged()
     {
       string xml = Path.Combine(newDir(), "names.xml");
